@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class SndControl : MonoBehaviour {
+	
+	// Use this for initialization
+	void Start () {
+		// Plays only when the sound setting is 1; otherwise the source stays as it is.
+		if (gDat_Battle.g_nSet_SW_Snd == 1) {
+			AudioSource AS1 = GetComponentInChildren <AudioSource>();
+			AS1.Play();
+		}
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	}
+}

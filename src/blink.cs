@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
 
 /// <summary>
 /// Toggles the renderer every frame while a blink request is active, hiding it on one frame out of

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
 
 /// <summary>
 /// A projectile that homes on the first tagged enemy inside a narrow cone. It flies straight when

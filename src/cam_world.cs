@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
 
 /// <summary>
 /// Orbits the camera around the world origin at 20 degrees per second, so the rate does not depend

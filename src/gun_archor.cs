@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
 
 /// <summary>
 /// Rotates the gun to a given yaw, then eases it back to neutral after a hold time.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
 
 /// <summary>
 /// Swaps every material's shader according to the 3D quality setting. Quality 0 keeps the authored

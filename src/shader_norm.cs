@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
 
 /// <summary>
 /// Even at quality 0 the materials switch to the vertex-lit mobile shader, and qualities 1 and 2

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
 
 /// <summary>
 /// A dropped trap. It explodes on contact with matching objects and disappears after 15 seconds or

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
 
 /// <summary>
 /// A pickup that disappears on any matching contact. Only weapon or trap hits make it explode,

@@ -1,0 +1,202 @@
+using System;
+using System.Collections;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using iGUI;
+using UnityEngine;
+
+namespace Example
+{
+    /// <summary>Plays the engine's part: builds the scenes, runs the frames and takes a player's commands.</summary>
+    public class Host
+    {
+        readonly TextWriter output;
+        int? lastMissing;
+
+        public Host(TextWriter output)
+        {
+            this.output = output;
+            Player.Reset();
+            PreviewLabs.PlayerPrefs.Forget();
+            Player.SceneBuilder = index =>
+            {
+                Action build;
+                if (Scenes.ByIndex.TryGetValue(index, out build)) { lastMissing = null; return build; }
+                if (lastMissing != index) output.WriteLine("build index " + index + " asked for; this example does not hold it");
+                lastMissing = index;
+                return null;
+            };
+            Player.PrefabBuilder = Prefabs.Build;
+        }
+
+        /// <summary>Starts the game at build index 0.</summary>
+        public void Start() { Player.LoadLevel(0); }
+
+        public bool Quit { get; private set; }
+
+        /// <summary>Runs one command line; false when it is not understood.</summary>
+        public bool Run(string line)
+        {
+            int hash = line.IndexOf('#');
+            if (hash >= 0) line = line.Substring(0, hash);
+            string[] w = line.Trim().Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+            if (w.Length == 0) return true;
+            string rest = w.Length > 1 ? line.Trim().Substring(w[0].Length).Trim() : "";
+            switch (w[0])
+            {
+                case "load": Player.LoadLevel(int.Parse(w[1])); return true;
+                case "frames": for (int i = int.Parse(w[1]); i > 0 && !Quit; i--) Player.Frame(); return true;
+                case "click": return Element(w[1], e => e.Click());
+                case "select":
+                    return Element(w[1], e =>
+                    {
+                        ((iGUIDropDownList)e).selectedIndex = int.Parse(w[2]);
+                        return e.Raise("ValueChange");
+                    });
+                case "type":
+                    return Element(w[1], e =>
+                    {
+                        ((iGUITextfield)e).value = rest.Substring(w[1].Length).Trim();
+                        return e.Raise("ValueChange");
+                    });
+                case "key": Input.SetKey((KeyCode)Enum.Parse(typeof(KeyCode), w[1]), w[2] == "down"); return true;
+                case "tilt": Input.acceleration = new Vector3(F(w[1]), F(w[2]), F(w[3])); return true;
+                case "touch":
+                    return Element(w[1], e =>
+                    {
+                        Rect r = e.getAbsoluteRect();
+                        Input.SetTouch(0, new Vector2(r.x + r.width / 2, UnityEngine.Screen.height - (r.y + r.height / 2)), w[2] == "down");
+                        return true;
+                    });
+                case "gui": GUI.Press(rest); return true;
+                case "move":
+                    {
+                        GameObject go = Object(w[1]);
+                        if (go != null) go.transform.position = new Vector3(F(w[2]), F(w[3]), F(w[4]));
+                        return go != null;
+                    }
+                case "trigger": return Contact(w[1], w[2], false);
+                case "collide": return Contact(w[1], w[2], true);
+                case "screen": ShowScreen(); return true;
+                case "get": output.WriteLine(w[1] + " = " + Show(Get(w[1]))); return true;
+                case "quit": Quit = true; return true;
+            }
+            output.WriteLine("unknown command: " + line.Trim());
+            return false;
+        }
+
+        static float F(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+
+        bool Element(string name, Func<iGUIElement, bool> act)
+        {
+            iGUIElement e = iGUIRoot.Named(name);
+            if (e == null) { output.WriteLine("no element " + name); return false; }
+            if (!act(e)) output.WriteLine(name + " did nothing");
+            return true;
+        }
+
+        GameObject Object(string name)
+        {
+            GameObject go = GameObject.Find(name);
+            if (go == null) output.WriteLine("no object " + name);
+            return go;
+        }
+
+        bool Contact(string a, string b, bool collision)
+        {
+            GameObject ga = Object(a), gb = Object(b);
+            if (ga == null || gb == null) return false;
+            Touch(ga, gb, collision);
+            Touch(gb, ga, collision);
+            return true;
+        }
+
+        static void Touch(GameObject self, GameObject other, bool collision)
+        {
+            object arg = collision ? (object)new Collision(other) : other.GetComponent<Collider>() ?? other.AddComponent<Collider>();
+            foreach (MonoBehaviour m in self.GetComponents<MonoBehaviour>())
+                Player.Call(m, collision ? "OnCollisionEnter" : "OnTriggerEnter", arg);
+        }
+
+        /// <summary>The enabled iGUI elements with their text, value, opacity and passive state, then the OnGUI labels and buttons.</summary>
+        void ShowScreen()
+        {
+            foreach (iGUIElement e in (iGUIElement[])UnityEngine.Object.FindObjectsOfType(typeof(iGUIElement)))
+            {
+                if (!e.enabled) continue;
+                StringBuilder sb = new StringBuilder(e.variableName);
+                if (!string.IsNullOrEmpty(e.label.text)) sb.Append(" \"").Append(e.label.text).Append('"');
+                if (e is iGUIProgressBar) sb.Append(" value=").Append(Show(((iGUIProgressBar)e).value));
+                if (e is iGUITextfield) sb.Append(" value=\"").Append(((iGUITextfield)e).value).Append('"');
+                if (e is iGUIDropDownList) sb.Append(" selected=").Append(((iGUIDropDownList)e).selectedIndex);
+                if (e.opacity != 1f) sb.Append(" opacity=").Append(Show(e.opacity));
+                if (e.passive) sb.Append(" passive");
+                output.WriteLine(sb.ToString());
+            }
+            foreach (string s in GUI.Shown) output.WriteLine("gui " + s);
+        }
+
+        /// <summary>A value by path: Class.staticField.member... or ObjectName/Component.field...</summary>
+        public static object Get(string path)
+        {
+            string[] parts;
+            object v;
+            int slash = path.LastIndexOf('/');
+            if (slash >= 0)
+            {
+                GameObject go = GameObject.Find(path.Substring(0, slash));
+                if (go == null) return "(no object " + path.Substring(0, slash) + ")";
+                parts = path.Substring(slash + 1).Split('.');
+                v = go.GetComponents<Component>().FirstOrDefault(c => c.GetType().Name == parts[0]);
+                if (v == null) return "(no component " + parts[0] + ")";
+            }
+            else
+            {
+                parts = path.Split('.');
+                Type t = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(parts[0]) ?? a.GetType("UnityEngine." + parts[0])).FirstOrDefault(x => x != null);
+                if (t == null) return "(no class " + parts[0] + ")";
+                v = t;
+            }
+            for (int i = 1; i < parts.Length; i++)
+            {
+                if (v == null) return null;
+                v = Member(v, parts[i]);
+            }
+            return v;
+        }
+
+        static object Member(object v, string name)
+        {
+            int index;
+            if (int.TryParse(name, out index))
+                return v is IList ? ((IList)v)[index] : null;
+            Type t = v as Type ?? v.GetType();
+            object target = v is Type ? null : v;
+            BindingFlags flags = BindingFlags.Public | BindingFlags.NonPublic | (target == null ? BindingFlags.Static : BindingFlags.Instance | BindingFlags.Static);
+            for (; t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, flags | BindingFlags.DeclaredOnly);
+                if (f != null) return f.GetValue(target);
+                PropertyInfo p = t.GetProperty(name, flags | BindingFlags.DeclaredOnly);
+                if (p != null && p.GetIndexParameters().Length == 0) return p.GetValue(target);
+            }
+            return "(no member " + name + ")";
+        }
+
+        static string Show(object v)
+        {
+            if (v == null) return "null";
+            if (v is float) return ((float)v).ToString(CultureInfo.InvariantCulture);
+            if (v is string) return (string)v;
+            if (v is IList && !(v is string))
+            {
+                IList l = (IList)v;
+                return "[" + string.Join(", ", l.Cast<object>().Select(Show)) + "]";
+            }
+            return Convert.ToString(v, CultureInfo.InvariantCulture);
+        }
+    }
+}

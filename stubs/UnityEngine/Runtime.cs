@@ -1,0 +1,228 @@
+// Stand-in for UnityEngine's runtime services (Time, Random, Application, Resources, PlayerPrefs,
+// Screen, Debug, SystemInfo, Handheld, the yield instructions and attributes), written from what the
+// game's scripts call. Settings come from the environment (README.md).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Security.Cryptography;
+using System.Text;
+
+namespace UnityEngine
+{
+    public static class Time
+    {
+        /// <summary>Every frame is one fixed step of 1/50 s, so a run repeats.</summary>
+        public const float Step = 0.02f;
+        public static float timeScale = 1f;
+        public static float time { get; private set; }
+        public static float realtimeSinceStartup { get; private set; }
+        public static float deltaTime { get { return Step * timeScale; } }
+        public static float fixedDeltaTime { get { return Step; } set { } }
+        public static int frameCount { get { return Player.FrameCount; } }
+        internal static void Advance() { time += deltaTime; realtimeSinceStartup += Step; }
+        internal static void Reset() { time = 0; realtimeSinceStartup = 0; timeScale = 1f; }
+    }
+
+    /// <summary>Seeded from GAME_SEED (default 1), so a run repeats.</summary>
+    public static class Random
+    {
+        static System.Random rng = Make();
+        static System.Random Make()
+        {
+            int seed;
+            return new System.Random(int.TryParse(Environment.GetEnvironmentVariable("GAME_SEED"), out seed) ? seed : 1);
+        }
+        internal static void Reset() { rng = Make(); }
+        /// <summary>An int from min up to, but not including, max.</summary>
+        public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
+        /// <summary>A float from min to max, both included.</summary>
+        public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
+        public static float value { get { return (float)rng.NextDouble(); } }
+    }
+
+    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+    public enum RuntimePlatform { OSXEditor, WindowsEditor, IPhonePlayer, Android }
+
+    public static class Application
+    {
+        public static int targetFrameRate = -1;
+        public static bool runInBackground;
+        public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
+        public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
+        public static int loadedLevel { get { return Player.LoadedLevel; } }
+
+        /// <summary>The save folder: GAME_SAVE_DIR, or saves/ under the working folder.</summary>
+        public static string persistentDataPath
+        {
+            get
+            {
+                string dir = Environment.GetEnvironmentVariable("GAME_SAVE_DIR");
+                if (string.IsNullOrEmpty(dir)) dir = Path.Combine(Directory.GetCurrentDirectory(), "saves");
+                Directory.CreateDirectory(dir);
+                return dir;
+            }
+        }
+        public static string dataPath { get { return persistentDataPath; } }
+
+        public static void LoadLevel(int index) { Player.RequestLevel(index); }
+        public static AsyncOperation LoadLevelAsync(int index)
+        {
+            Player.RequestLevel(index);
+            return new AsyncOperation { isDone = false, progress = 0.9f };
+        }
+        public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }
+        public static void CaptureScreenshot(string file) { File.WriteAllBytes(Path.Combine(persistentDataPath, file), new byte[0]); }
+        public static bool HasQuit { get; private set; }
+        public static void Quit() { HasQuit = true; Debug.Log("Application.Quit"); }
+    }
+
+    public class YieldInstruction { }
+    public sealed class WaitForSeconds : YieldInstruction
+    {
+        internal float seconds, until;
+        public WaitForSeconds(float seconds) { this.seconds = seconds; }
+    }
+    public class AsyncOperation : YieldInstruction
+    {
+        public bool isDone { get; internal set; }
+        public float progress { get; internal set; }
+        public bool allowSceneActivation { get; set; }
+    }
+
+    public static class Resources
+    {
+        /// <summary>The folder of the game's Resources: GAME_RESOURCES, or src/Resources found above the working folder.</summary>
+        public static string Folder
+        {
+            get
+            {
+                string dir = Environment.GetEnvironmentVariable("GAME_RESOURCES");
+                if (!string.IsNullOrEmpty(dir)) return dir;
+                for (string d = Directory.GetCurrentDirectory(); d != null; d = Path.GetDirectoryName(d))
+                    if (Directory.Exists(Path.Combine(d, "src", "Resources"))) return Path.Combine(d, "src", "Resources");
+                return Path.Combine(AppContext.BaseDirectory, "Resources");
+            }
+        }
+
+        public static Object Load(string path) { return Load(path, typeof(Object)); }
+        public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
+
+        /// <summary>Text from src/Resources, prefabs from the host, and a blank placeholder for art and sound.</summary>
+        public static Object Load(string path, Type type)
+        {
+            foreach (string ext in new[] { ".xml", ".txt", ".bytes", ".json" })
+            {
+                string f = Path.Combine(Folder, path + ext);
+                if (File.Exists(f) && (type == typeof(Object) || type == typeof(TextAsset)))
+                    return new TextAsset { name = Path.GetFileName(path), bytes = File.ReadAllBytes(f) };
+            }
+            if (type == typeof(TextAsset)) return null;
+            GameObject prefab = Player.Prefab(path);
+            if (prefab != null) return prefab;
+            if (type == typeof(GameObject)) return null;
+            if (type == typeof(AudioClip)) return new AudioClip { name = Path.GetFileName(path) };
+            if (type == typeof(Material)) return new Material { name = Path.GetFileName(path) };
+            return new Texture2D(1, 1) { name = Path.GetFileName(path) };
+        }
+        public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { isDone = true }; }
+    }
+
+    public class TextAsset : Object
+    {
+        public byte[] bytes { get; internal set; }
+        public string text { get { return Encoding.UTF8.GetString(bytes).TrimStart('\uFEFF'); } }
+    }
+
+    /// <summary>Kept in PlayerPrefs.txt in the save folder, one "key\ttype\tvalue" a line.</summary>
+    public static class PlayerPrefs
+    {
+        static Dictionary<string, string> values;
+        static string FilePath { get { return Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt"); } }
+        static Dictionary<string, string> Values
+        {
+            get
+            {
+                if (values != null) return values;
+                values = new Dictionary<string, string>();
+                if (File.Exists(FilePath))
+                    foreach (string line in File.ReadAllLines(FilePath))
+                    {
+                        int tab = line.IndexOf('\t');
+                        if (tab > 0) values[line.Substring(0, tab)] = line.Substring(tab + 1);
+                    }
+                return values;
+            }
+        }
+        internal static void Forget() { values = null; }
+        static void Set(string key, string v) { Values[key] = v; Save(); }
+        public static void SetInt(string key, int v) { Set(key, v.ToString()); }
+        public static void SetFloat(string key, float v) { Set(key, v.ToString("R", System.Globalization.CultureInfo.InvariantCulture)); }
+        public static void SetString(string key, string v) { Set(key, v.Replace("\n", " ")); }
+        public static int GetInt(string key) { return GetInt(key, 0); }
+        public static int GetInt(string key, int def) { string v; int r; return Values.TryGetValue(key, out v) && int.TryParse(v, out r) ? r : def; }
+        public static float GetFloat(string key) { return GetFloat(key, 0f); }
+        public static float GetFloat(string key, float def)
+        {
+            string v; float r;
+            return Values.TryGetValue(key, out v) && float.TryParse(v, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out r) ? r : def;
+        }
+        public static string GetString(string key) { return GetString(key, ""); }
+        public static string GetString(string key, string def) { string v; return Values.TryGetValue(key, out v) ? v : def; }
+        public static bool HasKey(string key) { return Values.ContainsKey(key); }
+        public static void DeleteKey(string key) { Values.Remove(key); Save(); }
+        public static void DeleteAll() { Values.Clear(); Save(); }
+        public static void Save()
+        {
+            StringBuilder sb = new StringBuilder();
+            foreach (KeyValuePair<string, string> kv in Values) sb.Append(kv.Key).Append('\t').Append(kv.Value).Append('\n');
+            File.WriteAllText(FilePath, sb.ToString());
+        }
+    }
+
+    public static class Screen
+    {
+        public static int width = 960;
+        public static int height = 640;
+        public static int sleepTimeout;
+    }
+    public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
+
+    public static class Debug
+    {
+        /// <summary>Where the game's log goes; the host may point it elsewhere.</summary>
+        public static TextWriter Out = Console.Error;
+        public static void Log(object message) { Out.WriteLine(message); }
+        public static void LogWarning(object message) { Out.WriteLine("warning: " + message); }
+        public static void LogError(object message) { Out.WriteLine("error: " + message); }
+        public static void LogException(Exception e) { Out.WriteLine("exception: " + e); }
+    }
+
+    public static class SystemInfo
+    {
+        /// <summary>A hash of this machine's name and user, the same on every run.</summary>
+        public static string deviceUniqueIdentifier
+        {
+            get
+            {
+                string id = Environment.MachineName + "/" + Environment.UserName;
+                byte[] h = SHA1.HashData(Encoding.UTF8.GetBytes(id));
+                return Convert.ToHexString(h).ToLowerInvariant();
+            }
+        }
+        public static string deviceModel { get { return "stand-in"; } }
+    }
+
+    public static class Handheld
+    {
+        public static int VibrateCount { get; private set; }
+        public static void Vibrate() { VibrateCount++; }
+    }
+
+    [AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
+    [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+    public sealed class RequireComponent : Attribute { public RequireComponent(Type t) { } }
+    [AttributeUsage(AttributeTargets.Class)] public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string m) { } }
+    [AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteInEditMode : Attribute { }
+}
+

@@ -17,6 +17,12 @@ public partial class iGUICode_World : MonoBehaviour {
         public int nTrial;                // 試玩
         public int nScore2;                // 獲得的金幣數
         public int nScore3;                // 時間
+        public int nCID;
+        public int nRank_Org;
+        public int nLock_Org;
+        public int nTrial_Org;
+        public int nScore2_Org;
+        public int nScore3_Org;
     }
 
     public class clsCarData
@@ -51,6 +57,28 @@ public partial class iGUICode_World : MonoBehaviour {
         public int nSel_Wheels;            // 選擇的等級-輪框
         public int nSel_Brake;            // 選擇的等級-剎車
         public int nSel_Susp;            // 選擇的等級-懸吊
+        public int nCID;
+        public int nLock_Org;
+        public int nTrial_Org;
+        public int nColor_Org;
+        public int nL_Gears_Org;
+        public int nSel_Gears_Org;
+        public int nL_Engine_Org;
+        public int nSel_Engine_Org;
+        public int nL_Wheels_Org;
+        public int nSel_Wheels_Org;
+        public int nL_Brake_Org;
+        public int nSel_Brake_Org;
+        public int nL_Turbo_Org;
+        public int nSel_Turbo_Org;
+        public int nL_Susp_Org;
+        public int nSel_Susp_Org;
+        public int nB_Gears_Org;
+        public int nB_Engine_Org;
+        public int nB_Wheels_Org;
+        public int nB_Brake_Org;
+        public int nB_Turbo_Org;
+        public int nB_Susp_Org;
     }
 
     public class clsRankData
@@ -636,4 +664,59 @@ public partial class iGUICode_World : MonoBehaviour {
         }
         return strRST;
     }	
+}
+
+/// <summary>Indexes into XML_DB.g_lis_BaseValue_S that the menu names; the numbers are the ones
+/// Car_Action uses for the same entries.</summary>
+public enum e_BaseValue_S
+{
+    bv_str_between_Plat_FB = 70,
+    bv_strCarModulePath = 78,
+    bv_str_BtnType_SceneBuy = 79,
+    bv_str_PriceTypeOnlyCash = 80,
+    bv_str_PriceTypeOnlyAdv = 81,
+    bv_str_ActType_SceneUsed = 114,
+    bv_PriceTypeFBOnly = 181,
+    bv_PriceTypeAdvFBOnly = 182,
+}
+
+/// <summary>Indexes into XML_DB.g_lis_BaseValue_I: the starting coins, then the starting items in
+/// the order of their save keys.</summary>
+public enum e_BaseValue_I
+{
+    bv_nMoney = 0,
+    bv_nRec_Item_Gun = 1,
+    bv_nRec_Item_Speed = 2,
+    bv_nRec_Item_Missile = 3,
+    bv_nRec_Item_Mine = 4,
+}
+
+/// <summary>The parts of DataLoad: 0 coins, 1 settings and items, 2 tracks, 3 cars, 4 records,
+/// 5 to 7 the rest.</summary>
+public enum e_DataType
+{
+    Money = 0,
+    Gun = 1,
+    SceneData = 2,
+    CarData = 3,
+    RankData = 4,
+    Speed = 5,
+    Missile = 6,
+    Mine = 7,
+}
+
+/// <summary>g_nGameMode: quick race (button12), track select (button13), career (button14).</summary>
+public enum EGameMode
+{
+    Survival = 1,
+    Arcade = 2,
+    Career = 3,
+}
+
+/// <summary>The ranking's rows: three pages of ten.</summary>
+public enum e_rank
+{
+    PAGE1_1, PAGE1_2, PAGE1_3, PAGE1_4, PAGE1_5, PAGE1_6, PAGE1_7, PAGE1_8, PAGE1_9, PAGE1_10,
+    PAGE2_1, PAGE2_2, PAGE2_3, PAGE2_4, PAGE2_5, PAGE2_6, PAGE2_7, PAGE2_8, PAGE2_9, PAGE2_10,
+    PAGE3_1, PAGE3_2, PAGE3_3, PAGE3_4, PAGE3_5, PAGE3_6, PAGE3_7, PAGE3_8, PAGE3_9, PAGE3_10,
 }

@@ -72,6 +72,10 @@ namespace Example
                         return true;
                     });
                 case "gui": GUI.Press(rest); return true;
+                case "swipe":
+                    if (w.Length < 2 || (w[1] != "left" && w[1] != "right")) break;
+                    Gesture.Swipe(w[1] == "left" ? 180f : 0f);
+                    return true;
                 case "move":
                     {
                         GameObject go = Object(w[1]);

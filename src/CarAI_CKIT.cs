@@ -2,7 +2,6 @@ using UnityEngine;
 
 using System;
 using System.Text;
-using SimpleJSON;
 using System.Collections.Generic;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using SimpleJSON;
 
 /// <summary>
 /// Every 61st frame after the player passes block 10, may drop a trap or treasure a few waypoint

@@ -2,9 +2,6 @@ using System;
 using UnityEngine;
 using CodeStage.AntiCheat.ObscuredTypes;
 using iGUI;
-using SmartIAPLib;
-using SmartAdLib;
-using FacebookSNSLib;
 using ES2Types;
 using System.Security.Cryptography;
 

@@ -1,10 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using iGUI;
-using mFacebook;
 using es2.quabeliogame.mynbawithfriends;
-using mSmartAdmob;
-using mSmartIAP;
 public partial class iGUICode_World : MonoBehaviour 
 {
 	/// <summary>

@@ -12,6 +12,7 @@ namespace Example
         public static readonly Dictionary<int, Action> ByIndex = new Dictionary<int, Action>
         {
             { 0, Splash },
+            { 1, Menu },
         };
 
         /// <summary>Build index 0: the splash screen.</summary>
@@ -20,6 +21,16 @@ namespace Example
             GameObject gui = new GameObject("iGUI");
             gui.AddComponent<iGUIRoot>();
             gui.AddComponent<iGUICode_Welcome>();
+        }
+
+        /// <summary>Build index 1: the menu; here its game data (XML_DB) and the camera it is given.</summary>
+        static void Menu()
+        {
+            GameObject camera = new GameObject("Main Camera");
+            camera.tag = "MainCamera";
+            camera.AddComponent<Camera>();
+            GameObject data = new GameObject("XML_DB");
+            data.AddComponent<XML_DB>().g_obj_camera = camera;
         }
     }
 

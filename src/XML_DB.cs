@@ -56,6 +56,58 @@ public class XML_DB : MonoBehaviour {
     public ObscuredString sValue;
   }
   
+  //sound ids: the order of SND_World
+  public enum ES_Snd_Effect{
+    BT_OK = 0,
+  }
+  
+  //indexes into g_lis_BaseValue_S as BaseValue_2_Game fills it
+  public enum EBaseValue{
+    S_RootObj_Track = 79,               //Show: Scene_Action refreshes the track's buy buttons
+    S_Anim_Track_Show = 80,             //PriceOnly
+    S_Anim_Track_GoLeft = 81,           //PricePlatform
+    FB_POST_FIELD_UID = 93,
+    FB_POST_FIELD_UDID = 94,
+    FB_POST_FIELD_NAME = 95,
+    FB_POST_FIELD_MONEY = 96,           //nCoins
+    FB_POST_FIELD_PTYPE = 97,           //Platform
+    FB_POST_FIELD_TRANSACTION_ID = 98,  //orderID
+    FB_POST_FIELD_PRODUCT_ID = 99,
+    FB_POST_FIELD_UTC_TIME = 100,       //PurchaseTime
+    FB_POST_FIELD_PURCHASE_PVERSION = 101, //szVer
+    FB_POST_FIELD_TYPE = 113,           //nType
+    FB_POST_FIELD_INDIV_REQTYPE = 132,  //strType
+    FB_POST_FIELD_PVERSION = 136,       //Version
+    FB_POST_FIELD_INIT_MONEY = 137,     //MY
+    FB_POST_FIELD_ADVCLICK = 138,       //AD
+    FB_POST_FIELD_FBSHARE = 139,        //FB
+    FB_POST_FIELD_INSTALL_VER = 140,    //V0
+    FB_POST_FIELD_BATTLECOUNT = 141,    //V1
+    FB_POST_FIELD_ACC_MONEY_ADD = 142,  //V2
+    FB_POST_FIELD_ARCADE_SCORE = 143,   //V3
+    FB_POST_FIELD_INDIV_TOTAL = 144,    //nTotal
+    FB_POST_FIELD_INDIV_DAILY = 145,    //nDaily
+    FB_POST_FIELD_HASH = 146,
+    FB_POST_FIELD_SCORE_MONEY = 151,    //MoneyNow
+    FB_POST_FIELD_FILE_UDID = 152,
+    FB_POST_FIELD_DEVICE_UDID = 153,
+    FB_POST_FIELD_APP_VERSION = 154,
+    FB_POST_FIELD_TOTAL_SCORE = 155,    //TScore
+    FB_POST_FIELD_DAILY_SCORE = 156,    //DScore
+    FB_POST_FIELD_CAR_ID = 157,
+    FB_POST_FIELD_TEXT = 158,           //strtext
+    FB_NOTIFY_DATA_SCORE_T3 = 184,      //postScoreT3.php
+    FB_POST_FIELD_TOTAL_2_MONEY = 185,  //V5
+    FB_NOTIFY_DATA_ADDCOINS = 186,      //postAddCoins.php
+    FB_NOTIFY_DATA_PURCHASED = 187,     //postPurchased_T2.php
+    FB_NOTIFY_DATA_INDIV = 188,         //postIndiv3.php
+    FB_NOTIFY_DATA_GAME_INIT = 189,     //InitGameRun2.php
+    FB_NOTIFY_DATA_ENTRY = 190,         //postText.php
+    FB_NOTIFY_DATA_SECURITY = 192,      //postUDID_T2.php
+    FB_KEY_POST_PASSWORD = 204,
+    FB_KEY_POST_PASSWORD_COMP = 205,
+  }
+  
   void CAR_ES2_LOAD(){
     
     g_lis_Car.Clear();

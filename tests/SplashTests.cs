@@ -12,7 +12,8 @@ namespace Tests
                 Assert.Contains("image1\n", game.Run("frames 2", "screen"));
                 string shown = game.Run("frames 1", "screen");
                 Assert.Contains("image1 opacity=0.5", shown);
-                Assert.Contains("build index 1 asked for", game.Run("frames 3"));
+                game.Run("frames 3");
+                Assert.Equal("1", game.Get("Application.loadedLevel"));
                 Assert.Equal("10", game.Get("GlobalParam.g_nWorldGUIStage"));
 
                 game.Run("load 0", "frames 1");

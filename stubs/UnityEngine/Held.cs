@@ -49,6 +49,7 @@ namespace UnityEngine
     public class MeshRenderer : Renderer { }
 
     public class AudioClip : Object { }
+    public enum AudioRolloffMode { Logarithmic }
 
     public class AudioSource : Behaviour
     {
@@ -58,6 +59,9 @@ namespace UnityEngine
         public bool loop;
         public bool mute;
         public bool playOnAwake = true;
+        public float minDistance = 1f;
+        public float maxDistance = 500f;
+        public AudioRolloffMode rolloffMode;
         public bool isPlaying { get; private set; }
         public int PlayCount { get; private set; }
         public void Play() { isPlaying = true; PlayCount++; }

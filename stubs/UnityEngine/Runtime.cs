@@ -131,6 +131,8 @@ namespace UnityEngine
     {
         public byte[] bytes { get; internal set; }
         public string text { get { return Encoding.UTF8.GetString(bytes).TrimStart('\uFEFF'); } }
+        /// <summary>The text, as the engine gives it.</summary>
+        public override string ToString() { return text; }
     }
 
     /// <summary>Kept in PlayerPrefs.txt in the save folder, one "key\ttype\tvalue" a line.</summary>

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using CodeStage.AntiCheat.ObscuredTypes;
 using iGUI;
-using ES2Types;
 using System.Security.Cryptography;
 
 public partial class iGUICode_World : MonoBehaviour {

@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using CodeStage.AdvancedFPSCounter;
-using CodeStage.AdvancedFPSCounter.CountersData;
 using CodeStage.AntiCheat.ObscuredTypes;
 
 public partial class iGUICode_World : MonoBehaviour

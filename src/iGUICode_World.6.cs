@@ -704,7 +704,7 @@ public partial class iGUICode_World : MonoBehaviour {
         XML_DB.g_n_Max_Car = g_nMax_Car;
         g_lis_Lang = new List<clsLang>();
         
-        this.root1.setEnabled(true);
+        root1.setEnabled(true);
         g_lis_igui_lbl = new List<iGUILabel>();
         g_lis_igui_btn = new List<iGUIButton>();
         g_lis_igui_Container = new List<iGUIContainer>();
@@ -731,7 +731,7 @@ public partial class iGUICode_World : MonoBehaviour {
         this.container25.setEnabled(false);
         this.container26.setEnabled(false);
 
-        this.root1.dynamicFontResizing = true;
+        root1.dynamicFontResizing = true;
 
         // An id outside 0 to 5 leaves the platform type and version strings as they were.
         switch (g_nSel_PlatformID)
@@ -775,7 +775,7 @@ public partial class iGUICode_World : MonoBehaviour {
         int iTotalScene = 0;
         // The totals are counted from the unlocked entries, nLock 0, not taken from a stored
         // counter.
-        for (i = 0; i < this.lis_SceneData.Count; i++)
+        for (i = 0; i < lis_SceneData.Count; i++)
         {
             if (lis_SceneData[i].nLock == 0)
             {
@@ -783,7 +783,7 @@ public partial class iGUICode_World : MonoBehaviour {
             }
         }
         int iTotalCar = 0;
-        for (i = 0; i < this.lis_CarData.Count; i++)
+        for (i = 0; i < lis_CarData.Count; i++)
         {
             if (lis_CarData[i].nLock == 0)
             {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using iGUI;
-using es2.quabeliogame.mynbawithfriends;
 public partial class iGUICode_World : MonoBehaviour 
 {
 	/// <summary>

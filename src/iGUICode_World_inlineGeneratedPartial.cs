@@ -7,8 +7,6 @@ using iGUI;
 
 
 using Timers = System.Timers;
-using iGUI.ThirdParty;
-using iGUI.Events;
 
 
 public partial class iGUICode_World : MonoBehaviour {
@@ -24,7 +22,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		// sent.
 		int nBaseTimeStart = (int)g_nRec_Daily_TimeStart - (8 * 3600) ;
 		WWWForm form = new  WWWForm();
-		form.AddField ((string)XML_DB.g_lis_BaseValue_S[130].sValue, (string)getLimitScore);
+		form.AddField ((string)XML_DB.g_lis_BaseValue_S[130].sValue, getLimitScore.ToString());
 		form.AddField ((string)XML_DB.g_lis_BaseValue_S[131].sValue, (string)_TypeGet);
 		form.AddField ((string)XML_DB.g_lis_BaseValue_S[132].sValue, (string)_Type);
 		form.AddField ((string)XML_DB.g_lis_BaseValue_S[133].sValue, (string)XML_DB.g_lis_BaseValue_S[157].sValue);

@@ -16,10 +16,16 @@ namespace UnityEngine
         public int height { get; protected set; }
     }
 
+    public enum TextureFormat { ARGB32 = 5, RGB24 = 3, DXT1 = 10 }
+    public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
+
     /// <summary>A blank placeholder image: no pixels are kept.</summary>
     public class Texture2D : Texture
     {
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
+        public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height) { }
+        /// <summary>Takes the image's bytes; the placeholder keeps its size.</summary>
+        public bool LoadImage(byte[] data) { return data != null && data.Length > 0; }
         public void Apply() { }
     }
 
@@ -86,6 +92,14 @@ namespace UnityEngine
         public float nearClipPlane = 0.3f;
         public float farClipPlane = 1000f;
         public Color backgroundColor = Color.black;
+        /// <summary>A pinhole projection onto the Screen, with y up from the bottom and z the depth.</summary>
+        public Vector3 WorldToScreenPoint(Vector3 p)
+        {
+            Vector3 l = transform.InverseTransformPoint(p);
+            float f = Screen.height / 2f / Mathf.Tan(fieldOfView * Mathf.Deg2Rad / 2f);
+            float z = l.z == 0 ? 1e-5f : l.z;
+            return new Vector3(Screen.width / 2f + l.x * f / z, Screen.height / 2f + l.y * f / z, l.z);
+        }
         /// <summary>The first enabled camera tagged MainCamera.</summary>
         public static Camera main
         {
@@ -156,6 +170,7 @@ namespace UnityEngine
     /// <summary>Keeps the torques, steer angle and settings the scripts set; no ground contact.</summary>
     public class WheelCollider : Collider
     {
+        public Vector3 center;
         public float motorTorque, brakeTorque, steerAngle, radius = 0.5f, suspensionDistance = 0.1f, mass = 1f, rpm;
         public WheelFrictionCurve forwardFriction, sidewaysFriction;
         public JointSpring suspensionSpring;

@@ -35,6 +35,7 @@ namespace UnityEngine
             else text = answer;
             isDone = true;
         }
+        public void LoadImageIntoTexture(Texture2D tex) { }
         public void Dispose() { }
     }
 }

@@ -22,6 +22,8 @@ namespace iGUI
         public Rect positionAndSize;
         public Vector2 position;
         public bool dynamicFontResizing;
+        public float dynamicFontSize;
+        public int layer;
         internal iGUIContainer container;
         bool shown = true;
 
@@ -34,6 +36,10 @@ namespace iGUI
         public void setPosition(Vector2 p) { position = p; positionAndSize.x = p.x; positionAndSize.y = p.y; }
         public void moveTo(Vector2 p) { setPosition(p); }
         public void moveTo(Vector2 p, float time) { setPosition(p); }
+        public void moveTo(Rect from, Rect to, float delay, float time) { positionAndSize = to; position = new Vector2(to.x, to.y); }
+        public void setWidth(float w) { positionAndSize.width = w; }
+        public void setHeight(float h) { positionAndSize.height = h; }
+        public void setDynamicFontSize(float value) { dynamicFontSize = value; }
         public void setOpacity(float value) { opacity = value; }
         public void fadeTo(float value, float time) { opacity = value; }
         public void setScale(float value) { scale = value; }
@@ -159,7 +165,7 @@ namespace iGUI
         public Vector2 scrollPosition;
         public void setVerticalScrollPosition(float y) { scrollPosition.y = y; }
     }
-    public class iGUIImage : iGUIElement { }
+    public class iGUIImage : iGUIElement { public ScaleMode scaleMode; }
     public class iGUIButton : iGUIElement { }
     public class iGUILabel : iGUIElement { }
     public class iGUISwitch : iGUIElement { public bool value; }

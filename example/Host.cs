@@ -19,8 +19,12 @@ namespace Example
         public Host(TextWriter output)
         {
             this.output = output;
+            // The phone's language and number format: English (United States).
+            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = new CultureInfo("en-US");
+            // The stand-ins close what the last run left open, the statics go back, then the engine starts afresh.
             Player.Reset();
-            PreviewLabs.PlayerPrefs.Forget();
+            Statics.Restore();
+            Player.Reset();
             Player.SceneBuilder = index =>
             {
                 Action build;
@@ -125,12 +129,12 @@ namespace Example
                 Player.Call(m, collision ? "OnCollisionEnter" : "OnTriggerEnter", arg);
         }
 
-        /// <summary>The enabled iGUI elements with their text, value, opacity and passive state, then the OnGUI labels and buttons.</summary>
+        /// <summary>The shown iGUI elements (a label only with its text) with their text, value, opacity and passive state, then the OnGUI labels and buttons.</summary>
         void ShowScreen()
         {
             foreach (iGUIElement e in (iGUIElement[])UnityEngine.Object.FindObjectsOfType(typeof(iGUIElement)))
             {
-                if (!e.enabled) continue;
+                if (!e.Visible || (e is iGUILabel && string.IsNullOrEmpty(e.label.text))) continue;
                 StringBuilder sb = new StringBuilder(e.variableName);
                 if (!string.IsNullOrEmpty(e.label.text)) sb.Append(" \"").Append(e.label.text).Append('"');
                 if (e is iGUIProgressBar) sb.Append(" value=").Append(Show(((iGUIProgressBar)e).value));

@@ -23,14 +23,52 @@ namespace Example
             gui.AddComponent<iGUICode_Welcome>();
         }
 
-        /// <summary>Build index 1: the menu; here its game data (XML_DB) and the camera it is given.</summary>
+        /// <summary>Build index 1: the menu, with its game data, listeners, music, garage cars and camera.</summary>
         static void Menu()
         {
             GameObject camera = new GameObject("Main Camera");
             camera.tag = "MainCamera";
             camera.AddComponent<Camera>();
+            camera.AddComponent<cam_world>();
             GameObject data = new GameObject("XML_DB");
             data.AddComponent<XML_DB>().g_obj_camera = camera;
+            Listeners();
+
+            GameObject gui = new GameObject("iGUI");
+            gui.AddComponent<iGUIRoot>();
+            iGUICode_World world = gui.AddComponent<iGUICode_World>();
+            world.bgmMusic = gui.AddComponent<AudioSource>();
+            iGUIRoot root = gui.GetComponent<iGUIRoot>();
+            root.Load();
+            Tree.Place(root, Tree.Menu);
+            for (int i = 0; i < 18; i++) world.dropDownList1.options.Add(new GUIContent());
+
+            GameObject lobby = new GameObject("iGUI_ggs");
+            lobby.AddComponent<iGUIRoot>();
+            lobby.AddComponent<iGUICode_ggs>();
+            lobby.GetComponent<iGUIRoot>().setEnabled(false);
+
+            // The garage's cars, found by the tags car0, car1, ...; each body wears a carSkin.
+            for (int i = 0; i < XML_DB.g_n_Max_Car; i++)
+            {
+                GameObject car = new GameObject("car" + i);
+                car.tag = "car" + i;
+                GameObject body = new GameObject("Body");
+                body.transform.parent = car.transform;
+                body.AddComponent<MeshRenderer>();
+                body.AddComponent<carSkin>();
+            }
+            GameObject light = new GameObject("Light");
+            light.tag = "Light";
+            light.AddComponent<Light>().enabled = false;
+        }
+
+        /// <summary>The listeners of the plugins' callbacks, as each scene that calls the plugins holds them.</summary>
+        static void Listeners()
+        {
+            new GameObject("SmartAdListener").AddComponent<SmartAdListener>();
+            new GameObject("SmartIAPListener").AddComponent<SmartIAPListener>();
+            new GameObject("FacebookSNSListener").AddComponent<FacebookSNSListener>();
         }
     }
 

@@ -25,8 +25,6 @@ namespace PreviewLabs
                 return values;
             }
         }
-        /// <summary>Drops what is held, so the next read comes from the file (a new run).</summary>
-        public static void Forget() { values = null; }
         public static bool HasKey(string key) { return Values.ContainsKey(key); }
         public static void SetInt(string key, int v) { Values[key] = v.ToString(); }
         public static int GetInt(string key) { return GetInt(key, 0); }

@@ -155,7 +155,6 @@ namespace UnityEngine
                 return values;
             }
         }
-        internal static void Forget() { values = null; }
         static void Set(string key, string v) { Values[key] = v; Save(); }
         public static void SetInt(string key, int v) { Set(key, v.ToString()); }
         public static void SetFloat(string key, float v) { Set(key, v.ToString("R", System.Globalization.CultureInfo.InvariantCulture)); }

@@ -24,7 +24,6 @@ namespace iGUI
         public bool dynamicFontResizing;
         public float dynamicFontSize;
         public int layer;
-        internal iGUIContainer container;
         bool shown = true;
 
         /// <summary>Whether the element shows and takes events (iGUI's own flag, not the script's).</summary>
@@ -48,10 +47,39 @@ namespace iGUI
         public void setColor(Color value) { color = value; }
         public void focus() { }
 
+        /// <summary>Shown: this element and each container above it are enabled.</summary>
+        public bool Visible
+        {
+            get
+            {
+                for (Transform t = transform; t != null; t = t.parent)
+                {
+                    iGUIElement e = t.GetComponent<iGUIElement>();
+                    if (e != null && !e.shown) return false;
+                }
+                return true;
+            }
+        }
+
+        /// <summary>Takes events: shown, and neither it nor a container above it is passive.</summary>
+        public bool Active
+        {
+            get
+            {
+                if (!Visible) return false;
+                for (Transform t = transform; t != null; t = t.parent)
+                {
+                    iGUIElement e = t.GetComponent<iGUIElement>();
+                    if (e != null && e.passive) return false;
+                }
+                return true;
+            }
+        }
+
         /// <summary>Calls the code script's handler for an event of this element, as iGUI does.</summary>
         public bool Raise(string evt)
         {
-            if (!shown || passive) return false;
+            if (!Active) return false;
             iGUIRoot root = Root;
             if (root == null) return false;
             bool handled = false;
@@ -92,8 +120,6 @@ namespace iGUI
 
     public class iGUIContainer : iGUIElement
     {
-        internal readonly List<iGUIElement> items = new List<iGUIElement>();
-        public iGUIElement[] items_ { get { return items.ToArray(); } }
         /// <summary>Every element below this one.</summary>
         public iGUIElement[] allItems
         {
@@ -112,12 +138,9 @@ namespace iGUI
             go.transform.parent = transform;
             iGUIElement e = (iGUIElement)go.AddComponent(type);
             e.variableName = variableName;
-            e.container = this;
             e.positionAndSize = iGUIRoot.Cell(iGUIRoot.cells++);
-            items.Add(e);
             return e;
         }
-        public void removeElement(iGUIElement e) { items.Remove(e); Destroy(e.gameObject); }
     }
 
     public class iGUIRoot : iGUIContainer

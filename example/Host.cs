@@ -28,7 +28,7 @@ namespace Example
             Player.SceneBuilder = index =>
             {
                 Action build;
-                if (Scenes.ByIndex.TryGetValue(index, out build)) { lastMissing = null; return build; }
+                if (Scenes.ByIndex.TryGetValue(index, out build)) { lastMissing = null; output.WriteLine("build index " + index + " loaded"); return build; }
                 if (lastMissing != index) output.WriteLine("build index " + index + " asked for; this example does not hold it");
                 lastMissing = index;
                 return null;

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's runtime services (Time, Random, Application, Resources, PlayerPrefs,
+// Stand-in for UnityEngine's runtime services (Time, Random, Application, Resources,
 // Screen, Debug, SystemInfo, Handheld, the yield instructions and attributes), written from what the
 // game's scripts call. Settings come from the environment (README.md).
 using System;
@@ -133,51 +133,6 @@ namespace UnityEngine
         public string text { get { return Encoding.UTF8.GetString(bytes).TrimStart('\uFEFF'); } }
         /// <summary>The text, as the engine gives it.</summary>
         public override string ToString() { return text; }
-    }
-
-    /// <summary>Kept in PlayerPrefs.txt in the save folder, one "key\ttype\tvalue" a line.</summary>
-    public static class PlayerPrefs
-    {
-        static Dictionary<string, string> values;
-        static string FilePath { get { return Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt"); } }
-        static Dictionary<string, string> Values
-        {
-            get
-            {
-                if (values != null) return values;
-                values = new Dictionary<string, string>();
-                if (File.Exists(FilePath))
-                    foreach (string line in File.ReadAllLines(FilePath))
-                    {
-                        int tab = line.IndexOf('\t');
-                        if (tab > 0) values[line.Substring(0, tab)] = line.Substring(tab + 1);
-                    }
-                return values;
-            }
-        }
-        static void Set(string key, string v) { Values[key] = v; Save(); }
-        public static void SetInt(string key, int v) { Set(key, v.ToString()); }
-        public static void SetFloat(string key, float v) { Set(key, v.ToString("R", System.Globalization.CultureInfo.InvariantCulture)); }
-        public static void SetString(string key, string v) { Set(key, v.Replace("\n", " ")); }
-        public static int GetInt(string key) { return GetInt(key, 0); }
-        public static int GetInt(string key, int def) { string v; int r; return Values.TryGetValue(key, out v) && int.TryParse(v, out r) ? r : def; }
-        public static float GetFloat(string key) { return GetFloat(key, 0f); }
-        public static float GetFloat(string key, float def)
-        {
-            string v; float r;
-            return Values.TryGetValue(key, out v) && float.TryParse(v, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out r) ? r : def;
-        }
-        public static string GetString(string key) { return GetString(key, ""); }
-        public static string GetString(string key, string def) { string v; return Values.TryGetValue(key, out v) ? v : def; }
-        public static bool HasKey(string key) { return Values.ContainsKey(key); }
-        public static void DeleteKey(string key) { Values.Remove(key); Save(); }
-        public static void DeleteAll() { Values.Clear(); Save(); }
-        public static void Save()
-        {
-            StringBuilder sb = new StringBuilder();
-            foreach (KeyValuePair<string, string> kv in Values) sb.Append(kv.Key).Append('\t').Append(kv.Value).Append('\n');
-            File.WriteAllText(FilePath, sb.ToString());
-        }
     }
 
     public static class Screen

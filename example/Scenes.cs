@@ -42,6 +42,10 @@ namespace Example
             root.Load();
             Tree.Place(root, Tree.Menu);
             for (int i = 0; i < 18; i++) world.dropDownList1.options.Add(new GUIContent());
+            // The tuning panels (tabs, colours, part levels) start hidden: button74 and the tabs show them.
+            world.container32.setEnabled(false);
+            world.container33.setEnabled(false);
+            world.container35.setEnabled(false);
 
             GameObject lobby = new GameObject("iGUI_ggs");
             lobby.AddComponent<iGUIRoot>();

@@ -89,7 +89,7 @@ namespace Example
                 case "trigger": return Contact(w[1], w[2], false);
                 case "collide": return Contact(w[1], w[2], true);
                 case "screen": ShowScreen(); return true;
-                case "get": output.WriteLine(w[1] + " = " + Show(Get(w[1]))); return true;
+                case "get": output.WriteLine(rest + " = " + Show(Get(rest))); return true;
                 case "quit": Quit = true; return true;
             }
             output.WriteLine("unknown command: " + line.Trim());
@@ -129,7 +129,7 @@ namespace Example
                 Player.Call(m, collision ? "OnCollisionEnter" : "OnTriggerEnter", arg);
         }
 
-        /// <summary>The shown iGUI elements (a label only with its text) with their text, value, opacity and passive state, then the OnGUI labels and buttons.</summary>
+        /// <summary>The shown iGUI elements (a label only with its text) with their text, image, value, opacity and passive state, then the OnGUI labels and buttons.</summary>
         void ShowScreen()
         {
             foreach (iGUIElement e in (iGUIElement[])UnityEngine.Object.FindObjectsOfType(typeof(iGUIElement)))
@@ -137,6 +137,7 @@ namespace Example
                 if (!e.Visible || (e is iGUILabel && string.IsNullOrEmpty(e.label.text))) continue;
                 StringBuilder sb = new StringBuilder(e.variableName);
                 if (!string.IsNullOrEmpty(e.label.text)) sb.Append(" \"").Append(e.label.text).Append('"');
+                if (e.image != null && !string.IsNullOrEmpty(e.image.name)) sb.Append(" image=").Append(e.image.name);
                 if (e is iGUIProgressBar) sb.Append(" value=").Append(Show(((iGUIProgressBar)e).value));
                 if (e is iGUITextfield) sb.Append(" value=\"").Append(((iGUITextfield)e).value).Append('"');
                 if (e is iGUIDropDownList) sb.Append(" selected=").Append(((iGUIDropDownList)e).selectedIndex);
@@ -147,7 +148,8 @@ namespace Example
             foreach (string s in GUI.Shown) output.WriteLine("gui " + s);
         }
 
-        /// <summary>A value by path: Class.staticField.member... or ObjectName/Component.field...</summary>
+        /// <summary>A value by path: Class.staticField.member... or ObjectName/Component.field...; on an object a
+        /// member may name one of its components.</summary>
         public static object Get(string path)
         {
             string[] parts;
@@ -191,6 +193,9 @@ namespace Example
                 PropertyInfo p = t.GetProperty(name, flags | BindingFlags.DeclaredOnly);
                 if (p != null && p.GetIndexParameters().Length == 0) return p.GetValue(target);
             }
+            // On an object, a component by its class name: "gobjs_Car.1.CarAI_CKIT.g_nCircle".
+            Component c = v is GameObject ? ((GameObject)v).GetComponents<Component>().FirstOrDefault(x => x.GetType().Name == name) : null;
+            if (c != null) return c;
             return "(no member " + name + ")";
         }
 

@@ -13,6 +13,11 @@ namespace Example
         {
             { 0, Splash },
             { 1, Menu },
+            { 2, () => RaceScene.Race(0) },
+            { 3, () => RaceScene.Race(1) },
+            { 4, () => RaceScene.Race(2) },
+            { 5, () => RaceScene.Race(3) },
+            { 20, RaceScene.CarChangeScene },
         };
 
         /// <summary>Build index 0: the splash screen.</summary>
@@ -64,7 +69,7 @@ namespace Example
         }
 
         /// <summary>The listeners of the plugins' callbacks, as each scene that calls the plugins holds them.</summary>
-        static void Listeners()
+        internal static void Listeners()
         {
             new GameObject("SmartAdListener").AddComponent<SmartAdListener>();
             new GameObject("SmartIAPListener").AddComponent<SmartIAPListener>();
@@ -84,7 +89,7 @@ namespace Example
                     go.AddComponent<GlobalParam>();
                     return go;
             }
-            return null;
+            return RaceScene.Prefab(path);
         }
     }
 }

@@ -3526,6 +3526,7 @@ public class iGUICode_Scence0 : MonoBehaviour
             else if (image55.rect.Contains(vTouch))
                 bAutoDrive = true;
         }
+        if (!bTouched && Input.anyKey) return;    // no finger down: the keys (Sim_Keyboard) drive
 
         // Brake wins over throttle. While the brake is held the throttle state is not updated.
         if (bBrake)
@@ -3905,7 +3906,7 @@ public class iGUICode_Scence0 : MonoBehaviour
                     case 4: g_nRec_Item_Mine = int.Parse(sarray2[0]); break;
                     case 5: gDat_Battle.g_nSet_View = int.Parse(sarray2[0]); break;
                     case 6: g_nSet_Ctrl = int.Parse(sarray2[0]); break;
-                    case 7: XML_DB.g_nSet_SW_Snd = int.Parse(sarray2[0]); break;
+                    case 7: XML_DB.g_nSet_SW_Snd = g_nSet_SW_Snd = gDat_Battle.g_nSet_SW_Snd = int.Parse(sarray2[0]); break;
                     case 8: g_nSet_SW_Music = int.Parse(sarray2[0]); break;
                     case 9: g_nSet_SW_Vibra = int.Parse(sarray2[0]); break;
 
@@ -4097,8 +4098,8 @@ public class iGUICode_Scence0 : MonoBehaviour
         ES2.Save<string>(strDes, "AORQ.DAT?tag=NN");
 
         //以下為FB USER 資訊
-        ES2.Save<string>(g_str_User_ID, "AORQ.DAT?tag=GS0");
-        ES2.Save<string>(g_str_User_Name, "AORQ.DAT?tag=GS1");
-        ES2.Save<string>(g_str_User_Profile, "AORQ.DAT?tag=GS2");
+        ES2.Save<string>(g_str_User_ID, "AORQ.DAT?tag=S7");
+        ES2.Save<string>(g_str_User_Name, "AORQ.DAT?tag=S8");
+        ES2.Save<string>(g_str_User_Profile, "AORQ.DAT?tag=S9");
     }
 }

@@ -177,7 +177,7 @@ namespace Tests
                 string shown = game.Run("click button16", "screen");
                 Assert.Contains("container7", shown);
                 Assert.Contains("button29", shown);
-                Assert.Contains("build index 4 asked for", game.Run("click button29", "frames 2"));
+                Assert.Contains("build index 4 loaded", game.Run("click button29", "frames 2"));
 
                 Again(game);
                 Assert.Equal(888, Int(game, "g_obs_nMoney"));

@@ -124,16 +124,16 @@ namespace Tests
                 // Career: its start leads to the same start button, and back and home return to the menu.
                 shown = game.Run("click button14", "frames 1", "screen");
                 Assert.Contains("button2 \"Start career\"", shown);
-                Assert.Contains("build index 2 asked for; this example does not hold it", game.Run("click button2", "click button29", "frames 2"));
-                Assert.Equal("3", game.Get("iGUI/iGUICode_World.g_nGameMode"));
+                Assert.Contains("build index 2 loaded", game.Run("click button2", "click button29", "frames 2"));
+                Assert.Equal("3", game.Get("iGUICode_World.g_nGameMode"));
 
                 game.Restart();
                 game.Run("frames 200");
                 Assert.Equal("3", game.Get("iGUI/iGUICode_World.g_nGameMode"));
                 shown = game.Run("click button98", "click button14", "click button1", "click button11", "frames 1", "screen");
                 Assert.Contains("container2", shown);
-                Assert.Contains("build index 2 asked for; this example does not hold it", game.Run("click button98", "click button12", "frames 2"));
-                Assert.Equal("1", game.Get("iGUI/iGUICode_World.g_nGameMode"));
+                Assert.Contains("build index 2 loaded", game.Run("click button98", "click button12", "frames 2"));
+                Assert.Equal("1", game.Get("iGUICode_World.g_nGameMode"));
             }
         }
 

@@ -34,6 +34,8 @@ namespace Example
                 return null;
             };
             Player.PrefabBuilder = Prefabs.Build;
+            // The game's web server and the picture addresses answer in-process.
+            WWW.Server = GameServer.Answer;
         }
 
         /// <summary>Starts the game at build index 0.</summary>
@@ -79,6 +81,12 @@ namespace Example
                 case "swipe":
                     if (w.Length < 2 || (w[1] != "left" && w[1] != "right")) break;
                     Gesture.Swipe(w[1] == "left" ? 180f : 0f);
+                    return true;
+                case "ad":
+                    // The player closes the shown interstitial, or clicks an ad and comes back after SECONDS.
+                    if (w.Length == 2 && w[1] == "close") { SmartAd.Close(); return true; }
+                    if (w.Length < 4 || w[1] != "click" || (w[2] != "banner" && w[2] != "interstitial")) break;
+                    if (!SmartAd.Click(w[2] == "interstitial", int.Parse(w[3]))) output.WriteLine("no " + w[2] + " shown");
                     return true;
                 case "move":
                     {
@@ -129,7 +137,7 @@ namespace Example
                 Player.Call(m, collision ? "OnCollisionEnter" : "OnTriggerEnter", arg);
         }
 
-        /// <summary>The shown iGUI elements (a label only with its text) with their text, value, opacity and passive state, then the OnGUI labels and buttons.</summary>
+        /// <summary>The shown iGUI elements (a label only with its text) with their text, value, opacity and passive state, then the OnGUI labels and buttons and the shown ads.</summary>
         void ShowScreen()
         {
             foreach (iGUIElement e in (iGUIElement[])UnityEngine.Object.FindObjectsOfType(typeof(iGUIElement)))
@@ -145,6 +153,8 @@ namespace Example
                 output.WriteLine(sb.ToString());
             }
             foreach (string s in GUI.Shown) output.WriteLine("gui " + s);
+            if (SmartAd.BannerLoaded && SmartAd.BannerShown) output.WriteLine("ad banner");
+            if (SmartAd.InterstitialShown) output.WriteLine("ad interstitial");
         }
 
         /// <summary>A value by path: Class.staticField.member... or ObjectName/Component.field...</summary>

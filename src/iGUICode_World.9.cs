@@ -478,6 +478,7 @@ public partial class iGUICode_World : MonoBehaviour {
         if (www.text.Contains("done0"))
         {
 			image188.setEnabled(false);			
+			Set_All_Container_Passive(false);
 			yield return new WaitForSeconds(1);
             g_n_WordGUIStatus = 1;
             Q_DataSave();
@@ -489,6 +490,7 @@ public partial class iGUICode_World : MonoBehaviour {
 			print("New UID ___ " + g_nRec_UID);			
 			Q_DataSave();
 			image188.setEnabled(false);			
+			Set_All_Container_Passive(false);
 			yield return new WaitForSeconds(1);
             g_n_WordGUIStatus = 1;
 

@@ -116,7 +116,7 @@ namespace Example
 
         GameObject Object(string name)
         {
-            GameObject go = GameObject.Find(name);
+            GameObject go = GameObject.Find(name) ?? Get(name) as GameObject;
             if (go == null) output.WriteLine("no object " + name);
             return go;
         }
@@ -133,8 +133,12 @@ namespace Example
         static void Touch(GameObject self, GameObject other, bool collision)
         {
             object arg = collision ? (object)new Collision(other) : other.GetComponent<Collider>() ?? other.AddComponent<Collider>();
-            foreach (MonoBehaviour m in self.GetComponents<MonoBehaviour>())
-                Player.Call(m, collision ? "OnCollisionEnter" : "OnTriggerEnter", arg);
+            // As in Unity, a child collider's contact reaches the Rigidbody's object above it too (a car's "caa").
+            GameObject body = self;
+            while (body.GetComponent<Rigidbody>() == null && body.transform.parent != null) body = body.transform.parent.gameObject;
+            foreach (GameObject go in body != self && body.GetComponent<Rigidbody>() != null ? new[] { self, body } : new[] { self })
+                foreach (MonoBehaviour m in go.GetComponents<MonoBehaviour>())
+                    Player.Call(m, collision ? "OnCollisionEnter" : "OnTriggerEnter", arg);
         }
 
         /// <summary>The shown iGUI elements (a label only with its text) with their text, image, value, opacity and passive state, then the OnGUI labels and buttons and the shown ads.</summary>

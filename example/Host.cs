@@ -65,8 +65,10 @@ namespace Example
                 case "type":
                     return Element(w[1], e =>
                     {
+                        // The text is entered whether or not the code listens for the change.
                         ((iGUITextfield)e).value = rest.Substring(w[1].Length).Trim();
-                        return e.Raise("ValueChange");
+                        e.Raise("ValueChange");
+                        return true;
                     });
                 case "key": Input.SetKey((KeyCode)Enum.Parse(typeof(KeyCode), w[1]), w[2] == "down"); return true;
                 case "tilt": Input.acceleration = new Vector3(F(w[1]), F(w[2]), F(w[3])); return true;

@@ -55,6 +55,7 @@ namespace Example
             {
                 case "load": Player.LoadLevel(int.Parse(w[1])); return true;
                 case "frames": for (int i = int.Parse(w[1]); i > 0 && !Quit; i--) Player.Frame(); return true;
+                case "wait": if (w.Length < 3) break; Wait(w[1], w[2], w.Length > 3 ? F(w[3]) : 60f); return true;
                 case "click": return Element(w[1], e => e.Click());
                 case "select":
                     return Element(w[1], e =>
@@ -105,6 +106,21 @@ namespace Example
         }
 
         static float F(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+
+        /// <summary>Runs frames in real time (one each 1/50 s) until get TARGET shows VALUE (or one of VALUE|VALUE...),
+        /// at most SECONDS: so that a run waits for what another run sends it.</summary>
+        void Wait(string target, string value, float seconds)
+        {
+            string[] values = value.Split('|');
+            System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+            string now;
+            while (!values.Contains(now = Show(Get(target))) && clock.Elapsed.TotalSeconds < seconds && !Quit)
+            {
+                Player.Frame();
+                System.Threading.Thread.Sleep(20);
+            }
+            output.WriteLine(target + " = " + now + (values.Contains(now) ? "" : " (not " + value + " after " + seconds + " s)"));
+        }
 
         bool Element(string name, Func<iGUIElement, bool> act)
         {

@@ -38,6 +38,11 @@ namespace Example
             GameObject data = new GameObject("XML_DB");
             data.AddComponent<XML_DB>().g_obj_camera = camera;
             Listeners();
+            // The Google Play Games listener with the room logic beside it: the listener keeps its object
+            // (RetainGameObject), so both go on into the race and back.
+            GameObject ggs = new GameObject("GoogleGPGSListener");
+            ggs.AddComponent<GoogleGPGSListener>();
+            ggs.AddComponent<work_ggs>();
 
             GameObject gui = new GameObject("iGUI");
             gui.AddComponent<iGUIRoot>();
@@ -52,10 +57,13 @@ namespace Example
             world.container33.setEnabled(false);
             world.container35.setEnabled(false);
 
+            // The multiplayer screen (root2), hidden until the menu's button112 shows it.
             GameObject lobby = new GameObject("iGUI_ggs");
-            lobby.AddComponent<iGUIRoot>();
+            iGUIRoot lobbyRoot = lobby.AddComponent<iGUIRoot>();
             lobby.AddComponent<iGUICode_ggs>();
-            lobby.GetComponent<iGUIRoot>().setEnabled(false);
+            lobbyRoot.Load();
+            Tree.Place(lobbyRoot, Tree.Lobby);
+            lobbyRoot.setEnabled(false);
 
             // The garage's cars, found by the tags car0, car1, ...; each body wears a carSkin.
             for (int i = 0; i < XML_DB.g_n_Max_Car; i++)

@@ -37,5 +37,16 @@ namespace Example
             "container29: button82 button83 button85\n" +
             "container30: button87 label141 label142 label143 label144 label145\n" +
             "container34: button1 button2\n";
+
+        /// <summary>The multiplayer screen's widget tree (root2, iGUICode_ggs): sign-in (container36), the quick game
+        /// (container37), the room (container38: the member rows' names, statuses, pictures and host marks, the chat,
+        /// the car and the track, ready and fight); the back button stays under the root.</summary>
+        public const string Lobby =
+            "root2: container36 container37 container38 button120\n" +
+            "container36: button114\n" +
+            "container37: button115 label251 label252 label253 label254\n" +
+            "container38: label255 label256 label257 label258 label259 label260 label261 label262 label263 label264 label265 label266 " +
+            "image263 image264 image265 image266 image267 image268 image269 image270 image271 image272 image273 image274 " +
+            "label267 label268 label269 label270 label271 textfield2 button116 label272 label273 image275 button117 button118 button119\n";
     }
 }

@@ -766,7 +766,7 @@ public class work_ggs : MonoBehaviour {
 				
 			case "080":		// Player Transform Data
 				string[]		strTemp01;
-				strTemp01=str_d.Split( '~' );
+				strTemp01=str_d.Split( '~', '_' );
 				
 				if( strTemp01.Length < 16 )
 					break;

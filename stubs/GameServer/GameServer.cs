@@ -1,5 +1,6 @@
 // Stand-in for the game's web server (the PHP endpoints under www.wellador.example/app_db/aor/ that
-// XML_DB's string table names) and for the picture addresses the game downloads. It answers WWW's
+// XML_DB's string table names, and the Google+ profile lookup that work_ggs posts to) and for the
+// picture addresses the game downloads. It answers WWW's
 // requests in-process (the example sets WWW.Server to Answer), never over a network. Each endpoint
 // checks the posted hash as the game computes it (SHA-256 of the posted values and the shared key)
 // and refuses a wrong one; what it is posted it keeps in GameServer.json in the save folder, its
@@ -19,6 +20,8 @@ public static class GameServer
     /// <summary>The key shared with the game: the value of its string table's entry 205.</summary>
     const string Key = "YOUR_SECRET_KEY_2";
     const string Refused = "hash error";
+    /// <summary>work_ggs's lookup of a room member's Google+ picture, by the posted id.</summary>
+    const string Profile = "http://www.appdb.example/app_db/armoredcarhd/ggs/GetGooglePlusProfile.php";
 
     /// <summary>A player's row: name and device, and each ranking column's value with the second it was posted.</summary>
     class Row
@@ -58,6 +61,7 @@ public static class GameServer
     public static string Answer(string url, WWWForm form)
     {
         if (form == null) return IsPicture(url) ? "" : null;
+        if (url == Profile) return ProfilePicture(Field(form.Fields, "id"));
         if (!url.StartsWith(Site)) return null;
         IDictionary<string, string> f = form.Fields;
         Database db = File.Exists(FilePath) ? JsonSerializer.Deserialize<Database>(File.ReadAllText(FilePath), Json) : new Database();
@@ -125,6 +129,14 @@ public static class GameServer
         }
         File.WriteAllText(FilePath, JsonSerializer.Serialize(db, Json));
         return answer;
+    }
+
+    /// <summary>The address of the 64-pixel picture of that Google+ id, in the form its caller takes apart
+    /// ('/'-separated, with the size part s64-c that it turns to s128-c); empty for no id.</summary>
+    static string ProfilePicture(string id)
+    {
+        if (id == "") return "";
+        return "http://www.appdb.example/app_db/armoredcarhd/ggs/picture/" + Uri.EscapeDataString(id) + "/s64-c/photo.jpg";
     }
 
     static bool IsPicture(string url)

@@ -80,13 +80,13 @@ public static class GoogleGPGSAgent
     public static void RetrieveDebugMode(ref bool debug) { debug = false; }
 
     /// <summary>Keeps the first object of that name across level loads; a later one, while the kept one
-    /// is still there, is destroyed.</summary>
+    /// is still there, is destroyed at once, so it never takes a callback or runs a frame beside it.</summary>
     public static void RetainGameObject(ref bool instanceFound, GameObject gameObject, string name)
     {
         GameObject kept;
         if (instanceFound && retained.TryGetValue(name, out kept) && kept != null && kept != gameObject)
         {
-            UnityEngine.Object.Destroy(gameObject);
+            UnityEngine.Object.DestroyImmediate(gameObject);
             return;
         }
         instanceFound = true;

@@ -65,10 +65,13 @@ namespace UnityEngine
         public static string dataPath { get { return persistentDataPath; } }
 
         public static void LoadLevel(int index) { Player.RequestLevel(index); }
+        /// <summary>The level loads at the end of the next frame, so the old scene runs one frame more, as an
+        /// asynchronous load never ends in the frame that asks for it; then the operation is done.</summary>
         public static AsyncOperation LoadLevelAsync(int index)
         {
-            Player.RequestLevel(index);
-            return new AsyncOperation { isDone = false, progress = 0.9f };
+            AsyncOperation op = new AsyncOperation { isDone = false, progress = 0.9f };
+            Player.RequestLevel(index, op);
+            return op;
         }
         public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }
         public static void CaptureScreenshot(string file) { File.WriteAllBytes(Path.Combine(persistentDataPath, file), new byte[0]); }

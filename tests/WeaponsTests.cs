@@ -49,9 +49,10 @@ namespace Tests
             {
                 CarAI_CKIT player = Car(0), rival = Car(1);
                 game.Run("move Car_1(Clone) 148 1.2 6");
+                int guns = player.g_nItem_Gun, rockets = player.g_nItem_Missile, mines = player.g_nItem_Mine;
                 Press(game, "F");
-                Assert.Equal(88, player.g_nItem_Gun);
-                Assert.Equal("88", Hud(game, "label54"));
+                Assert.Equal(guns - 1, player.g_nItem_Gun);
+                Assert.Equal((guns - 1).ToString(), Hud(game, "label54"));
                 Assert.Equal("Car_1(Clone)", game.Get("Bullet(Clone)/bullet.g_obj_Target.transform.parent.name"));
                 int bullets = All<bullet>().Length, hits = All<Hit000>().Length;
                 game.Run("collide Car_1(Clone)/caa Bullet(Clone)", "frames 1");
@@ -60,7 +61,7 @@ namespace Tests
                 Assert.Equal(9, rival.g_n_Hit_Brake_Count);
 
                 game.Run("touch image57 down", "frames 1", "touch image57 up", "frames 5");
-                Assert.Equal(14, player.g_nItem_Missile);
+                Assert.Equal(rockets - 1, player.g_nItem_Missile);
                 Assert.Equal("Car_1(Clone)", game.Get("Missile(Clone)/Missile.gobj_Target.transform.parent.name"));
                 int missiles = All<Missile>().Length;
                 game.Run("collide Car_1(Clone)/caa Missile(Clone)", "frames 1");
@@ -68,8 +69,8 @@ namespace Tests
                 Assert.Equal(hits + 2, All<Hit000>().Length);
 
                 game.Run("click button13", "frames 5");
-                Assert.Equal(10, player.g_nItem_Mine);
-                Assert.Equal("10", Hud(game, "button13"));
+                Assert.Equal(mines - 1, player.g_nItem_Mine);
+                Assert.Equal((mines - 1).ToString(), Hud(game, "button13"));
                 // No mines left: a press spends nothing and drops nothing.
                 while (player.g_nItem_Mine > 0) Press(game, "V");
                 int dropped = All<Mine>().Length;
@@ -176,10 +177,11 @@ namespace Tests
             using (Game game = Racing())
             {
                 CarAI_CKIT player = Car(0);
+                int speeds = player.g_nItem_Speed;
                 game.Run("touch image55 down", "frames 1", "touch image55 up", "frames 1");
-                Assert.Equal(11, player.g_nItem_Speed);
+                Assert.Equal(speeds - 1, player.g_nItem_Speed);
                 Assert.Equal(1, player.g_n_AnitSlipOut);
-                Assert.Equal("11", Hud(game, "label57"));
+                Assert.Equal((speeds - 1).ToString(), Hud(game, "label57"));
                 Assert.Contains("label58 \"14\"", game.Run("frames 5", "screen"));
                 while (player.g_nItem_Speed > 0) Press(game, "E");
                 float left = player.g_float_Auto_Driving_RemainTime;

@@ -107,5 +107,24 @@ namespace Tests
                 Assert.NotEqual("", FacebookSNSListener.g_str_User_ID);
             }
         }
+    
+
+        [Fact]
+        public void CarChangeButtonsDriveOneVehicleAndPointTheCameraAtIt()
+        {
+            using (Game game = new Game())
+            {
+                Assert.Contains("gui button Police Car", game.Run("load 20", "frames 2", "screen"));
+                game.Run("gui Bus", "frames 2");
+                Assert.Equal("False", game.Get("Car/CarControllerV1_4.enabled"));
+                Assert.Equal("True", game.Get("Bus/CarControllerV1_4.enabled"));
+                Assert.Equal("Bus", game.Get("Main Camera/SmoothFollow.target.name"));
+                Assert.Equal("12", game.Get("Main Camera/SmoothFollow.distance"));
+                game.Run("gui Police Car", "frames 2");
+                Assert.Equal("True", game.Get("PoliceCar/CarControllerV1_4.enabled"));
+                Assert.Equal("False", game.Get("Bus/CarControllerV1_4.enabled"));
+                Assert.Equal("PoliceCar", game.Get("Main Camera/SmoothFollow.target.name"));
+            }
+        }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for CodeStage Anti-Cheat Toolkit's ObscuredInt and ObscuredString (values kept masked in
-// memory): plain value types here, with the conversions, equality, ++/-- and ToString forms the game
+// memory): plain value types here, with the conversions, equality, ++ and ToString forms the game
 // uses; other arithmetic and comparisons go through the implicit conversion to int.
 namespace CodeStage.AntiCheat.ObscuredTypes
 {
@@ -11,7 +11,6 @@ namespace CodeStage.AntiCheat.ObscuredTypes
         public static implicit operator ObscuredInt(int v) { return new ObscuredInt(v); }
         public static implicit operator int(ObscuredInt o) { return o.value; }
         public static ObscuredInt operator ++(ObscuredInt o) { return new ObscuredInt(o.value + 1); }
-        public static ObscuredInt operator --(ObscuredInt o) { return new ObscuredInt(o.value - 1); }
         public static bool operator ==(ObscuredInt a, ObscuredInt b) { return a.value == b.value; }
         public static bool operator !=(ObscuredInt a, ObscuredInt b) { return a.value != b.value; }
         public override bool Equals(object o) { return o is ObscuredInt && ((ObscuredInt)o).value == value; }

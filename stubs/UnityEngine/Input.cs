@@ -1,27 +1,23 @@
 // Stand-in for UnityEngine's Input and OnGUI: the input is what the host sets; OnGUI's calls are recorded
 // for the host's `screen`, and a GUI.Button answers true once when the host presses its text.
-using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
     public enum KeyCode
     {
-        None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
-        Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-        A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
+        Space = 32,
+        A = 97, D = 100, E, F, K = 107, L, P = 112, Q, R, S, V = 118, W,
         UpArrow = 273, DownArrow, RightArrow, LeftArrow,
     }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Stationary = 2, Ended }
 
     public struct Touch
     {
         public int fingerId { get; set; }
         public Vector2 position { get; set; }
-        public Vector2 deltaPosition { get; set; }
         public TouchPhase phase { get; set; }
-        public int tapCount { get; set; }
     }
 
     public static class Input
@@ -43,7 +39,7 @@ namespace UnityEngine
         public static void SetTouch(int fingerId, Vector2 position, bool pressed)
         {
             touchList.RemoveAll(t => t.fingerId == fingerId);
-            touchList.Add(new Touch { fingerId = fingerId, position = position, phase = pressed ? TouchPhase.Began : TouchPhase.Ended, tapCount = 1 });
+            touchList.Add(new Touch { fingerId = fingerId, position = position, phase = pressed ? TouchPhase.Began : TouchPhase.Ended });
         }
 
         internal static void EndFrame()
@@ -57,7 +53,6 @@ namespace UnityEngine
             }
         }
 
-        public static bool GetKey(KeyCode k) { return held.Contains(k); }
         public static bool GetKeyDown(KeyCode k) { return down.Contains(k); }
         public static bool GetKeyUp(KeyCode k) { return up.Contains(k); }
         public static bool anyKey { get { return held.Count > 0; } }
@@ -73,39 +68,29 @@ namespace UnityEngine
         public static bool GetButton(string button) { return button == "Jump" && held.Contains(KeyCode.Space); }
 
         public static Touch[] touches { get { return touchList.ToArray(); } }
-        public static int touchCount { get { return touchList.Count; } }
-        public static Touch GetTouch(int i) { return touchList[i]; }
-        public static bool GetMouseButton(int b) { return false; }
-        public static Vector3 mousePosition { get { return Vector3.zero; } }
     }
 
     public class GUIStyleState
     {
         public Texture2D background;
-        public Color textColor = Color.white;
     }
 
     public class GUIContent
     {
         public string text = "";
-        public Texture image;
-        public string tooltip = "";
     }
 
     public class GUIStyle
     {
-        public GUIStyleState normal = new GUIStyleState(), hover = new GUIStyleState(), active = new GUIStyleState();
-        public GUIStyleState onNormal = new GUIStyleState(), onHover = new GUIStyleState(), onActive = new GUIStyleState();
-        public int fontSize;
+        public GUIStyleState normal = new GUIStyleState();
+        public GUIStyleState onNormal = new GUIStyleState(), onHover = new GUIStyleState();
         public TextAnchor alignment;
-        public Font font;
     }
 
     public static class GUI
     {
         static List<string> shown = new List<string>(), building = new List<string>();
         static string pressed;
-        public static Color color = Color.white;
 
         internal static void Reset() { shown.Clear(); building.Clear(); pressed = null; }
         internal static void BeginFrame() { building = new List<string>(); }
@@ -116,9 +101,6 @@ namespace UnityEngine
         /// <summary>The host presses the button with this text; it answers true once.</summary>
         public static void Press(string text) { pressed = text; }
 
-        public static void Label(Rect r, string text) { building.Add("label " + text); }
-        public static void Label(Rect r, string text, GUIStyle style) { Label(r, text); }
-        public static void Box(Rect r, string text) { building.Add("box " + text); }
         public static bool Button(Rect r, string text)
         {
             building.Add("button " + text);
@@ -126,7 +108,5 @@ namespace UnityEngine
             pressed = null;
             return true;
         }
-        public static bool Button(Rect r, string text, GUIStyle style) { return Button(r, text); }
-        public static void DrawTexture(Rect r, Texture t) { }
     }
 }

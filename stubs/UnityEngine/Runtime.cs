@@ -2,7 +2,6 @@
 // Screen, Debug, SystemInfo, Handheld, the yield instructions and attributes), written from what the
 // game's scripts call. Settings come from the environment (README.md).
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Security.Cryptography;
 using System.Text;
@@ -15,12 +14,9 @@ namespace UnityEngine
         public const float Step = 0.02f;
         public static float timeScale = 1f;
         public static float time { get; private set; }
-        public static float realtimeSinceStartup { get; private set; }
         public static float deltaTime { get { return Step * timeScale; } }
-        public static float fixedDeltaTime { get { return Step; } set { } }
-        public static int frameCount { get { return Player.FrameCount; } }
-        internal static void Advance() { time += deltaTime; realtimeSinceStartup += Step; }
-        internal static void Reset() { time = 0; realtimeSinceStartup = 0; timeScale = 1f; }
+        internal static void Advance() { time += deltaTime; }
+        internal static void Reset() { time = 0; timeScale = 1f; }
     }
 
     /// <summary>Seeded from GAME_SEED (default 1), so a run repeats.</summary>
@@ -37,17 +33,13 @@ namespace UnityEngine
         public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
         /// <summary>A float from min to max, both included.</summary>
         public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
-        public static float value { get { return (float)rng.NextDouble(); } }
     }
 
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
-    public enum RuntimePlatform { OSXEditor, WindowsEditor, IPhonePlayer, Android }
+    public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork = 2 }
 
     public static class Application
     {
         public static int targetFrameRate = -1;
-        public static bool runInBackground;
-        public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
         public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
         public static int loadedLevel { get { return Player.LoadedLevel; } }
 
@@ -62,7 +54,6 @@ namespace UnityEngine
                 return dir;
             }
         }
-        public static string dataPath { get { return persistentDataPath; } }
 
         public static void LoadLevel(int index) { Player.RequestLevel(index); }
         /// <summary>The level loads at the end of the next frame, so the old scene runs one frame more, as an
@@ -89,7 +80,6 @@ namespace UnityEngine
     {
         public bool isDone { get; internal set; }
         public float progress { get; internal set; }
-        public bool allowSceneActivation { get; set; }
     }
 
     public static class Resources
@@ -108,7 +98,6 @@ namespace UnityEngine
         }
 
         public static Object Load(string path) { return Load(path, typeof(Object)); }
-        public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
 
         /// <summary>Text from src/Resources, prefabs from the host, and a blank placeholder for art and sound.</summary>
         public static Object Load(string path, Type type)
@@ -127,7 +116,6 @@ namespace UnityEngine
             if (type == typeof(Material)) return new Material { name = Path.GetFileName(path) };
             return new Texture2D(1, 1) { name = Path.GetFileName(path) };
         }
-        public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { isDone = true }; }
     }
 
     public class TextAsset : Object
@@ -144,15 +132,13 @@ namespace UnityEngine
         public static int height = 640;
         public static int sleepTimeout;
     }
-    public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
+    public static class SleepTimeout { public const int NeverSleep = -1; }
 
     public static class Debug
     {
         /// <summary>Where the game's log goes; the host may point it elsewhere.</summary>
         public static TextWriter Out = Console.Error;
         public static void Log(object message) { Out.WriteLine(message); }
-        public static void LogWarning(object message) { Out.WriteLine("warning: " + message); }
-        public static void LogError(object message) { Out.WriteLine("error: " + message); }
         public static void LogException(Exception e) { Out.WriteLine("exception: " + e); }
     }
 
@@ -168,20 +154,13 @@ namespace UnityEngine
                 return Convert.ToHexString(h).ToLowerInvariant();
             }
         }
-        public static string deviceModel { get { return "stand-in"; } }
     }
 
     public static class Handheld
     {
-        public static int VibrateCount { get; private set; }
-        public static void Vibrate() { VibrateCount++; }
+        public static void Vibrate() { }
     }
 
     [AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-    public sealed class RequireComponent : Attribute { public RequireComponent(Type t) { } }
-    [AttributeUsage(AttributeTargets.Class)] public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string m) { } }
-    [AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteInEditMode : Attribute { }
 }
 

@@ -33,8 +33,6 @@ namespace iGUI
         public Rect rect { get { return positionAndSize; } }
         public Rect getAbsoluteRect() { return positionAndSize; }
         public void setPosition(Vector2 p) { position = p; positionAndSize.x = p.x; positionAndSize.y = p.y; }
-        public void moveTo(Vector2 p) { setPosition(p); }
-        public void moveTo(Vector2 p, float time) { setPosition(p); }
         public void moveTo(Rect from, Rect to, float delay, float time) { positionAndSize = to; position = new Vector2(to.x, to.y); }
         public void setWidth(float w) { positionAndSize.width = w; }
         public void setHeight(float h) { positionAndSize.height = h; }
@@ -130,8 +128,6 @@ namespace iGUI
                 return r.ToArray();
             }
         }
-        public T addElement<T>() where T : iGUIElement { return (T)addElement(typeof(T)); }
-        public iGUIElement addElement(Type type) { return addElement(type, "element" + (allItems.Length + 1)); }
         public iGUIElement addElement(Type type, string variableName)
         {
             GameObject go = new GameObject(variableName);
@@ -181,8 +177,6 @@ namespace iGUI
         }
     }
 
-    public class iGUIPanel : iGUIContainer { }
-    public class iGUIWindow : iGUIContainer { }
     public class iGUIScrollView : iGUIContainer
     {
         public Vector2 scrollPosition;
@@ -191,12 +185,11 @@ namespace iGUI
     public class iGUIImage : iGUIElement { public ScaleMode scaleMode; }
     public class iGUIButton : iGUIElement { }
     public class iGUILabel : iGUIElement { }
-    public class iGUISwitch : iGUIElement { public bool value; }
+    public class iGUISwitch : iGUIElement { }
     public class iGUIProgressBar : iGUIElement { public float value; }
     public class iGUITextfield : iGUIElement
     {
         public string value = "";
-        public string text { get { return value; } set { this.value = value; } }
     }
     public class iGUIDropDownList : iGUIElement
     {

@@ -159,7 +159,7 @@ namespace Example
                     Player.Call(m, collision ? "OnCollisionEnter" : "OnTriggerEnter", arg);
         }
 
-        /// <summary>The shown iGUI elements (a label only with its text) with their text, image, value, opacity and passive state, then the OnGUI labels and buttons and the shown ads.</summary>
+        /// <summary>The shown iGUI elements (a label only with its text) with their text, image, value, opacity and passive state, then the OnGUI buttons and the shown ads.</summary>
         void ShowScreen()
         {
             foreach (iGUIElement e in (iGUIElement[])UnityEngine.Object.FindObjectsOfType(typeof(iGUIElement)))

@@ -16,7 +16,8 @@ namespace Example
             foreach (Assembly a in new[] { typeof(XML_DB).Assembly, typeof(UnityEngine.Player).Assembly })
                 foreach (Type t in a.GetTypes())
                 {
-                    if (t.IsGenericTypeDefinition) continue;
+                    // The room relay serves every run on this machine from its own threads: it is not the program's state.
+                    if (t.IsGenericTypeDefinition || t.Name == "GoogleGPGSRelay") continue;
                     foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                         if (!f.IsLiteral && !f.FieldType.IsSubclassOf(typeof(Delegate)) && !f.FieldType.IsPointer) yield return f;
                 }

@@ -47,6 +47,7 @@ namespace Tests
                 {
                     try { for (string line; (line = reader.ReadLine()) != null;) Take(line.Split('\t')); }
                     catch (IOException) { }
+                    catch (ObjectDisposedException) { } // Dispose closed the connection
                 });
                 t.IsBackground = true;
                 t.Start();

@@ -29,7 +29,6 @@ public class GoogleGPGS
         {
             if (instance != null) instance.Close();
             instance = null;
-            GoogleGPGSAgent.Forget();
         };
     }
 

@@ -3,7 +3,6 @@
 // thread at the start of a frame; the debug mode; and keeping one listener object across level loads.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 
 #pragma warning disable 67 // the events of leaderboards, achievements, invitations and cloud saves are never raised here
@@ -92,14 +91,6 @@ public static class GoogleGPGSAgent
         instanceFound = true;
         retained[name] = gameObject;
         UnityEngine.Object.DontDestroyOnLoad(gameObject);
-    }
-
-    /// <summary>A fresh start of the program: no kept objects, no subscribers.</summary>
-    internal static void Forget()
-    {
-        retained.Clear();
-        foreach (FieldInfo f in typeof(GoogleGPGSAgent).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
-            if (typeof(Delegate).IsAssignableFrom(f.FieldType)) f.SetValue(null, null);
     }
 
     // The callbacks that GoogleGPGS raises.

@@ -105,6 +105,7 @@ internal static class GoogleGPGSRelay
             }
         }
         catch (IOException) { }
+        catch (ObjectDisposedException) { }
         finally
         {
             lock (gate)

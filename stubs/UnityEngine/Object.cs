@@ -202,6 +202,8 @@ namespace UnityEngine
         internal MonoBehaviour owner;
         internal Coroutine waitingFor;
         internal bool done;
+        /// <summary>The frame it last ran in: it runs again on a later frame, as in the engine.</summary>
+        internal int ranIn;
     }
 
     public class MonoBehaviour : Behaviour

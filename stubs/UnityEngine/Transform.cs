@@ -13,8 +13,6 @@ namespace UnityEngine
         public Quaternion localRotation = Quaternion.identity;
         public Vector3 localScale = Vector3.one;
 
-        internal override void Reset() { }
-
         public Transform parent
         {
             get { return _parent; }

@@ -3526,7 +3526,6 @@ public class iGUICode_Scence0 : MonoBehaviour
             else if (image55.rect.Contains(vTouch))
                 bAutoDrive = true;
         }
-        if (!bTouched && Input.anyKey) return;    // no finger down: the keys (Sim_Keyboard) drive
 
         // Brake wins over throttle. While the brake is held the throttle state is not updated.
         if (bBrake)

@@ -45,9 +45,10 @@ namespace Tests
                 CarControllerV1_4 car = GameObject.Find("Car_0(Clone)").GetComponent<CarControllerV1_4>();
                 float full = car.EngineTorque / car.GearRatio[0];
 
-                game.Run("key W down", "frames 3");
+                game.Run("touch button9 down", "frames 3");
                 Assert.Equal(full, car.Wheel_FL.motorTorque, 3);
-                game.Run("key W up", "frames 3");
+                // The lifted finger still counts on its last frame, and the wheels follow the input a physics step later.
+                game.Run("touch button9 up", "frames 4");
                 Assert.Equal(0f, car.Wheel_FL.motorTorque);
 
                 // The brake on a still wheel backs the car at half torque; on a wheel past 1000 rpm it brakes.

@@ -132,13 +132,18 @@ namespace UnityEngine
             return AngleAxis(Vector3.Angle(from, to), axis);
         }
 
+        /// <summary>Faces forward, then rolls about it so that the up axis leans towards upwards.</summary>
         public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
         {
             forward = Vector3.Normalize(forward);
             if (forward == Vector3.zero) return identity;
             float yaw = (float)Math.Atan2(forward.x, forward.z) * Mathf.Rad2Deg;
             float pitch = -(float)Math.Asin(Mathf.Clamp(forward.y, -1f, 1f)) * Mathf.Rad2Deg;
-            return Euler(pitch, yaw, 0);
+            Quaternion q = Euler(pitch, yaw, 0);
+            Vector3 up = q * Vector3.up, want = upwards - forward * Vector3.Dot(upwards, forward);
+            if (want.magnitude < 1e-5f) return q;
+            float roll = (float)Math.Atan2(Vector3.Dot(forward, Vector3.Cross(up, want)), Vector3.Dot(up, want)) * Mathf.Rad2Deg;
+            return AngleAxis(roll, forward) * q;
         }
         public static Quaternion LookRotation(Vector3 forward) { return LookRotation(forward, Vector3.up); }
 

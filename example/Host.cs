@@ -21,10 +21,9 @@ namespace Example
             this.output = output;
             // The phone's language and number format: English (United States).
             CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = new CultureInfo("en-US");
-            // The stand-ins close what the last run left open, the statics go back, then the engine starts afresh.
+            // The last run's scene goes and the stand-ins close what it left open; then the statics go back.
             Player.Reset();
             Statics.Restore();
-            Player.Reset();
             Player.SceneBuilder = index =>
             {
                 Action build;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using iGUI;
 using UnityEngine;
 
@@ -10,24 +11,33 @@ namespace Example
     {
         public static void Place(iGUIRoot root, string spec)
         {
+            Dictionary<string, iGUIElement> all = Elements(root);
             foreach (string line in spec.Split('\n'))
             {
                 int colon = line.IndexOf(':');
                 if (line.StartsWith("#") || colon < 0) continue;
-                iGUIElement parent = Find(root, line.Substring(0, colon).Trim());
+                iGUIElement parent = Find(all, line.Substring(0, colon).Trim());
                 foreach (string name in line.Substring(colon + 1).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
                 {
-                    iGUIElement e = Find(root, name);
+                    iGUIElement e = Find(all, name);
                     if (e != null && parent != null && e != parent) e.transform.parent = parent.transform;
                 }
             }
         }
 
-        static iGUIElement Find(iGUIRoot root, string name)
+        /// <summary>The root and its elements by variable name.</summary>
+        static Dictionary<string, iGUIElement> Elements(iGUIRoot root)
         {
-            if (name == root.variableName) return root;
-            foreach (iGUIElement e in root.allItems) if (e.variableName == name) return e;
-            return null;
+            Dictionary<string, iGUIElement> all = new Dictionary<string, iGUIElement>();
+            foreach (iGUIElement e in root.allItems) all[e.variableName] = e;
+            all[root.variableName] = root;
+            return all;
+        }
+
+        static iGUIElement Find(Dictionary<string, iGUIElement> all, string name)
+        {
+            iGUIElement e;
+            return all.TryGetValue(name, out e) ? e : null;
         }
     }
 }

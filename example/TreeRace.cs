@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using iGUI;
 
 namespace Example
@@ -26,9 +27,10 @@ namespace Example
         /// <summary>Switches off the named elements, as the scene file holds them.</summary>
         public static void Hide(iGUIRoot root, string names)
         {
+            Dictionary<string, iGUIElement> all = Elements(root);
             foreach (string name in names.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
             {
-                iGUIElement e = Find(root, name);
+                iGUIElement e = Find(all, name);
                 if (e != null) e.setEnabled(false);
             }
         }

@@ -22,17 +22,22 @@ namespace UnityEngine
     /// <summary>Seeded from GAME_SEED (default 1), so a run repeats.</summary>
     public static class Random
     {
-        static System.Random rng = Make();
-        static System.Random Make()
+        static System.Random rng;
+        /// <summary>Made on first use, so a fresh start draws the same numbers again.</summary>
+        static System.Random Rng
         {
-            int seed;
-            return new System.Random(int.TryParse(Environment.GetEnvironmentVariable("GAME_SEED"), out seed) ? seed : 1);
+            get
+            {
+                int seed;
+                if (rng == null) rng = new System.Random(int.TryParse(Environment.GetEnvironmentVariable("GAME_SEED"), out seed) ? seed : 1);
+                return rng;
+            }
         }
-        internal static void Reset() { rng = Make(); }
+        internal static void Reset() { rng = null; }
         /// <summary>An int from min up to, but not including, max.</summary>
-        public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
+        public static int Range(int min, int max) { return max <= min ? min : Rng.Next(min, max); }
         /// <summary>A float from min to max, both included.</summary>
-        public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
+        public static float Range(float min, float max) { return min + (float)Rng.NextDouble() * (max - min); }
     }
 
     public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork = 2 }

@@ -36,6 +36,14 @@ namespace Tests
             return output.ToString();
         }
 
+        /// <summary>A first run's opening: the language prompt answered (English), the daily reward it then gives
+        /// closed, on the main menu.</summary>
+        public Game AtMenu()
+        {
+            Run("frames 200", "click image43", "click button61", "frames 5", "click button87", "frames 2");
+            return this;
+        }
+
         public string Get(string path) { return Run("get " + path).Trim().Split(" = ", 2)[1]; }
 
         public void Dispose()

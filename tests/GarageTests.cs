@@ -12,9 +12,7 @@ namespace Tests
         /// <summary>A first run past the language prompt and the daily reward, on the main menu.</summary>
         static Game Menu()
         {
-            Game game = new Game();
-            game.Run("frames 200", "click image43", "click button61", "frames 2", "click button87", "frames 2");
-            return game;
+            return new Game().AtMenu();
         }
 
         /// <summary>The next run, on the main menu (a new day's reward closed if it shows).</summary>

@@ -95,9 +95,8 @@ namespace Tests
         static Game Room(out Peer peer, int peerHostValue)
         {
             Environment.SetEnvironmentVariable("GAME_RELAY_PORT", Port.ToString());
-            Game game = new Game();
-            game.Run("frames 200", "click image43", "click button61", "frames 5", "click button87", "frames 2",
-                "click button98", "frames 2", "click button112", "click button114", "frames 3", "click button115", "frames 1");
+            Game game = new Game().AtMenu();
+            game.Run("click button98", "frames 2", "click button112", "click button114", "frames 3", "click button115", "frames 1");
             peer = new Peer(peerHostValue);
             game.Run("wait GoogleGPGSListener.g_n_Allow2Room 2 10", "wait work_ggs.g_n_RoomHost 2|3 10");
             return game;

@@ -9,9 +9,7 @@ namespace Tests
         /// <summary>The menu after its opening, with the language prompt and the daily reward closed.</summary>
         static Game Menu()
         {
-            Game game = new Game();
-            game.Run("frames 200", "click image43", "click button61", "frames 2", "click button87", "frames 2");
-            return game;
+            return new Game().AtMenu();
         }
 
         [Fact]

@@ -9,10 +9,9 @@ namespace Tests
         [Fact]
         public void QuickRaceFromTheMenuStartsThePlayersCarAndTheTracksRivalsAfterTheCountdown()
         {
-            using (Game game = new Game())
+            using (Game game = new Game().AtMenu())
             {
-                game.Run("frames 200", "click image43", "click button61", "frames 5", "click button87", "frames 2",
-                    "click button98", "frames 2", "click button12", "frames 3");
+                game.Run("click button98", "frames 2", "click button12", "frames 3");
                 Assert.Equal("2", game.Get("Application.loadedLevel"));
                 game.Run("frames 1");
 

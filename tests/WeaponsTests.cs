@@ -11,8 +11,8 @@ namespace Tests
         /// select) or the quick race (button12).</summary>
         static Game Racing(string mode = "button13")
         {
-            Game game = new Game();
-            game.Run("frames 200", "click image43", "click button61", "frames 5", "click button87", "frames 2", "click button98", "click " + mode, "frames 2");
+            Game game = new Game().AtMenu();
+            game.Run("click button98", "click " + mode, "frames 2");
             if (mode == "button13") game.Run("click button16", "click button29");
             game.Run("frames 320");
             Assert.Equal(1, Car(0).g_nRunStage);

@@ -40,7 +40,8 @@ namespace Example
         /// <summary>Starts the game at build index 0.</summary>
         public void Start() { Player.LoadLevel(0); }
 
-        public bool Quit { get; private set; }
+        bool quit;
+        public bool Quit { get { return quit || Application.HasQuit; } } // `quit`, or the game's own Application.Quit
 
         /// <summary>Runs one command line; false when it is not understood.</summary>
         public bool Run(string line)
@@ -100,7 +101,7 @@ namespace Example
                 case "collide": return Contact(w[1], w[2], true);
                 case "screen": ShowScreen(); return true;
                 case "get": output.WriteLine(rest + " = " + Show(Get(rest))); return true;
-                case "quit": Quit = true; return true;
+                case "quit": quit = true; return true;
             }
             output.WriteLine("unknown command: " + line.Trim());
             return false;

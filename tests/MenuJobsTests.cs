@@ -160,6 +160,7 @@ namespace Tests
                 Assert.Equal("False", game.Get("Application.HasQuit"));
                 game.Run("click button10", "click button63");
                 Assert.Equal("True", game.Get("Application.HasQuit"));
+                Assert.True(game.Host.Quit);
             }
         }
     }

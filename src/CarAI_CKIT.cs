@@ -1432,12 +1432,13 @@ public class CarAI_CKIT : MonoBehaviour
     /// <summary>
     /// Track blocks are triggers named "SB_&lt;index&gt;", and the index must sit right after the
     /// first underscore. nTmp becomes index+1 and is compared with nColliderID, the next block
-    /// expected. Any other trigger leaves nTmp at 0, so that comparison runs against 0 as well.
+    /// expected. Any other trigger leaves nTmp at nColliderID, so it neither moves the car back nor
+    /// advances a block.
     /// </summary>
     void OnTriggerEnter(Collider other)
     {
         bool bNext = false;
-        int nTmp = 0;
+        int nTmp = nColliderID;
 
         if (other.gameObject.name.Contains("SB_"))
         {
@@ -1721,10 +1722,10 @@ public class CarAI_CKIT : MonoBehaviour
             v3Position.x = UnityEngine.Random.Range(-0.5f, 0.5f);
             v3Position.y = 0;
             v3Position.z = UnityEngine.Random.Range(-0.5f, 0.5f);
-            // The upward force is applied at a random offset of up to ±0.5 on x and z, which tips
-            // the car as well as lifting it. The same applies to the mine below with a quarter of
-            // the force.
-            base.rigidbody.AddForceAtPosition(Vector3.up * 720000f * 2f, v3Position);
+            // The upward force is applied at a random offset of up to ±0.5 on x and z from the car,
+            // which tips the car as well as lifting it. The same applies to the mine below with an
+            // eighth of the force.
+            base.rigidbody.AddForceAtPosition(Vector3.up * 720000f * 2f, base.transform.position + v3Position);
 
             blink tmp = base.transform.Find("Body").GetComponent<blink>() as blink;
             tmp.BlinkStart(60, true);
@@ -1798,7 +1799,7 @@ public class CarAI_CKIT : MonoBehaviour
             v3Position.x = UnityEngine.Random.Range(-0.5f, 0.5f);
             v3Position.y = 0;
             v3Position.z = UnityEngine.Random.Range(-0.5f, 0.5f);
-            base.rigidbody.AddForceAtPosition(Vector3.up * 180000f, v3Position);
+            base.rigidbody.AddForceAtPosition(Vector3.up * 180000f, base.transform.position + v3Position);
 
             blink tmp = base.transform.Find("Body").GetComponent<blink>() as blink;
             tmp.BlinkStart(90, true);

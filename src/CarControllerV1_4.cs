@@ -199,8 +199,7 @@ public class CarControllerV1_4 : MonoBehaviour
                         
 			if( reversing )
 			{
-				// This branch zeroes the front wheels rather than the rear ones.
-				if( Speed >= maxSpeed ) { Wheel_FL.motorTorque = 0; Wheel_FR.motorTorque = 0; }
+				if( Speed >= maxSpeed ) { Wheel_RL.motorTorque = 0; Wheel_RR.motorTorque = 0; }
 				else {
 					// Half the forward torque is used in reverse.
 					Wheel_RL.motorTorque = EngineTorque / GearRatio[CurrentGear] *(motorInput/2); // reversing (the 2 is to slow down the reverse)

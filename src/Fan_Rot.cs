@@ -24,6 +24,7 @@ public class Fan_Rot : MonoBehaviour {
 			
 		if(fAngle1>360.0f)	fAngle1-=360.0f;
 		if(fAngle1<-360.0f)	fAngle1+=360.0f;
+		fAngle = fAngle1;
 
 			
 		transform.rotation	=	Quaternion.Euler( fAngle1, g_v3InitAngle.y,g_v3InitAngle.z);

@@ -72,10 +72,7 @@ public class Shoot_Gun : MonoBehaviour {
 							if (Mathf.Abs(gTarget.transform.position.y - gameObject.transform.position.y) < 10.0f) {
 								if (fDist < fMinDist) {
 									fAngle = fAngle_Source * 2.0f;
-									// The best distance is stored times 1.5, so a later target
-									// replaces it only if nearer than two thirds of it; with a
-									// first hit at 20, the next must be under 30 to replace it.
-									fMinDist = fDist * 1.5f;
+									fMinDist = fDist;
 									g_bTargetFound = true;
 									gobj_Target = gTarget;
 									if (gTarget.name.Contains("caa")) { // Attack..

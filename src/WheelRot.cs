@@ -7,7 +7,8 @@ public class WheelRot : MonoBehaviour {
 	// Use this for initialization
 	void Start ()
 	{
-		g_v3LastPos = Vector3.zero;
+		g_v3LastPos = this.transform.root.position;
+		g_fLastY = this.transform.parent.rotation.eulerAngles.y;
 	}
 
 	private float g_fLastY;
@@ -16,8 +17,7 @@ public class WheelRot : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
 	{
-		// Distance moved since last frame stands in for speed; the first frame measures from the
-		// origin.
+		// Distance moved since last frame stands in for speed.
 		float fSpeed =  Vector3.Magnitude(this.transform.root.position - g_v3LastPos);
 		g_v3LastPos = this.transform.root.position;
 		// Spin rate scales with distance moved and frame time.
@@ -28,7 +28,7 @@ public class WheelRot : MonoBehaviour {
 		if (fAngle_x < -360.0f) fAngle_x += 360.0f;
 
 		// Yaw change since last frame, times 15, gives the wheel a steering lean.
-		float fRot = this.transform.parent.rotation.eulerAngles.y- g_fLastY;
+		float fRot = Mathf.DeltaAngle(g_fLastY, this.transform.parent.rotation.eulerAngles.y);
 		this.transform.rotation = this.transform.parent.rotation;
 
 		// Set g_nYTurn to any other value for wheels that only spin and never steer.

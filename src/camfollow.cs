@@ -102,8 +102,8 @@ public class camfollow : MonoBehaviour {
             camera.nearClipPlane = 1.0f;
             float InstallTarget = distance - 1.5f;
 
-            // Because the car's yaw is negated, the camera faces the car from the opposite side.
-            y = Mathf.LerpAngle(transform.eulerAngles.y, -target.eulerAngles.y, 0.20f);
+            // Turned half round from the car's yaw, the camera faces the car from the front.
+            y = Mathf.LerpAngle(transform.eulerAngles.y, target.eulerAngles.y + 180.0f, 0.20f);
 
             // rotation
             transform.rotation = Quaternion.Euler(x, y, 0);

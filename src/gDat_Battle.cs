@@ -111,11 +111,11 @@ public class gDat_Battle : MonoBehaviour {
 
             // Each side offset is divided by g_f_Sep. With the default of 5, an offset of 10 gives
             // a step of length 2.
-            tt.v3Right_Dir = (tt.v3Left - tt.v3Centre) / g_f_Sep;
-            tt.fLen_Right = Vector3.Magnitude(tt.v3Left_Dir);
+            tt.v3Right_Dir = (tt.v3Right - tt.v3Centre) / g_f_Sep;
+            tt.fLen_Right = Vector3.Magnitude(tt.v3Right_Dir);
 
-            tt.v3Left_Dir = (tt.v3Right - tt.v3Centre) / g_f_Sep;
-            tt.fLen_Left = Vector3.Magnitude(tt.v3Right_Dir);
+            tt.v3Left_Dir = (tt.v3Left - tt.v3Centre) / g_f_Sep;
+            tt.fLen_Left = Vector3.Magnitude(tt.v3Left_Dir);
 
             lis_WayPoint.Add(tt);
 

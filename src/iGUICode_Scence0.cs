@@ -1879,13 +1879,11 @@ public class iGUICode_Scence0 : MonoBehaviour
             g_nFB_Share_Status = 2;
             FacebookSNSListener.g_n_imagepost = 2;
 
-            // The current-share counter goes up twice for one successful post.
             g_nRec_Acc_FBShare++;
             g_obs_Now_nFBShare++;
             g_nRec_Daily_FBShare++;
 
             g_nFBNew++;
-            g_obs_Now_nFBShare++;
             GQ_DataLSave();
             g_f_FB_ShareDone_Opacity = 0.0f;
             label23.setOpacity(0.0f);
@@ -2117,8 +2115,8 @@ public class iGUICode_Scence0 : MonoBehaviour
     }
 
     /// <summary>
-    /// The speed-up flash shows image13 on frames that are multiples of 3 and 6, and image14 on
-    /// frames equal to 3 mod 6. Image13 wins the shared multiples, so image14 never shows.
+    /// The speed-up flash shows image13 on frames that are multiples of 6, and image14 on frames
+    /// equal to 3 mod 6.
     /// </summary>
     void SpeedUP_Menu_Effect()
     {
@@ -2129,7 +2127,7 @@ public class iGUICode_Scence0 : MonoBehaviour
         if (ai_player.g_b_SpeedUp == true)
         {
             g_nGlobalRunCount++;
-            if (g_nGlobalRunCount % 3 == 0)
+            if (g_nGlobalRunCount % 6 == 0)
             {
                 image13.setEnabled(true);
                 image14.setEnabled(false);
@@ -2749,8 +2747,7 @@ public class iGUICode_Scence0 : MonoBehaviour
                 work_ggs.g_Result_Score_Got = nPrize;
                 Get_Award(nPrize);
 
-                // Unlike the received-result path, this path adds only to the accumulated score,
-                // not to the daily one.
+                g_nRec_Daily_Score_Multi = g_nRec_Daily_Score_Multi + nPrize;      //今日得分
                 g_nRec_Acc_Score_Multi = g_nRec_Acc_Score_Multi + nPrize;          //累積分數
 
                 GQ_DataLSave();
@@ -3179,8 +3176,8 @@ public class iGUICode_Scence0 : MonoBehaviour
     }
 
     /// <summary>
-    /// Level loading assumes scene N is at build index N+3. If the next scene is still locked, the
-    /// player goes back to level 1, track selection.
+    /// Scene N is at build index N+2, so the next scene is at N+3. If the next scene is still locked,
+    /// the player goes back to level 1, track selection.
     /// </summary>
     public void button5_ClickUp(iGUI.iGUIButton caller)
     {
@@ -3453,6 +3450,7 @@ public class iGUICode_Scence0 : MonoBehaviour
             else
             {
                 g_n_Show_FB_Profile_Pic = 2;
+                g_n_FB_wait_login_count = 0;
                 FacebookSNS.Instance().Login();
             }
         }

@@ -76,9 +76,17 @@ namespace Tests
             {
                 game.Run("load 4", "frames 300");
                 Assert.Equal("1  /  2", game.Get("iGUICode_Scence0.instance.label1.label.text"));
+                // Each side's step of a waypoint points at its own edge and has its own length.
+                gDat_Battle.clsWayPoint wp = gDat_Battle.lis_WayPoint[0];
+                Assert.True(Vector3.Dot(wp.v3Left_Dir, wp.v3Left - wp.v3Centre) > 0);
+                Assert.Equal(wp.v3Right_Dir.magnitude, wp.fLen_Right);
                 // Nearly halfway round, a car still facing the start's way goes the wrong way.
                 for (int i = 0; i <= 6; i++) game.Run("trigger Car_0(Clone) SB_" + i.ToString("000"));
                 Assert.Contains("image35\n", game.Run("frames 2", "screen"));
+                // A speed-up pad or a pickup is no block: the car is not put back.
+                Vector3 at = GameObject.Find("Car_0(Clone)").transform.position;
+                game.Run("trigger Car_0(Clone) Sensor_Acc_0", "trigger Car_0(Clone) Sensor_Item_0");
+                Assert.Equal(at, GameObject.Find("Car_0(Clone)").transform.position);
                 for (int i = 7; i < gDat_Battle.lis_WayPoint.Count; i++) game.Run("trigger Car_0(Clone) SB_" + i.ToString("000"));
                 Assert.Equal("1", game.Get("Car_0(Clone)/CarAI_CKIT.g_nCircle"));
 

@@ -101,9 +101,11 @@ namespace Tests
                 Assert.NotEqual(yaw, rival.transform.eulerAngles.y);
                 Assert.Equal(0f, rival.rigidbody.Force.y);
 
-                // A missile lifts eight times as hard as a mine, and holds off a reposition for 120 ticks.
+                // A missile lifts eight times as hard as a mine, at a point by the car, and holds off a reposition for 120 ticks.
                 Press(game, "R");
-                game.Run("collide Car_0(Clone)/caa Missile(Clone)", "trigger Car_0(Clone) SB_000", "move Car_0(Clone) 0 1 0", "frames 40");
+                game.Run("collide Car_0(Clone)/caa Missile(Clone)");
+                Assert.InRange((player.rigidbody.ForcePoint - player.transform.position).magnitude, 0f, 0.75f);
+                game.Run("trigger Car_0(Clone) SB_000", "move Car_0(Clone) 0 1 0", "frames 40");
                 Assert.Equal(1440000f, player.rigidbody.Force.y);
                 Assert.Contains(All<followObj>(), f => f.follow_GObj == player.gameObject);
                 game.Run("touch button19 down", "frames 1", "touch button19 up");
@@ -118,6 +120,7 @@ namespace Tests
                 game.Run("collide Car_1(Clone)/caa Mine(Clone)", "frames 1");
                 Assert.Equal(mines - 1, All<Mine>().Length);
                 Assert.Equal(2 * 180000f, rival.rigidbody.Force.y);
+                Assert.InRange((rival.rigidbody.ForcePoint - rival.transform.position).magnitude, 0f, 0.75f);
                 Assert.Equal(90, body.g_nBlinkTime);
                 Assert.Equal(2, rival.g_n_Hit_Brake_Count);
             }
@@ -210,6 +213,9 @@ namespace Tests
                 string result = game.Run("frames 10", "screen");
                 foreach (string s in new[] { "label6 \"1\"", "label5 \"1\"", "label8 \"3000\"", "label22 \"New track unlocked!\"", "button3 \"Menu\"" })
                     Assert.Contains(s, result);
+                // The result camera (view 3) turns round to face the car from the front.
+                game.Run("frames 50");
+                Assert.InRange(Mathf.DeltaAngle(GameObject.Find("Main Camera").transform.eulerAngles.y, Car(0).transform.eulerAngles.y + 180f), -1f, 1f);
                 string menu = game.Run("click button3", "frames 200", "screen");
                 Assert.Contains("label67 \"New arcade score\"", menu);
                 Assert.Contains("label2 \"3000\"", menu);

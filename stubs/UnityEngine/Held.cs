@@ -100,7 +100,8 @@ namespace UnityEngine
     }
 
 
-    /// <summary>Keeps what is set; the forces are summed for the host to read, and nothing moves by itself.</summary>
+    /// <summary>Keeps what is set; the forces are summed, and the last one's point kept, for the host to read, and nothing
+    /// moves by itself.</summary>
     public class Rigidbody : Component
     {
         public Vector3 velocity;
@@ -114,9 +115,9 @@ namespace UnityEngine
         public bool isKinematic;
         public bool useGravity = true;
         public bool freezeRotation;
-        public Vector3 Force;
+        public Vector3 Force, ForcePoint;
         public void AddForce(Vector3 f) { Force += f; }
-        public void AddForceAtPosition(Vector3 f, Vector3 p) { Force += f; }
+        public void AddForceAtPosition(Vector3 f, Vector3 p) { Force += f; ForcePoint = p; }
     }
 
     public class Collider : Component

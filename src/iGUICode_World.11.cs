@@ -508,42 +508,42 @@ public partial class iGUICode_World : MonoBehaviour {
     }
     public void button91_ClickUp(iGUIButton caller) {
         XML_DB.SndEffect_Play(0);
-        // The display reads nSel_Engine before the reset that follows, so it shows the level last
-        // browsed to rather than the installed one.
+        // The reset comes first, so the display shows the installed level that the arrows and
+        // the buy buttons then start from.
+        CarDetail_Sel_Reset();
         CarDetail_Display_Update(1);
         // Resets the level arrow state whenever a part tab is opened.
         CarDetail_Grade_Arrow(0);
-        CarDetail_Sel_Reset();
     }
     public void button92_ClickUp(iGUIButton caller) {
         XML_DB.SndEffect_Play(0);
+        CarDetail_Sel_Reset();
         CarDetail_Display_Update(2);
         CarDetail_Grade_Arrow(0);
-        CarDetail_Sel_Reset();
     }
     public void button93_ClickUp(iGUIButton caller) {
         XML_DB.SndEffect_Play(0);
+        CarDetail_Sel_Reset();
         CarDetail_Display_Update(3);
         CarDetail_Grade_Arrow(0);
-        CarDetail_Sel_Reset();
     }
     public void button96_ClickUp(iGUIButton caller) {
         XML_DB.SndEffect_Play(0);
+        CarDetail_Sel_Reset();
         CarDetail_Display_Update(4);
         CarDetail_Grade_Arrow(0);
-        CarDetail_Sel_Reset();
     }
     public void button97_ClickUp(iGUIButton caller) {
         XML_DB.SndEffect_Play(0);
+        CarDetail_Sel_Reset();
         CarDetail_Display_Update(5);
         CarDetail_Grade_Arrow(0);
-        CarDetail_Sel_Reset();
     }
     public void button3_ClickUp(iGUIButton caller) {
         XML_DB.SndEffect_Play(0);
+        CarDetail_Sel_Reset();
         CarDetail_Display_Update(6);
         CarDetail_Grade_Arrow(0);
-        CarDetail_Sel_Reset();
     }
     /// <summary>
     /// Back button. It drops the browse selection, hides all detail containers, shows container31,

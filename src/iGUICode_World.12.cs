@@ -321,11 +321,10 @@ public partial class iGUICode_World : MonoBehaviour {
                         {
                             if (CarDetail_Buying(_buyType, XML_DB.g_lis_cardetail[i].nP) == true)
                             {
-                                // A purchase equips the bought level and also records it as the
-                                // highest bought level, even when a higher level was bought
-                                // before, which lowers that record.
+                                // A purchase equips the bought level and raises the highest
+                                // bought level to it; a higher level bought before stays the record.
                                 lis_CarData[g_nCarSel].nL_Engine = lis_CarData[g_nCarSel].nSel_Engine;
-                                lis_CarData[g_nCarSel].nB_Engine = lis_CarData[g_nCarSel].nSel_Engine;
+                                lis_CarData[g_nCarSel].nB_Engine = System.Math.Max(lis_CarData[g_nCarSel].nB_Engine, lis_CarData[g_nCarSel].nSel_Engine);
                                 Q_DataSave();
                             }
                         }
@@ -346,7 +345,7 @@ public partial class iGUICode_World : MonoBehaviour {
                             if (CarDetail_Buying(_buyType, XML_DB.g_lis_cardetail[i].nP) == true)
                             {
                                 lis_CarData[g_nCarSel].nL_Turbo = lis_CarData[g_nCarSel].nSel_Turbo;
-                                lis_CarData[g_nCarSel].nB_Turbo = lis_CarData[g_nCarSel].nSel_Turbo;
+                                lis_CarData[g_nCarSel].nB_Turbo = System.Math.Max(lis_CarData[g_nCarSel].nB_Turbo, lis_CarData[g_nCarSel].nSel_Turbo);
                                 Q_DataSave();
                             }
                         }
@@ -367,7 +366,7 @@ public partial class iGUICode_World : MonoBehaviour {
                             if (CarDetail_Buying(_buyType, XML_DB.g_lis_cardetail[i].nP) == true)
                             {
                                 lis_CarData[g_nCarSel].nL_Gears = lis_CarData[g_nCarSel].nSel_Gears;
-                                lis_CarData[g_nCarSel].nB_Gears = lis_CarData[g_nCarSel].nSel_Gears;
+                                lis_CarData[g_nCarSel].nB_Gears = System.Math.Max(lis_CarData[g_nCarSel].nB_Gears, lis_CarData[g_nCarSel].nSel_Gears);
                                 Q_DataSave();
                             }
                         }
@@ -388,7 +387,7 @@ public partial class iGUICode_World : MonoBehaviour {
                             if (CarDetail_Buying(_buyType, XML_DB.g_lis_cardetail[i].nP) == true)
                             {
                                 lis_CarData[g_nCarSel].nL_Wheels = lis_CarData[g_nCarSel].nSel_Wheels;
-                                lis_CarData[g_nCarSel].nB_Wheels = lis_CarData[g_nCarSel].nSel_Wheels;
+                                lis_CarData[g_nCarSel].nB_Wheels = System.Math.Max(lis_CarData[g_nCarSel].nB_Wheels, lis_CarData[g_nCarSel].nSel_Wheels);
                                 Q_DataSave();
                             }
                         }
@@ -408,7 +407,7 @@ public partial class iGUICode_World : MonoBehaviour {
                             if (CarDetail_Buying(_buyType, XML_DB.g_lis_cardetail[i].nP) == true)
                             {
                                 lis_CarData[g_nCarSel].nL_Brake = lis_CarData[g_nCarSel].nSel_Brake;
-                                lis_CarData[g_nCarSel].nB_Brake = lis_CarData[g_nCarSel].nSel_Brake;
+                                lis_CarData[g_nCarSel].nB_Brake = System.Math.Max(lis_CarData[g_nCarSel].nB_Brake, lis_CarData[g_nCarSel].nSel_Brake);
                                 Q_DataSave();
                             }
                         }
@@ -428,7 +427,7 @@ public partial class iGUICode_World : MonoBehaviour {
                             if (CarDetail_Buying(_buyType, XML_DB.g_lis_cardetail[i].nP) == true)
                             {
                                 lis_CarData[g_nCarSel].nL_Susp = lis_CarData[g_nCarSel].nSel_Susp;
-                                lis_CarData[g_nCarSel].nB_Susp = lis_CarData[g_nCarSel].nSel_Susp;
+                                lis_CarData[g_nCarSel].nB_Susp = System.Math.Max(lis_CarData[g_nCarSel].nB_Susp, lis_CarData[g_nCarSel].nSel_Susp);
                                 Q_DataSave();
                             }
                         }

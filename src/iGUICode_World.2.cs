@@ -193,6 +193,7 @@ public partial class iGUICode_World : MonoBehaviour
 		g_nRec_Acc_FBShare = 0;
 		g_nRec_Acc_Score_Arcade = 0;
 		g_nRec_Acc_Score_Career = 0;
+		g_nRec_Acc_Score_Multi = 0;
 		g_nRec_Acc_MoneyAdd = 0;
 
 		//1日の
@@ -203,6 +204,8 @@ public partial class iGUICode_World : MonoBehaviour
 		g_nRec_Daily_Scene = 0;
 		g_nRec_Daily_Score_Arcade = 0;
 		g_nRec_Daily_Score_Career = 0;
+		g_nRec_Daily_Score_Multi = 0;
+		g_nRec_Daily_TimeStart = 0;
 		
 		// The money label is redrawn after the reset so the screen shows the cleared amount.
 		Update_Label_moeny_now();

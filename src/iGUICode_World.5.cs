@@ -84,6 +84,7 @@ public partial class iGUICode_World : MonoBehaviour
             yield return www;
             www.LoadImageIntoTexture(Texx2D);
             image5.image = Texx2D;
+            www.Dispose();
         }
     }
     /// <summary>

@@ -130,8 +130,8 @@ public partial class iGUICode_World : MonoBehaviour {
 		g_nBuy_Amount = g_nBuy_Qty * g_nBuy_SinglePrice;
 		label14.label.text = g_nBuy_Amount.ToString();
 		label158.label.text = g_nBuy_Qty.ToString();
-		// Buying needs strictly more money than the total; an exact match keeps button54 off.
-		if (g_nBuy_Amount < g_obs_nMoney) {
+		// Buying needs money at least equal to the total; less keeps button54 off.
+		if (g_nBuy_Amount <= g_obs_nMoney) {
 			button54.setEnabled(true);
 		} else {
 			button54.setEnabled(false);
@@ -145,7 +145,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		g_nBuy_Amount = g_nBuy_Qty * g_nBuy_SinglePrice;
 		label14.label.text = g_nBuy_Amount.ToString();
 		label158.label.text = g_nBuy_Qty.ToString();
-		if (g_nBuy_Amount < g_obs_nMoney) {
+		if (g_nBuy_Amount <= g_obs_nMoney) {
 			button54.setEnabled(true);
 		} else {
 			button54.setEnabled(false);
@@ -336,21 +336,21 @@ public partial class iGUICode_World : MonoBehaviour {
 		ImgA.moveTo(tmpS,tmpE,0f,0.35f);
 	}
 
-	private int Get_Server_Time() {
+	private long Get_Server_Time() {
 		// Ticks are 100 ns units, so dividing by 10,000,000 gives whole seconds since 0001-01-01;
 		// g_nSysTimeDelta is added in those same seconds.
 		long tmpNow = DateTime.Now.Ticks / 10000000;
 		long tmpSvrNow = tmpNow + g_nSysTimeDelta;
-		// The (int) cast keeps only the low 32 bits of the seconds count, so the result is only
-		// meaningful for day-boundary arithmetic, not as an absolute time.
-		return ((int)tmpSvrNow + 28800);  // 28800 = 8 hour
+		// Kept in a long: seconds since 0001-01-01 (before the server's offset is known) exceed
+		// the int range, so the day start is rounded in a long before it is cast to int.
+		return (tmpSvrNow + 28800);  // 28800 = 8 hour
 	}
 
 	private void check_Daily_Time_Start() {
-		int nNowSvr = Get_Server_Time() ;
+		long nNowSvr = Get_Server_Time() ;
 		// Rounds down to the start of the current 86400-second day in the shifted clock. Example:
 		// 200000 % 86400 = 27200, so nTmp = 172800.
-		int nTmp = nNowSvr - (nNowSvr % 86400);
+		int nTmp = (int)(nNowSvr - (nNowSvr % 86400));
 		
 		// Any change of day start, forward or backward, wipes every daily counter and logs out of
 		// Facebook, so the login must be redone each day.

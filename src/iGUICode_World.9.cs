@@ -599,8 +599,8 @@ public partial class iGUICode_World : MonoBehaviour {
         {
             long nowTick = System.DateTime.Now.Ticks / 10000000;
             long nowSec = nowTick + g_nSysTimeDelta;
-            long nSec = (86400L) - (nowSec) % (86400L);
-            int nHour = (int)nSec / 3600 - 8;
+            long nSec = (86400L) - (nowSec + 28800L) % (86400L);
+            int nHour = (int)nSec / 3600;
             int nRemain = (int)nSec % 3600;
             int nMin = nRemain / 60;
             int nSec2 = nRemain % 60;
@@ -632,7 +632,7 @@ public partial class iGUICode_World : MonoBehaviour {
 
     IEnumerator Post_GameInit()
     {
-        g_nRec_LastUpdateSystemTime = Get_Server_Time();
+        g_nRec_LastUpdateSystemTime = (int)Get_Server_Time();
 		
         WWWForm form = new WWWForm();
 		form.AddField((string)XML_DB.g_lis_BaseValue_S[(int)XML_DB.EBaseValue.FB_POST_FIELD_UDID].sValue, g_strUDID);

@@ -59,14 +59,13 @@ public partial class iGUICode_World : MonoBehaviour {
 				lis_RankData[i].bUse = false;
 			}
 			// There is one slot for each record, so nCount must not be greater than
-			// lis_RankData.Count, and a non-numeric score or id makes int.Parse throw and ends the
-			// coroutine.
+			// lis_RankData.Count. A non-numeric score or id (an error page) ends the list there.
 			for(i=0; i<nCount; i++){
 				lis_RankData[i].strName = arr[3*i];
 				string sTT = arr[3*i + 1];
-				lis_RankData[i].nScore = int.Parse(sTT);
+				if(!int.TryParse(sTT, out lis_RankData[i].nScore)) break;
 				sTT = arr[3*i + 2];
-				lis_RankData[i].nCarPicID = int.Parse(sTT);
+				if(!int.TryParse(sTT, out lis_RankData[i].nCarPicID)) break;
 				lis_RankData[i].bUse = true;
 			}
 			Update_SV_Content(g_nRec_rank_sel_type);
@@ -219,8 +218,8 @@ if(g_n_UI_CreateCount >= 30){
 	
 	
 	/// <summary>
-	/// Opens the game mode menu and sets the interstitial button. nTS is 0 here, unlike the garage
-	/// handler, which uses the current time in seconds.
+	/// Opens the game mode menu and sets the interstitial button. nTS is the current time in
+	/// seconds, as in the garage handler.
 	/// </summary>
 	public void button98_ClickUp(iGUIButton caller) {// MENU GAME
 		XML_DB.SndEffect_Play(0);
@@ -229,7 +228,7 @@ if(g_n_UI_CreateCount >= 30){
 		Scene_Action((string)XML_DB.g_lis_BaseValue_S[79].sValue, (string)XML_DB.g_lis_BaseValue_S[80].sValue);
 		Scene_Action((string)XML_DB.g_lis_BaseValue_S[79].sValue, (string)XML_DB.g_lis_BaseValue_S[81].sValue);
 		
-		long nTS = 0;
+		long nTS = DateTime.Now.Ticks/10000000;
 		if(SmartAdListener.g_b_receiveinterstitialAd){
 			
 			button83.label.text = XML_Get_ITEM_Text("button83",0);
@@ -489,8 +488,8 @@ if(g_n_UI_CreateCount >= 30){
 	
 	public void button17_ClickUp(iGUIButton caller) {// NEED FAST  ->> BUY TRACK YES
 		XML_DB.SndEffect_Play(0);
-		// The comparison is strict, so money exactly equal to the price does not buy the track.
-		if((int)g_obs_nMoney > (int)XML_DB.g_lis_Scene[g_nTrackSel].Price){
+		// Money equal to the price is enough to buy the track.
+		if((int)g_obs_nMoney >= (int)XML_DB.g_lis_Scene[g_nTrackSel].Price){
 			g_obs_nMoney = g_obs_nMoney - (int)XML_DB.g_lis_Scene[g_nTrackSel].Price;
 			lis_SceneData[g_nTrackSel].nLock = 0;
 			g_nRec_Daily_Scene++;

@@ -278,6 +278,9 @@ namespace Tests
                 Assert.Matches("button111 \"[^\"]*\\( \\$4500 & ADc: 5 \\)\"", levels[3]);
                 Assert.Equal(levels[3], levels[4]);
                 Assert.Equal(3, Int(game, "lis_CarData.0.nSel_Engine"));
+                // The engine tab again shows the fitted level 3, where the arrows and the buy then start.
+                Assert.Null(Clickable(game.Run("click button91", "screen"), "button110"));
+                Assert.Equal(2, Int(game, "lis_CarData.0.nSel_Engine"));
 
                 // Another tab starts at its fitted level; the arrows still stop at level 1.
                 game.Run("click button92", "click button99");

@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -12,6 +13,8 @@ namespace Tests
             return new Game().AtMenu();
         }
 
+        static readonly FieldInfo Delta = typeof(iGUICode_World).GetField("g_nSysTimeDelta", BindingFlags.NonPublic | BindingFlags.Instance);
+
         [Fact]
         public void ScorePostedFromTheMenuComesBackInTheRanking()
         {
@@ -24,6 +27,9 @@ namespace Tests
                 Assert.Contains("label191 \"Ace\"", shown);
                 Assert.Contains("label221 \"1000\"", shown);
                 Assert.DoesNotContain("label191 \"Ace\"", game.Run("select dropDownList1 7", "frames 2", "screen"));
+                // A server error page for the list leaves the filter usable.
+                WWW.Server = (url, form) => url.EndsWith("getIndvDailyTotal2.php") ? "<html>\n<b>Error</b>\n</html>" : GameServer.Answer(url, form);
+                Assert.DoesNotMatch("dropDownList1 .*passive", game.Run("select dropDownList1 6", "frames 2", "screen"));
             }
         }
 
@@ -35,6 +41,10 @@ namespace Tests
                 game.Run("key K down", "frames 1", "key K up", "frames 2", "type textfield1 Al", "click button41", "frames 60");
                 Assert.Contains("container19", game.Run("screen"));
                 Assert.Equal("-1", game.Get("iGUI/iGUICode_World.g_nRec_UID"));
+                // With the server's clock 2 hours before the UTC day's end, the game's day (8 hours ahead) has 18 left.
+                long now = DateTime.Now.Ticks / TimeSpan.TicksPerSecond;
+                Delta.SetValue(iGUICode_World.getInstance(), 22 * 3600 + 30 - now % 86400);
+                Assert.Contains("label51 \"Day ends in 17 \" 59 '", game.Run("frames 1", "screen"));
             }
         }
 
@@ -103,6 +113,15 @@ namespace Tests
                 };
                 game.Run("frames 200");
                 Assert.Equal(0, inits);
+            }
+            // With no answer to the init (offline), the day kept still starts at the game's midnight (8 hours
+            // ahead of this clock), as far as its int holds it.
+            using (Game game = new Game())
+            {
+                WWW.Server = (url, form) => url.EndsWith("InitGameRun2.php") ? null : GameServer.Answer(url, form);
+                game.Run("frames 200");
+                long day = (DateTime.Now.Ticks / TimeSpan.TicksPerSecond + 8 * 3600) / 86400 * 86400;
+                Assert.Equal(((int)day).ToString(), game.Get("iGUI/iGUICode_World.g_nRec_Daily_TimeStart"));
             }
         }
     }

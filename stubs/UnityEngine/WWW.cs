@@ -29,5 +29,6 @@ namespace UnityEngine
             isDone = true;
         }
         public void LoadImageIntoTexture(Texture2D tex) { }
+        public void Dispose() { }
     }
 }

@@ -1,6 +1,7 @@
 using UnityEngine;
 
 using System;
+using System.Globalization;
 using System.Text;
 using System.Collections.Generic;
 
@@ -1354,19 +1355,18 @@ public class CarAI_CKIT : MonoBehaviour
     void SendTransform2Other(float fPx, float fPy, float fPz, float fRx, float fRy, float fRz, float fW_FL, float fW_FR, float nMotType, float MaxSpeed, float MaxEngine, float BrakeTorge, float fQua_w, float fQua_x, float fQua_y, float fQua_z)
     {
         string sMsg;
-        // float.ToString uses the current culture. Any culture whose decimal mark or digits differ
-        // changes the text that receivers parse.
-        sMsg = fPx.ToString() + "_" + fPy.ToString() + "_" + fPz.ToString() + "_" + fRx.ToString() + "_" + fRy.ToString() + "_" + fRz.ToString();
-        sMsg += "_" + fW_FL.ToString();
-        sMsg += "_" + fW_FR.ToString();
-        sMsg += "_" + nMotType.ToString();
-        sMsg += "_" + MaxSpeed.ToString();
-        sMsg += "_" + MaxEngine.ToString();
-        sMsg += "_" + BrakeTorge.ToString();
-        sMsg += "_" + fQua_w.ToString();
-        sMsg += "_" + fQua_x.ToString();
-        sMsg += "_" + fQua_y.ToString();
-        sMsg += "_" + fQua_z.ToString();
+        // The floats are written in the invariant culture, as receivers parse them.
+        sMsg = fPx.ToString(CultureInfo.InvariantCulture) + "_" + fPy.ToString(CultureInfo.InvariantCulture) + "_" + fPz.ToString(CultureInfo.InvariantCulture) + "_" + fRx.ToString(CultureInfo.InvariantCulture) + "_" + fRy.ToString(CultureInfo.InvariantCulture) + "_" + fRz.ToString(CultureInfo.InvariantCulture);
+        sMsg += "_" + fW_FL.ToString(CultureInfo.InvariantCulture);
+        sMsg += "_" + fW_FR.ToString(CultureInfo.InvariantCulture);
+        sMsg += "_" + nMotType.ToString(CultureInfo.InvariantCulture);
+        sMsg += "_" + MaxSpeed.ToString(CultureInfo.InvariantCulture);
+        sMsg += "_" + MaxEngine.ToString(CultureInfo.InvariantCulture);
+        sMsg += "_" + BrakeTorge.ToString(CultureInfo.InvariantCulture);
+        sMsg += "_" + fQua_w.ToString(CultureInfo.InvariantCulture);
+        sMsg += "_" + fQua_x.ToString(CultureInfo.InvariantCulture);
+        sMsg += "_" + fQua_y.ToString(CultureInfo.InvariantCulture);
+        sMsg += "_" + fQua_z.ToString(CultureInfo.InvariantCulture);
         // A running send counter is appended, followed by a fixed "_000" tail. Messages are
         // unreliable, so the counter lets receivers see order and gaps.
         sMsg += "_" + g_Net_n_SendCount.ToString();

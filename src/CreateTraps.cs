@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Globalization;
 
 
 /// <summary>
@@ -227,13 +228,13 @@ public class CreateTraps : MonoBehaviour {
         string strTraps = _strTraps;
         // The payload is the name, then x, y, z, then w, x, y, z, joined by "_". The receiving
         // side must read the quaternion in w-first order.
-        strTraps = strTraps + "_" + v3Pos.x.ToString() ;
-        strTraps = strTraps + "_" + v3Pos.y.ToString() ;
-        strTraps = strTraps + "_" + v3Pos.z.ToString() ;
-        strTraps = strTraps + "_" + quaRot.w.ToString() ;
-        strTraps = strTraps + "_" + quaRot.x.ToString() ;
-        strTraps = strTraps + "_" + quaRot.y.ToString() ;
-        strTraps = strTraps + "_" + quaRot.z.ToString() ;
+        strTraps = strTraps + "_" + v3Pos.x.ToString(CultureInfo.InvariantCulture) ;
+        strTraps = strTraps + "_" + v3Pos.y.ToString(CultureInfo.InvariantCulture) ;
+        strTraps = strTraps + "_" + v3Pos.z.ToString(CultureInfo.InvariantCulture) ;
+        strTraps = strTraps + "_" + quaRot.w.ToString(CultureInfo.InvariantCulture) ;
+        strTraps = strTraps + "_" + quaRot.x.ToString(CultureInfo.InvariantCulture) ;
+        strTraps = strTraps + "_" + quaRot.y.ToString(CultureInfo.InvariantCulture) ;
+        strTraps = strTraps + "_" + quaRot.z.ToString(CultureInfo.InvariantCulture) ;
 
         // Field a holds message type "130", b is empty, c is the sender's participant ID and d is
         // the payload.

@@ -2,6 +2,7 @@ using UnityEngine;
 using iGUI;
 using System.IO;
 using System;
+using System.Globalization;
 using System.Net;
 using System.Text;
 using System.Security.Cryptography;
@@ -3658,8 +3659,8 @@ public class iGUICode_Scence0 : MonoBehaviour
 
     /// <summary>
     /// Sends a weapon use to the other players only in the online mode. The payload is
-    /// "type_px_py_pz_qw_qx_qy_qz" as message 140. The floats use the current culture's ToString,
-    /// so the receiver must parse them the same way.
+    /// "type_px_py_pz_qw_qx_qy_qz" as message 140. The floats are written in the invariant
+    /// culture, as the receiver parses them.
     /// </summary>
     void SendWeapon2Other(int _nType, Vector3 v3Pos, Quaternion quaRot)
     {
@@ -3667,14 +3668,14 @@ public class iGUICode_Scence0 : MonoBehaviour
             return;
         string strPData = _nType.ToString();
 
-        strPData += "_" + v3Pos.x.ToString();
-        strPData += "_" + v3Pos.y.ToString();
-        strPData += "_" + v3Pos.z.ToString();
+        strPData += "_" + v3Pos.x.ToString(CultureInfo.InvariantCulture);
+        strPData += "_" + v3Pos.y.ToString(CultureInfo.InvariantCulture);
+        strPData += "_" + v3Pos.z.ToString(CultureInfo.InvariantCulture);
 
-        strPData += "_" + quaRot.w.ToString();
-        strPData += "_" + quaRot.x.ToString();
-        strPData += "_" + quaRot.y.ToString();
-        strPData += "_" + quaRot.z.ToString();
+        strPData += "_" + quaRot.w.ToString(CultureInfo.InvariantCulture);
+        strPData += "_" + quaRot.x.ToString(CultureInfo.InvariantCulture);
+        strPData += "_" + quaRot.y.ToString(CultureInfo.InvariantCulture);
+        strPData += "_" + quaRot.z.ToString(CultureInfo.InvariantCulture);
 
         string strJSON = work_ggs.Convert2JSON("140", string.Empty,
             GoogleGPGS.Instance().GetSelfParticipantId(), strPData);

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 
 
@@ -315,20 +316,20 @@ public class work_ggs : MonoBehaviour {
 	{
 		string strOut;
 		
-		strOut=fPx.ToString() + "~" + fPy.ToString() + "~" + fPz.ToString() + "~" + 
-				fRx.ToString() + "~" + fRy.ToString() + "~" + fRz.ToString();
+		strOut=fPx.ToString(CultureInfo.InvariantCulture) + "~" + fPy.ToString(CultureInfo.InvariantCulture) + "~" + fPz.ToString(CultureInfo.InvariantCulture) + "~" + 
+				fRx.ToString(CultureInfo.InvariantCulture) + "~" + fRy.ToString(CultureInfo.InvariantCulture) + "~" + fRz.ToString(CultureInfo.InvariantCulture);
 		
-		strOut+="~" + fW_FL.ToString();
-		strOut+="~" + fW_FR.ToString();
+		strOut+="~" + fW_FL.ToString(CultureInfo.InvariantCulture);
+		strOut+="~" + fW_FR.ToString(CultureInfo.InvariantCulture);
 		strOut+="~" + nMotType.ToString();	
-		strOut+="~" + MaxSpeed.ToString();
-		strOut+="~" + MaxEngine.ToString();
-		strOut+="~" + BrakeTorge.ToString();
+		strOut+="~" + MaxSpeed.ToString(CultureInfo.InvariantCulture);
+		strOut+="~" + MaxEngine.ToString(CultureInfo.InvariantCulture);
+		strOut+="~" + BrakeTorge.ToString(CultureInfo.InvariantCulture);
 		
-		strOut+="~" + fQua_w.ToString();
-		strOut+="~" + fQua_x.ToString();
-		strOut+="~" + fQua_y.ToString();
-		strOut+="~" + fQua_z.ToString();
+		strOut+="~" + fQua_w.ToString(CultureInfo.InvariantCulture);
+		strOut+="~" + fQua_x.ToString(CultureInfo.InvariantCulture);
+		strOut+="~" + fQua_y.ToString(CultureInfo.InvariantCulture);
+		strOut+="~" + fQua_z.ToString(CultureInfo.InvariantCulture);
 		
 		string		json_str;
 		json_str=Convert2JSON( "080", "", GoogleGPGS.Instance().GetSelfParticipantId(), strOut );
@@ -781,60 +782,60 @@ public class work_ggs : MonoBehaviour {
 							g_lis_RoomMemeber[i].CAR__AI.g_Net_n_Transform_In=1;  // Set Rot at least ONE time!! 
 							
 							tempOut=strTemp01[0];
-							g_lis_RoomMemeber[i].T_PosX=float.Parse(tempOut);
-							g_lis_RoomMemeber[i].v3_Pos.x=float.Parse(tempOut);
+							g_lis_RoomMemeber[i].T_PosX=float.Parse(tempOut, CultureInfo.InvariantCulture);
+							g_lis_RoomMemeber[i].v3_Pos.x=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							
 							tempOut=strTemp01[1];
-							g_lis_RoomMemeber[i].T_PosY=float.Parse(tempOut) +0.05f;
-							g_lis_RoomMemeber[i].v3_Pos.y=float.Parse(tempOut) +0.05f;
+							g_lis_RoomMemeber[i].T_PosY=float.Parse(tempOut, CultureInfo.InvariantCulture) +0.05f;
+							g_lis_RoomMemeber[i].v3_Pos.y=float.Parse(tempOut, CultureInfo.InvariantCulture) +0.05f;
 							
 							tempOut=strTemp01[2];
-							g_lis_RoomMemeber[i].T_PosZ=float.Parse(tempOut);
-							g_lis_RoomMemeber[i].v3_Pos.z=float.Parse(tempOut);
+							g_lis_RoomMemeber[i].T_PosZ=float.Parse(tempOut, CultureInfo.InvariantCulture);
+							g_lis_RoomMemeber[i].v3_Pos.z=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							
 							tempOut=strTemp01[3];
-							g_lis_RoomMemeber[i].T_EulerX=float.Parse(tempOut);
-							g_lis_RoomMemeber[i].v3_Euler.x=float.Parse(tempOut);
+							g_lis_RoomMemeber[i].T_EulerX=float.Parse(tempOut, CultureInfo.InvariantCulture);
+							g_lis_RoomMemeber[i].v3_Euler.x=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							
 							tempOut=strTemp01[4];
-							g_lis_RoomMemeber[i].T_EulerY=float.Parse(tempOut);
-							g_lis_RoomMemeber[i].v3_Euler.y=float.Parse(tempOut);
+							g_lis_RoomMemeber[i].T_EulerY=float.Parse(tempOut, CultureInfo.InvariantCulture);
+							g_lis_RoomMemeber[i].v3_Euler.y=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							
 							tempOut=strTemp01[5];
-							g_lis_RoomMemeber[i].T_EulerZ=float.Parse(tempOut);
-							g_lis_RoomMemeber[i].v3_Euler.z=float.Parse(tempOut);
+							g_lis_RoomMemeber[i].T_EulerZ=float.Parse(tempOut, CultureInfo.InvariantCulture);
+							g_lis_RoomMemeber[i].v3_Euler.z=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							
 							g_lis_RoomMemeber[i].n_Come_Transform=1;
 							
 							tempOut=strTemp01[6];
-							g_lis_RoomMemeber[i].CAR__AI.g_f_Moving_Magnitude=float.Parse(tempOut);
+							g_lis_RoomMemeber[i].CAR__AI.g_f_Moving_Magnitude=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							
 							Vector3		tgt_Vector3;
 							tempOut=strTemp01[7];
-							tgt_Vector3.x=float.Parse(tempOut);
+							tgt_Vector3.x=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							tempOut=strTemp01[8];
-							tgt_Vector3.y=float.Parse(tempOut);
+							tgt_Vector3.y=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							tempOut=strTemp01[9];
-							tgt_Vector3.z=float.Parse(tempOut);
+							tgt_Vector3.z=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							g_lis_RoomMemeber[i].CAR__AI.g_v3_Moving_delta=tgt_Vector3;
 
 							tempOut=strTemp01[10];
-							g_lis_RoomMemeber[i].CP_MaxEngine=float.Parse(tempOut);
+							g_lis_RoomMemeber[i].CP_MaxEngine=float.Parse(tempOut, CultureInfo.InvariantCulture);
 
 							tempOut=strTemp01[11];
-							g_lis_RoomMemeber[i].CP_BrakeTorque=float.Parse(tempOut);
+							g_lis_RoomMemeber[i].CP_BrakeTorque=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							
 							tempOut=strTemp01[12];
-							g_lis_RoomMemeber[i].T_Qua.w=float.Parse(tempOut);
+							g_lis_RoomMemeber[i].T_Qua.w=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							
 							tempOut=strTemp01[13];
-							g_lis_RoomMemeber[i].T_Qua.x=float.Parse(tempOut);
+							g_lis_RoomMemeber[i].T_Qua.x=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							
 							tempOut=strTemp01[14];
-							g_lis_RoomMemeber[i].T_Qua.y=float.Parse(tempOut);
+							g_lis_RoomMemeber[i].T_Qua.y=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							
 							tempOut=strTemp01[15];
-							g_lis_RoomMemeber[i].T_Qua.z=float.Parse(tempOut);
+							g_lis_RoomMemeber[i].T_Qua.z=float.Parse(tempOut, CultureInfo.InvariantCulture);
 					
 							g_lis_RoomMemeber[i].CAR__AI.g_Net_v3_Target_Pos=g_lis_RoomMemeber[i].v3_Pos;
 							g_lis_RoomMemeber[i].CAR__AI.g_Net_qua_Target_Rot=g_lis_RoomMemeber[i].T_Qua;
@@ -916,22 +917,22 @@ public class work_ggs : MonoBehaviour {
 					string		trr;
 					Vector3		tv;
 					trr=strTemp[1];
-					tv.x=float.Parse( trr );
+					tv.x=float.Parse( trr, CultureInfo.InvariantCulture );
 					trr=strTemp[2];
-					tv.y=float.Parse( trr );
+					tv.y=float.Parse( trr, CultureInfo.InvariantCulture );
 					trr=strTemp[3];
-					tv.z=float.Parse( trr );
+					tv.z=float.Parse( trr, CultureInfo.InvariantCulture );
 					CreateTraps.g_Net_v3_pos=tv;
 					
 					Quaternion		tq;
 					trr=strTemp[4];
-					tq.w=float.Parse( trr );
+					tq.w=float.Parse( trr, CultureInfo.InvariantCulture );
 					trr=strTemp[5];
-					tq.x=float.Parse( trr );
+					tq.x=float.Parse( trr, CultureInfo.InvariantCulture );
 					trr=strTemp[6];
-					tq.y=float.Parse( trr );
+					tq.y=float.Parse( trr, CultureInfo.InvariantCulture );
 					trr=strTemp[7];
-					tq.z=float.Parse( trr );
+					tq.z=float.Parse( trr, CultureInfo.InvariantCulture );
 					CreateTraps.g_Net_Qua_Rot=tq;
 
 					CreateTraps.g_Net_b_ReqCreate=true;
@@ -952,21 +953,21 @@ public class work_ggs : MonoBehaviour {
 					
 					Vector3		tv140;
 					tempOut01=strTemp[1];
-					tv140.x=float.Parse( tempOut01 );
+					tv140.x=float.Parse( tempOut01, CultureInfo.InvariantCulture );
 					tempOut01=strTemp[2];
-					tv140.y=float.Parse( tempOut01 );
+					tv140.y=float.Parse( tempOut01, CultureInfo.InvariantCulture );
 					tempOut01=strTemp[3];
-					tv140.z=float.Parse( tempOut01 );
+					tv140.z=float.Parse( tempOut01, CultureInfo.InvariantCulture );
 					
 					Quaternion		tq140;
 					tempOut01=strTemp[4];
-					tq140.w=float.Parse( tempOut01 );
+					tq140.w=float.Parse( tempOut01, CultureInfo.InvariantCulture );
 					tempOut01=strTemp[5];
-					tq140.x=float.Parse( tempOut01 );
+					tq140.x=float.Parse( tempOut01, CultureInfo.InvariantCulture );
 					tempOut01=strTemp[6];
-					tq140.y=float.Parse( tempOut01 );
+					tq140.y=float.Parse( tempOut01, CultureInfo.InvariantCulture );
 					tempOut01=strTemp[7];
-					tq140.z=float.Parse( tempOut01 );							
+					tq140.z=float.Parse( tempOut01, CultureInfo.InvariantCulture );							
 					
 					for( int i=0; i<g_lis_RoomMemeber.Count; i++ )
 					{
@@ -1442,6 +1443,7 @@ public class work_ggs : MonoBehaviour {
 					g_lis_RoomMemeber[i].nSelCar=0;
 					
 					g_lis_RoomMemeber[i].nGetProfilePicStage=0;
+					g_lis_RoomMemeber[i].nReqUserSendGooglePlusID=0;
 					g_lis_RoomMemeber[i].strProfileURL="";
 					g_lis_RoomMemeber[i].ParticipantId=_ParticipantId;
 					
@@ -1642,7 +1644,7 @@ public class work_ggs : MonoBehaviour {
 							{
 								if( g_lis_RoomMemeber[i].bUse )
 								{
-									g_lis_RoomMemeber[nFindLoc].bReqUpdate=true;
+									g_lis_RoomMemeber[i].bReqUpdate=true;
 								}
 							}
 						}

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Concurrent;
+using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -149,11 +151,19 @@ namespace Tests
             game.Run("wait work_ggs.g_lis_ChatMsg.0.strMsg hello 5");
             Assert.True(peer.Received("000", "hi"));
 
+            // A member leaves and a player later joins its row (here the peer again, in a room that goes on: no close
+            // request): the row asks for the newcomer's Google+ id and picture afresh.
+            game.Run("wait work_ggs.g_lis_RoomMemeber." + other + ".nGetProfilePicStage 5 5");
+            work_ggs.Member_Remove(peer.Id, "Peer");
+            work_ggs.g_n_RoomCloseReq = 0;
+            work_ggs.Member_Add(peer.Id, "Peer");
+
             // The peer is ready (050: not the host, track 0, car 0, its colour and part levels); the host's fight
             // button shows only when every member is ready and has its picture.
             peer.Send("050", "2_0_0_0_0_0_0_0_0_0_000");
             game.Run("wait work_ggs.g_lis_RoomMemeber." + other + ".strStatus Ready 5",
                 "wait work_ggs.g_lis_RoomMemeber." + other + ".nGetProfilePicStage 5 5", "frames 1");
+            Assert.Equal("5", game.Get("work_ggs.g_lis_RoomMemeber." + other + ".nGetProfilePicStage"));
             Assert.DoesNotContain("button119", game.Run("screen"));
             game.Run("click button118", "frames 1");
             Assert.Contains("button119", game.Run("screen"));
@@ -167,11 +177,20 @@ namespace Tests
             string car = "iGUICode_Scence0.instance.gobjs_Car.1";
             Assert.Equal(peer.Id, game.Get(car + ".CarAI_CKIT.g_str_ParticipantId"));
 
-            // The peer's car at (10, 2, 30), then moving 1 along x each step: its fields as CarAI_CKIT joins them.
+            // On a phone whose numbers use a decimal comma the transforms go and come as on any other.
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                game.Run("move Car_0(Clone) 150.5 0.5 0", "frames 2");
+                Assert.True(SpinWait.SpinUntil(() => peer.Got.Any(m => m[0] == "080" && m[1].StartsWith("150.5_0.5_0_")), 5000));
+                // The peer's car at (10.5, 2, 30), then moving 1 along x each step: its fields as CarAI_CKIT joins them.
+                peer.Send("080", "10.5_2_30_0_90_0_0_0_0_0_6000_0_1_0_0_0_0_000");
+                game.Run("wait " + car + ".CarAI_CKIT.g_Net_n_Transform_In 2 5", "frames 1");
+            }
+            finally { CultureInfo.CurrentCulture = culture; }
             Transform remote = ((GameObject)Example.Host.Get(car)).transform;
-            peer.Send("080", "10_2_30_0_90_0_0_0_0_0_6000_0_1_0_0_0_0_000");
-            game.Run("wait " + car + ".CarAI_CKIT.g_Net_n_Transform_In 2 5", "frames 1");
-            Assert.Equal(10f, remote.position.x);
+            Assert.Equal(10.5f, remote.position.x);
             Assert.Equal(2.05f, remote.position.y, 4);
             Assert.Equal(30f, remote.position.z);
             peer.Send("080", "11_2_30_0_90_0_1_1_0_0_6000_0_1_0_0_0_1_000");

@@ -234,7 +234,7 @@ public partial class iGUICode_World : MonoBehaviour
 	// Shop Buy for all items
 	private void Shop_Buy_Item ()
 	{
-		if (g_nBuy_Amount <= g_obs_nMoney) {
+		if (g_nBuy_Amount < g_obs_nMoney) {
 			g_obs_nMoney -= g_nBuy_Amount;
 
 			switch (g_nItemTypeSel) {
@@ -291,7 +291,7 @@ public partial class iGUICode_World : MonoBehaviour
 		g_nBuy_Amount = g_nBuy_Qty * g_nBuy_SinglePrice;
 		label14.label.text = g_nBuy_Amount.ToString ();
 		
-		if (g_nBuy_Amount <= g_obs_nMoney) {
+		if (g_nBuy_Amount < g_obs_nMoney) {
 			button54.setEnabled (true);
 		} else {
 			button54.setEnabled (false);
@@ -301,7 +301,7 @@ public partial class iGUICode_World : MonoBehaviour
 	// Buy Car process
 	private void Buy_Car ()
 	{
-		if (g_obs_nMoney >= XML_DB.g_lis_Car [(int)g_nCarSel].Price) {
+		if (g_obs_nMoney > XML_DB.g_lis_Car [(int)g_nCarSel].Price) {
 
 			g_obs_nMoney -= XML_DB.g_lis_Car [(int)g_nCarSel].Price;
 			lis_CarData [g_nCarSel].nLock = 0;

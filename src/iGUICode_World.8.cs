@@ -130,8 +130,8 @@ public partial class iGUICode_World : MonoBehaviour {
 		g_nBuy_Amount = g_nBuy_Qty * g_nBuy_SinglePrice;
 		label14.label.text = g_nBuy_Amount.ToString();
 		label158.label.text = g_nBuy_Qty.ToString();
-		// Buying needs money at least equal to the total; less keeps button54 off.
-		if (g_nBuy_Amount <= g_obs_nMoney) {
+		// Buying needs strictly more money than the total; an exact match keeps button54 off.
+		if (g_nBuy_Amount < g_obs_nMoney) {
 			button54.setEnabled(true);
 		} else {
 			button54.setEnabled(false);
@@ -145,7 +145,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		g_nBuy_Amount = g_nBuy_Qty * g_nBuy_SinglePrice;
 		label14.label.text = g_nBuy_Amount.ToString();
 		label158.label.text = g_nBuy_Qty.ToString();
-		if (g_nBuy_Amount <= g_obs_nMoney) {
+		if (g_nBuy_Amount < g_obs_nMoney) {
 			button54.setEnabled(true);
 		} else {
 			button54.setEnabled(false);

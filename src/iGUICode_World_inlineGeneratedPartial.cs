@@ -488,8 +488,8 @@ if(g_n_UI_CreateCount >= 30){
 	
 	public void button17_ClickUp(iGUIButton caller) {// NEED FAST  ->> BUY TRACK YES
 		XML_DB.SndEffect_Play(0);
-		// Money equal to the price is enough to buy the track.
-		if((int)g_obs_nMoney >= (int)XML_DB.g_lis_Scene[g_nTrackSel].Price){
+		// The comparison is strict, so money exactly equal to the price does not buy the track.
+		if((int)g_obs_nMoney > (int)XML_DB.g_lis_Scene[g_nTrackSel].Price){
 			g_obs_nMoney = g_obs_nMoney - (int)XML_DB.g_lis_Scene[g_nTrackSel].Price;
 			lis_SceneData[g_nTrackSel].nLock = 0;
 			g_nRec_Daily_Scene++;

@@ -274,9 +274,6 @@ public class iGUICode_ggs : MonoBehaviour
 	public void button115_ClickUp(iGUIButton caller)
 	{
 		XML_DB.SndEffect_Play(0);
-		// A room left before cleared the host value; each room draws one.
-		if (work_ggs.g_n_Self_Host_Value == 0)
-			work_ggs.g_n_Self_Host_Value = Mathf.FloorToInt(UnityEngine.Random.Range(100, 900000));
 		GoogleGPGS.Instance().StartQuickGame(1, 5);
 	}
 

@@ -1315,7 +1315,7 @@ public class work_ggs : MonoBehaviour {
 		g_nSelf_Car_Brake=-1;
 		g_nSelf_Car_Susp=-1;
 		
-		g_n_Self_Host_Value=0;
+		g_n_Self_Host_Value=Mathf.FloorToInt(UnityEngine.Random.Range(100,900000) );
 		g_n_Self_Ready=0;
 		g_n_Sel_Car=0;
 		g_n_Sel_Scene=0;

@@ -137,6 +137,12 @@ namespace Tests
                 game.Run("wait work_ggs.g_n_Find_The_Room_Host 2 5");
                 Assert.True(peer.Received("020"));
             }
+            // Back out of the room (it is left and reset) and into a new quick game: a host is elected again.
+            peer.Dispose();
+            game.Run("click button120", "frames 2", "click button112", "frames 2", "click button115", "frames 1");
+            peer = new Peer(peerHostValue);
+            game.Run("wait GoogleGPGSListener.g_n_Allow2Room 2 10", "wait work_ggs.g_n_RoomHost 2|3 10");
+            Assert.Equal(roomHost, game.Get("work_ggs.g_n_RoomHost"));
             Leave(game, peer);
         }
 

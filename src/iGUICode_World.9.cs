@@ -597,9 +597,7 @@ public partial class iGUICode_World : MonoBehaviour {
     {
         if (label50.enabled || label51.enabled)
         {
-            long nowTick = System.DateTime.Now.Ticks / 10000000;
-            long nowSec = nowTick + g_nSysTimeDelta;
-            long nSec = (86400L) - (nowSec + 28800L) % (86400L);
+            long nSec = (86400L) - Get_Server_Time() % (86400L);
             int nHour = (int)nSec / 3600;
             int nRemain = (int)nSec % 3600;
             int nMin = nRemain / 60;

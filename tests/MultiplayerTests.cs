@@ -99,9 +99,16 @@ namespace Tests
             Environment.SetEnvironmentVariable("GAME_RELAY_PORT", Port.ToString());
             Game game = new Game().AtMenu();
             game.Run("click button98", "frames 2", "click button112", "click button114", "frames 3", "click button115", "frames 1");
-            peer = new Peer(peerHostValue);
-            game.Run("wait GoogleGPGSListener.g_n_Allow2Room 2 10", "wait work_ggs.g_n_RoomHost 2|3 10");
+            peer = Join(game, peerHostValue);
             return game;
+        }
+
+        /// <summary>The peer joins the quick game just started; the room is entered and the host checked.</summary>
+        static Peer Join(Game game, int peerHostValue)
+        {
+            Peer peer = new Peer(peerHostValue);
+            game.Run("wait GoogleGPGSListener.g_n_Allow2Room 2 10", "wait work_ggs.g_n_RoomHost 2|3 10");
+            return peer;
         }
 
         /// <summary>Leaves the room and lets the relay take the leave before the next run.</summary>
@@ -140,8 +147,7 @@ namespace Tests
             // Back out of the room (it is left and reset) and into a new quick game: a host is elected again.
             peer.Dispose();
             game.Run("click button120", "frames 2", "click button112", "frames 2", "click button115", "frames 1");
-            peer = new Peer(peerHostValue);
-            game.Run("wait GoogleGPGSListener.g_n_Allow2Room 2 10", "wait work_ggs.g_n_RoomHost 2|3 10");
+            peer = Join(game, peerHostValue);
             Assert.Equal(roomHost, game.Get("work_ggs.g_n_RoomHost"));
             Leave(game, peer);
         }

@@ -20,14 +20,11 @@ public class Fan_Rot : MonoBehaviour {
 			
 
 
-		float fAngle1 = fAngle;
-			
-		if(fAngle1>360.0f)	fAngle1-=360.0f;
-		if(fAngle1<-360.0f)	fAngle1+=360.0f;
-		fAngle = fAngle1;
+		if(fAngle>360.0f)	fAngle-=360.0f;
+		if(fAngle<-360.0f)	fAngle+=360.0f;
 
 			
-		transform.rotation	=	Quaternion.Euler( fAngle1, g_v3InitAngle.y,g_v3InitAngle.z);
+		transform.rotation	=	Quaternion.Euler( fAngle, g_v3InitAngle.y,g_v3InitAngle.z);
 
 
 

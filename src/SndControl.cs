@@ -6,8 +6,7 @@ public class SndControl : MonoBehaviour {
 	void Start () {
 		// Plays only when the sound setting is 1; otherwise the source stays as it is.
 		if (gDat_Battle.g_nSet_SW_Snd == 1) {
-			AudioSource AS1 = GetComponentInChildren <AudioSource>();
-			AS1.Play();
+			GetComponentInChildren <AudioSource>().Play();
 		}
 	}
 	

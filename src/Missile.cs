@@ -47,7 +47,7 @@ public class Missile : MonoBehaviour {
 		}
 		
 		
-		int nMissileCount	=	0;
+		int nCandidateCount	=	0;
 		
 		
 		nRunCount++;
@@ -66,7 +66,7 @@ public class Missile : MonoBehaviour {
 			foreach(GameObject go in gos){
 				
 				if(go.name.Contains("caa") || go.name.Contains("ccc") || go.name.Contains("traps") || go.name.Contains("treas") || go.name.Contains("Mine")){
-					nMissileCount++;
+					nCandidateCount++;
 					
 					float fAngle	=	Vector3.Angle(transform.forward, go.transform.position-transform.position);
 					
@@ -115,9 +115,9 @@ public class Missile : MonoBehaviour {
 			
 			Vector3 vLerp = Vector3.Lerp (transform.forward, dir, g_fLerpRate);			
 			
-			Vector3 camPos = vLerp*10.0f + transform.position;
+			Vector3 v3LookAt = vLerp*10.0f + transform.position;
 			
-			transform.LookAt(camPos);
+			transform.LookAt(v3LookAt);
 			
 			rigidbody.velocity = vLerp * 160.0f;
 			

@@ -11,7 +11,7 @@ public class Shoot_Gun : MonoBehaviour {
 	private int g_nHitType;
 	private int nRun;
 	public GameObject gobj_Bullet;
-	private bullet g_blt__AI;
+	private bullet g_blt_Bullet;
 	private bool g_bTargetFound;
 	private GameObject gobj_Target;
 	// Use this for initialization
@@ -49,13 +49,13 @@ public class Shoot_Gun : MonoBehaviour {
 				Vector3 v3Pos = gameObject.transform.position;
 				Vector3 v3Rot = new Vector3(0,0,0);
 				Quaternion q4Rot = Quaternion.Euler(v3Rot);
-				GameObject gCrate = Instantiate(gobj_Bullet, v3Pos, q4Rot) as GameObject;
+				GameObject gBullet = Instantiate(gobj_Bullet, v3Pos, q4Rot) as GameObject;
 				if (gDat_Battle.g_nSet_SW_Snd == 0) 
-					gCrate.audio.Stop();
+					gBullet.audio.Stop();
 
-				g_blt__AI = gCrate.GetComponent<bullet>();
-				g_blt__AI.g_v3InitDir = gameObject.transform.root.forward;
-				gCrate.rigidbody.velocity = gCrate.transform.forward * 1200.0f;
+				g_blt_Bullet = gBullet.GetComponent<bullet>();
+				g_blt_Bullet.g_v3InitDir = gameObject.transform.root.forward;
+				gBullet.rigidbody.velocity = gBullet.transform.forward * 1200.0f;
                 
 				GameObject [] gObj_All = FindSceneObjectsOfType(typeof(GameObject)) as GameObject[];
 				g_bTargetFound = false;
@@ -89,13 +89,13 @@ public class Shoot_Gun : MonoBehaviour {
 					// recomputed for every scene object.
 					float fCursorTurn = 0;
 					if (g_bTargetFound == false) {
-						gCrate.transform.forward = gameObject.transform.root.forward;
-						gCrate.rigidbody.velocity = gameObject.transform.root.forward * 600.0f;
+						gBullet.transform.forward = gameObject.transform.root.forward;
+						gBullet.rigidbody.velocity = gameObject.transform.root.forward * 600.0f;
 					}
 					else {
 						nRun = 1;
 						if (gobj_Target) {
-							g_blt__AI.g_obj_Target = gobj_Target;
+							g_blt_Bullet.g_obj_Target = gobj_Target;
 
 							// Find the Forward Direction and velocity Direction
 							Vector3 v3CurrentVector = gobj_Target.transform.position - gameObject.transform.position;
@@ -110,9 +110,9 @@ public class Shoot_Gun : MonoBehaviour {
 							Vector3 v3VelocityDir = v3TargetDir / v3TargetDir.magnitude;
 
 							// Velocity...
-							gCrate.transform.forward = v3Reduce;
+							gBullet.transform.forward = v3Reduce;
 							// Speed grows with distance: a target 20 units away gives speed 200.
-							gCrate.rigidbody.velocity = v3Reduce * Vector3.Magnitude(v3CurrentVector) * 10.0f;
+							gBullet.rigidbody.velocity = v3Reduce * Vector3.Magnitude(v3CurrentVector) * 10.0f;
 
 							// Turning Target..
 							Vector3 v3BaseForward = Vector3.Normalize(gobj_Target.transform.position - gameObject.transform.root.position);
@@ -121,15 +121,15 @@ public class Shoot_Gun : MonoBehaviour {
 							v3ForwardCur.y = 0;
 							Vector3 v3Right = gameObject.transform.root.right;
 							v3Right.y = 0;
-							float fAngle1 = Vector3.Angle(v3ForwardCur, v3BaseForward);
-							float fAngle3 = Vector3.Angle(v3Right, v3BaseForward);
+							float fTurnAngle = Vector3.Angle(v3ForwardCur, v3BaseForward);
+							float fAngleFromRight = Vector3.Angle(v3Right, v3BaseForward);
 							// Over 90 degrees from the right vector means the target lies to the
 							// left, so the turn is negative.
-							if (fAngle3 > 90.0f) {
-								fCursorTurn = -fAngle1;
+							if (fAngleFromRight > 90.0f) {
+								fCursorTurn = -fTurnAngle;
 							}
 							else {
-								fCursorTurn = fAngle1;
+								fCursorTurn = fTurnAngle;
 							}
 						}
 					}

@@ -34,9 +34,9 @@ public class Shoot_Mine : MonoBehaviour {
 				Vector3 v3Pos = this.gameObject.transform.position;
 				Vector3 v3Rot = new Vector3 (-90, 0, 0);
 				Quaternion q4Rot = Quaternion.Euler (v3Rot);
-				GameObject gCrate = Instantiate (gobj_Mine, v3Pos, q4Rot) as GameObject;
+				GameObject gMine = Instantiate (gobj_Mine, v3Pos, q4Rot) as GameObject;
 				if (gDat_Battle.g_nSet_SW_Snd == 0) 
-					gCrate.audio.Stop();
+					gMine.audio.Stop();
 			}
 			else
 			if (g_nStep == 1 && g_nRunCount%5 == 4) {

@@ -37,11 +37,11 @@ public class Shoot_Missile : MonoBehaviour {
 				Vector3 v3Rot = new Vector3 (90, 0, 0);
 				Quaternion q4Rot = Quaternion.Euler (v3Rot);
 				// Uses the vehicle's rotation; q4Rot is built but not passed here.
-				GameObject gCrate = Instantiate (gobj_Missile, v3Pos, this.gameObject.transform.root.rotation) as GameObject;
-				if (gCrate != null) {
+				GameObject gMissile = Instantiate (gobj_Missile, v3Pos, this.gameObject.transform.root.rotation) as GameObject;
+				if (gMissile != null) {
 					if (gDat_Battle.g_nSet_SW_Snd == 0) 
-						gCrate.audio.Stop();
-					gCrate.rigidbody.velocity = this.gameObject.transform.root.forward * 150.0f;
+						gMissile.audio.Stop();
+					gMissile.rigidbody.velocity = this.gameObject.transform.root.forward * 150.0f;
 				}
 			}
 			else {

@@ -56,7 +56,7 @@ public class traps : MonoBehaviour {
         else if (collision.gameObject.name.Contains("caa") == true)
         {
             g_b_ReqExplo = true;
-            Destroy(gameObject);            // destroy treasure
+            Destroy(gameObject);            // destroy traps
         }
         else if (collision.gameObject.name.Contains("ullet") == true)
         {

@@ -518,14 +518,14 @@ public class CarControllerV1_4 : MonoBehaviour
 		if( g_n_Sound == 1 )
 		{
 			// Controls the volume of the braking/skid sounds depending on whether the car is sliding sideways or not.
-			WheelHit CorrectCar ;
-			Wheel_RR.GetGroundHit(out CorrectCar);
+			WheelHit RRgroundHit ;
+			Wheel_RR.GetGroundHit(out RRgroundHit);
 			
 			// Volume follows slip, reaching full at 20. Below the threshold it fades by one unit
 			// per second.
-			if (Mathf.Abs(CorrectCar.sidewaysSlip) > 5 )
+			if (Mathf.Abs(RRgroundHit.sidewaysSlip) > 5 )
 			{
-				skidAudio.volume = Mathf.Abs(CorrectCar.sidewaysSlip) / 20;
+				skidAudio.volume = Mathf.Abs(RRgroundHit.sidewaysSlip) / 20;
 			}
 			else
 			{

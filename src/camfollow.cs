@@ -100,7 +100,7 @@ public class camfollow : MonoBehaviour {
 
 
             camera.nearClipPlane = 1.0f;
-            float InstallTarget = distance - 1.5f;
+            float fFrontDistance = distance - 1.5f;
 
             // Turned half round from the car's yaw, the camera faces the car from the front.
             y = Mathf.LerpAngle(transform.eulerAngles.y, target.eulerAngles.y + 180.0f, 0.20f);
@@ -109,7 +109,7 @@ public class camfollow : MonoBehaviour {
             transform.rotation = Quaternion.Euler(x, y, 0);
 
             // position
-            transform.position = target.position - (transform.rotation * Vector3.forward * InstallTarget / 2 + new Vector3(0, -targetHeight / 4, 0));
+            transform.position = target.position - (transform.rotation * Vector3.forward * fFrontDistance / 2 + new Vector3(0, -targetHeight / 4, 0));
 
         }
 

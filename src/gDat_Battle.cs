@@ -61,8 +61,7 @@ public class gDat_Battle : MonoBehaviour {
 
         //WAYPOINT
         TextAsset textAsset = (TextAsset)Resources.Load("xml/SCENE" + g_nSceneID + "_DAT", typeof(TextAsset));
-        string ab = textAsset.ToString();
-        XMLInStream inStream = new XMLInStream(ab);
+        XMLInStream inStream = new XMLInStream(textAsset.ToString());
 
         inStream.List("WAYPOINT", (XMLInStream entryStream) =>
         {
@@ -97,27 +96,27 @@ public class gDat_Battle : MonoBehaviour {
 
 
             // Waypoints are kept in file order. The ID attribute is read but not stored.
-            clsWayPoint tt = new clsWayPoint();
-            tt.v3Centre.x = x0;
-            tt.v3Centre.y = y0;
-            tt.v3Centre.z = z0;
+            clsWayPoint wayPoint = new clsWayPoint();
+            wayPoint.v3Centre.x = x0;
+            wayPoint.v3Centre.y = y0;
+            wayPoint.v3Centre.z = z0;
 
-            tt.v3Left.x = x1;
-            tt.v3Left.y = y1;
-            tt.v3Left.z = z1;
-            tt.v3Right.x = x2;
-            tt.v3Right.y = y2;
-            tt.v3Right.z = z2;
+            wayPoint.v3Left.x = x1;
+            wayPoint.v3Left.y = y1;
+            wayPoint.v3Left.z = z1;
+            wayPoint.v3Right.x = x2;
+            wayPoint.v3Right.y = y2;
+            wayPoint.v3Right.z = z2;
 
             // Each side offset is divided by g_f_Sep. With the default of 5, an offset of 10 gives
             // a step of length 2.
-            tt.v3Right_Dir = (tt.v3Right - tt.v3Centre) / g_f_Sep;
-            tt.fLen_Right = Vector3.Magnitude(tt.v3Right_Dir);
+            wayPoint.v3Right_Dir = (wayPoint.v3Right - wayPoint.v3Centre) / g_f_Sep;
+            wayPoint.fLen_Right = Vector3.Magnitude(wayPoint.v3Right_Dir);
 
-            tt.v3Left_Dir = (tt.v3Left - tt.v3Centre) / g_f_Sep;
-            tt.fLen_Left = Vector3.Magnitude(tt.v3Left_Dir);
+            wayPoint.v3Left_Dir = (wayPoint.v3Left - wayPoint.v3Centre) / g_f_Sep;
+            wayPoint.fLen_Left = Vector3.Magnitude(wayPoint.v3Left_Dir);
 
-            lis_WayPoint.Add(tt);
+            lis_WayPoint.Add(wayPoint);
 
         });
 
@@ -161,26 +160,26 @@ public class gDat_Battle : MonoBehaviour {
         string[] strSet = strFileTxt.Split('_', '#');
 
 
-        string sData = "";
-        string sData1 = "";
-        int nTemp = 0;
+        string sKey = "";
+        string sValue = "";
+        int nKey = 0;
         string[] strParameters;
         // Stopping at Length - 1 means a trailing key with no value is ignored. Any non-numeric
         // key or value makes int.Parse throw.
         for (int i = 0; i < strSet.Length - 1; i += 2)
         {
-            sData = strSet[i];
-            nTemp = int.Parse(sData);
+            sKey = strSet[i];
+            nKey = int.Parse(sKey);
 
-            sData1 = strSet[i + 1];
-            strParameters = sData1.Split('@');
+            sValue = strSet[i + 1];
+            strParameters = sValue.Split('@');
 
             // Keys of 1000 and above are skipped here.
-            if (nTemp < 1000)
+            if (nKey < 1000)
             {
                 if (strParameters.Length > 0)
                 {
-                    switch (nTemp)
+                    switch (nKey)
                     {
 
                         // 视角模式

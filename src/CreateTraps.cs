@@ -97,8 +97,8 @@ public class CreateTraps : MonoBehaviour {
 			if(nTargetBlock>=0 && nTargetBlock<nTotBlock && nRandomProbe<=1){
 
 				Vector3 vTar_Centre			= gDat_Battle.lis_WayPoint[nTargetBlock].v3Centre;
-				Vector3 vTar_negByForword	= gDat_Battle.lis_WayPoint[nTargetBlock].v3Left_Dir; 
-				Vector3 vTar_byForword		= gDat_Battle.lis_WayPoint[nTargetBlock].v3Right_Dir; 
+				Vector3 vTar_Left_Dir	= gDat_Battle.lis_WayPoint[nTargetBlock].v3Left_Dir; 
+				Vector3 vTar_Right_Dir		= gDat_Battle.lis_WayPoint[nTargetBlock].v3Right_Dir; 
 
 				{
 						Vector3 v3GenPos			= vTar_Centre;
@@ -109,10 +109,10 @@ public class CreateTraps : MonoBehaviour {
 						// multiple, so -3 moves 3 units along v3Left_Dir. Zero keeps the centre.
 						int nRandomX = Random.Range(0,10)-5;
 						if(nRandomX<0){
-							v3GenPos = v3Pos - vTar_negByForword*nRandomX;
+							v3GenPos = v3Pos - vTar_Left_Dir*nRandomX;
 						}else
 						if(nRandomX>0){
-							v3GenPos = v3Pos + vTar_byForword*nRandomX;
+							v3GenPos = v3Pos + vTar_Right_Dir*nRandomX;
 						}
 		
 						// With the 2 added to v3Pos, a side offset starts about 3 units above the
@@ -238,9 +238,9 @@ public class CreateTraps : MonoBehaviour {
 
         // Field a holds message type "130", b is empty, c is the sender's participant ID and d is
         // the payload.
-        string strReq2 = Convert2JSON("130", string.Empty, GoogleGPGS.Instance().GetSelfParticipantId(), strTraps);
+        string strJSON = Convert2JSON("130", string.Empty, GoogleGPGS.Instance().GetSelfParticipantId(), strTraps);
 
-        Net_Msg_Send_Reliable(strReq2); 
+        Net_Msg_Send_Reliable(strJSON); 
     }
 
     /// <summary>
@@ -286,9 +286,7 @@ public class CreateTraps : MonoBehaviour {
         JSONOutStream jsonObject = new JSONOutStream();
         jsonObject.Content("a", _a).Content("b", _b).Content("c", _c).Content("d", _d).End();
 
-        string strReq2 = jsonObject.Serialize();
-
-        return strReq2;
+        return jsonObject.Serialize();
     }
 
 }

@@ -325,7 +325,7 @@ public class CarAI_CKIT : MonoBehaviour
         g_fCircleTime = 0;
         g_fLastAngleY = 0;
 
-        GameObject peerCar_S0 = GameObject.FindWithTag("RoadSet_1") as GameObject;
+        GameObject peerCar_S0 = GameObject.FindWithTag("RoadSet_1");
 
         Vector3 posCur = base.transform.position + (base.transform.forward / 500);
         g_v3pos = peerCar_S0.transform.position;
@@ -443,7 +443,7 @@ public class CarAI_CKIT : MonoBehaviour
         
         SndEffect_Init_T2();
 
-        gobj_DatBattle = GameObject.FindWithTag("gDatBattle") as GameObject;        
+        gobj_DatBattle = GameObject.FindWithTag("gDatBattle");        
         scp_DatBattle = gameObject.GetComponent("gDat_Battle") as gDat_Battle;        
 
 
@@ -1703,7 +1703,7 @@ public class CarAI_CKIT : MonoBehaviour
             gcomp_JCtrl.motorInput = -1f;
             g_n_Hit_Brake_Count = 10;
 
-            blink tmp = base.transform.Find("Body").GetComponent<blink>() as blink;
+            blink tmp = base.transform.Find("Body").GetComponent<blink>();
             tmp.BlinkStart(30, true);
 
             // Non-Accel
@@ -1727,7 +1727,7 @@ public class CarAI_CKIT : MonoBehaviour
             // eighth of the force.
             base.rigidbody.AddForceAtPosition(Vector3.up * 720000f * 2f, base.transform.position + v3Position);
 
-            blink tmp = base.transform.Find("Body").GetComponent<blink>() as blink;
+            blink tmp = base.transform.Find("Body").GetComponent<blink>();
             tmp.BlinkStart(60, true);
 
             Rand_LineID();
@@ -1801,7 +1801,7 @@ public class CarAI_CKIT : MonoBehaviour
             v3Position.z = UnityEngine.Random.Range(-0.5f, 0.5f);
             base.rigidbody.AddForceAtPosition(Vector3.up * 180000f, base.transform.position + v3Position);
 
-            blink tmp = base.transform.Find("Body").GetComponent<blink>() as blink;
+            blink tmp = base.transform.Find("Body").GetComponent<blink>();
             tmp.BlinkStart(90, true);
 
         }

@@ -54,14 +54,14 @@ public class CarAI_CKIT : MonoBehaviour
     /// </summary>
     public void Update_Inside_Property()
     {
-        Component[] scarScript = GetComponentsInChildren(typeof(carSkin));
-        foreach (carSkin race in scarScript)
+        Component[] skinScripts = GetComponentsInChildren(typeof(carSkin));
+        foreach (carSkin skin in skinScripts)
         {
-            race.Skin_Change(g_n_Car_Sel, g_n_CS0_Color);
+            skin.Skin_Change(g_n_Car_Sel, g_n_CS0_Color);
         }
         // This assumes a CarControllerV1_4 exists among the children; every engine, gear and brake
         // write below goes through it.
-        CarControllerV1_4 tmp = base.GetComponentInChildren<CarControllerV1_4>();
+        CarControllerV1_4 carCtrl = base.GetComponentInChildren<CarControllerV1_4>();
 
         string detail = string.Empty;
         string[] TotalString;
@@ -74,8 +74,8 @@ public class CarAI_CKIT : MonoBehaviour
                 // Engine row format is "maxSpeed_torque_maxRPM". g_f_MaxSpeed is kept here as well
                 // because FixedUpdate rebuilds the controller's maxSpeed from it every tick.
                 g_f_MaxSpeed = float.Parse(TotalString[0]);
-                tmp.maxSpeed = float.Parse(TotalString[0]);
-                tmp.EngineTorque = float.Parse(TotalString[1]);
+                carCtrl.maxSpeed = float.Parse(TotalString[0]);
+                carCtrl.EngineTorque = float.Parse(TotalString[1]);
 
                 g_f_Max_RPM = float.Parse(TotalString[2]);
             }
@@ -101,11 +101,11 @@ public class CarAI_CKIT : MonoBehaviour
                 TotalString = detail.Split('_');
                 // The gear row must hold at least five ratios, and the controller's GearRatio
                 // array must have at least five slots.
-                tmp.GearRatio[0] = float.Parse(TotalString[0]);
-                tmp.GearRatio[1] = float.Parse(TotalString[1]);
-                tmp.GearRatio[2] = float.Parse(TotalString[2]);
-                tmp.GearRatio[3] = float.Parse(TotalString[3]);
-                tmp.GearRatio[4] = float.Parse(TotalString[4]);
+                carCtrl.GearRatio[0] = float.Parse(TotalString[0]);
+                carCtrl.GearRatio[1] = float.Parse(TotalString[1]);
+                carCtrl.GearRatio[2] = float.Parse(TotalString[2]);
+                carCtrl.GearRatio[3] = float.Parse(TotalString[3]);
+                carCtrl.GearRatio[4] = float.Parse(TotalString[4]);
             }
         }
         for (int i = 0; i < XML_DB.g_lis_cardetail.Count; i++)
@@ -114,11 +114,11 @@ public class CarAI_CKIT : MonoBehaviour
             {
                 detail = (string)XML_DB.g_lis_cardetail[i].strContent;
                 TotalString = detail.Split('_');
-                tmp.Brake = float.Parse(TotalString[0]);
+                carCtrl.Brake = float.Parse(TotalString[0]);
             }
         }
-        float m = 1f;
-        float n = 1f;
+        float fForwardStiffness = 1f;
+        float fSidewaysStiffness = 1f;
         
         for (int i = 0; i < XML_DB.g_lis_cardetail.Count; i++)
         {
@@ -126,42 +126,42 @@ public class CarAI_CKIT : MonoBehaviour
             {
                 detail = (string)XML_DB.g_lis_cardetail[i].strContent;
                 TotalString = detail.Split('_');
-                m = float.Parse(TotalString[0]);
-                n = float.Parse(TotalString[1]);
+                fForwardStiffness = float.Parse(TotalString[0]);
+                fSidewaysStiffness = float.Parse(TotalString[1]);
             }
         }
 
-        float r = 1f, s = 1f, v = 1f;
+        float fSuspDistance = 1f, fSpring = 1f, fDamper = 1f;
         for (int i = 0; i < XML_DB.g_lis_cardetail.Count; i++)
         {
             if ((int)XML_DB.g_lis_cardetail[i].nT == 6 && (int)XML_DB.g_lis_cardetail[i].nLv == g_n_CS6_susp)
             {
                 detail = (string)XML_DB.g_lis_cardetail[i].strContent;
                 TotalString = detail.Split('_');
-                r = float.Parse(TotalString[0]);
-                s = float.Parse(TotalString[1]);
-                v = float.Parse(TotalString[2]);
+                fSuspDistance = float.Parse(TotalString[0]);
+                fSpring = float.Parse(TotalString[1]);
+                fDamper = float.Parse(TotalString[2]);
             }
         }
         
-        Component[] nW = GetComponentsInChildren(typeof(WheelCollider));
-        foreach (WheelCollider WC in nW)
+        Component[] wheelColliders = GetComponentsInChildren(typeof(WheelCollider));
+        foreach (WheelCollider WC in wheelColliders)
         {
             // WheelFrictionCurve and JointSpring are structs, so each is copied, changed and
             // assigned back. Changing the copy alone has no effect.
-            WheelFrictionCurve a = WC.sidewaysFriction;
+            WheelFrictionCurve fcSideways = WC.sidewaysFriction;
 
-            a.stiffness = n;
-            WC.sidewaysFriction = a;
+            fcSideways.stiffness = fSidewaysStiffness;
+            WC.sidewaysFriction = fcSideways;
 
-            WheelFrictionCurve b = WC.forwardFriction;
-            b.stiffness = m;
-            WC.forwardFriction = b;
+            WheelFrictionCurve fcForward = WC.forwardFriction;
+            fcForward.stiffness = fForwardStiffness;
+            WC.forwardFriction = fcForward;
 
-            JointSpring c = WC.suspensionSpring;
-            WC.suspensionDistance = r;
-            c.spring = s;
-            c.damper = v;
+            JointSpring jsSpring = WC.suspensionSpring;
+            WC.suspensionDistance = fSuspDistance;
+            jsSpring.spring = fSpring;
+            jsSpring.damper = fDamper;
 
             // A remote car in mode 10 gets no wheel physics: zero travel, no spring, very stiff
             // damping, and the collider is disabled, so the network-driven transform is not fought
@@ -169,13 +169,13 @@ public class CarAI_CKIT : MonoBehaviour
             if (g_nGameMode == 10 && !g_bPlayerControl)
             {
                 WC.suspensionDistance = 0f;
-                c.spring = 0f;
-                c.damper = 100000f;
+                jsSpring.spring = 0f;
+                jsSpring.damper = 100000f;
                 WC.enabled = false;
             }
             // The spring is written back after the mode-10 override so that whichever values were
             // chosen are the ones applied.
-            WC.suspensionSpring = c;
+            WC.suspensionSpring = jsSpring;
         }
     }
 
@@ -188,51 +188,51 @@ public class CarAI_CKIT : MonoBehaviour
     {
         string detail = string.Empty;
         string[] TotalString;
-        float m = 1f;
-        float n = 1f;
+        float fForwardStiffness = 1f;
+        float fSidewaysStiffness = 1f;
         for (int i = 0; i < XML_DB.g_lis_cardetail.Count; i++)
         {
             if ((int)XML_DB.g_lis_cardetail[i].nT == 4 && (int)XML_DB.g_lis_cardetail[i].nLv == g_n_CS4_Wheel)
             {
                 detail = (string)XML_DB.g_lis_cardetail[i].strContent;
                 TotalString = detail.Split('_');
-                m = float.Parse(TotalString[0]);
-                n = float.Parse(TotalString[1]);
+                fForwardStiffness = float.Parse(TotalString[0]);
+                fSidewaysStiffness = float.Parse(TotalString[1]);
             }
         }
 
-        float r = 1f, s = 1f, v = 1f;
+        float fSuspDistance = 1f, fSpring = 1f, fDamper = 1f;
         for (int i = 0; i < XML_DB.g_lis_cardetail.Count; i++)
         {
             if ((int)XML_DB.g_lis_cardetail[i].nT == 6 && (int)XML_DB.g_lis_cardetail[i].nLv == g_n_CS6_susp)
             {
                 detail = (string)XML_DB.g_lis_cardetail[i].strContent;
                 TotalString = detail.Split('_');
-                r = float.Parse(TotalString[0]);
-                s = float.Parse(TotalString[1]);
-                v = float.Parse(TotalString[2]);
+                fSuspDistance = float.Parse(TotalString[0]);
+                fSpring = float.Parse(TotalString[1]);
+                fDamper = float.Parse(TotalString[2]);
             }
         }
 
-        Component[] nW = GetComponentsInChildren(typeof(WheelCollider));
-        foreach (WheelCollider WC in nW)
+        Component[] wheelColliders = GetComponentsInChildren(typeof(WheelCollider));
+        foreach (WheelCollider WC in wheelColliders)
         {
-            WheelFrictionCurve a = WC.sidewaysFriction;
+            WheelFrictionCurve fcSideways = WC.sidewaysFriction;
 
-            a.stiffness = n;
-            WC.sidewaysFriction = a;
+            fcSideways.stiffness = fSidewaysStiffness;
+            WC.sidewaysFriction = fcSideways;
 
-            WheelFrictionCurve b = WC.forwardFriction;
-            b.stiffness = m;
-            WC.forwardFriction = b;
+            WheelFrictionCurve fcForward = WC.forwardFriction;
+            fcForward.stiffness = fForwardStiffness;
+            WC.forwardFriction = fcForward;
 
-            JointSpring c = WC.suspensionSpring;
-            WC.suspensionDistance = r;
-            c.spring = s;
-            c.damper = v;
+            JointSpring jsSpring = WC.suspensionSpring;
+            WC.suspensionDistance = fSuspDistance;
+            jsSpring.spring = fSpring;
+            jsSpring.damper = fDamper;
 
             WC.enabled = true;
-            WC.suspensionSpring = c;
+            WC.suspensionSpring = jsSpring;
         }
     }
     #region CarAI

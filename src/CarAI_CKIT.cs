@@ -1352,15 +1352,15 @@ public class CarAI_CKIT : MonoBehaviour
         g_fCircleTime += Time.deltaTime;
     }
 
-    void SendTransform2Other(float fPx, float fPy, float fPz, float fRx, float fRy, float fRz, float fW_FL, float fW_FR, float nMotType, float MaxSpeed, float MaxEngine, float BrakeTorge, float fQua_w, float fQua_x, float fQua_y, float fQua_z)
+    void SendTransform2Other(float fPx, float fPy, float fPz, float fRx, float fRy, float fRz, float fMoveMagnitude, float fMoveDx, float fMoveDy, float fMoveDz, float MaxEngine, float BrakeTorge, float fQua_w, float fQua_x, float fQua_y, float fQua_z)
     {
         string sMsg;
         // The floats are written in the invariant culture, as receivers parse them.
         sMsg = fPx.ToString(CultureInfo.InvariantCulture) + "_" + fPy.ToString(CultureInfo.InvariantCulture) + "_" + fPz.ToString(CultureInfo.InvariantCulture) + "_" + fRx.ToString(CultureInfo.InvariantCulture) + "_" + fRy.ToString(CultureInfo.InvariantCulture) + "_" + fRz.ToString(CultureInfo.InvariantCulture);
-        sMsg += "_" + fW_FL.ToString(CultureInfo.InvariantCulture);
-        sMsg += "_" + fW_FR.ToString(CultureInfo.InvariantCulture);
-        sMsg += "_" + nMotType.ToString(CultureInfo.InvariantCulture);
-        sMsg += "_" + MaxSpeed.ToString(CultureInfo.InvariantCulture);
+        sMsg += "_" + fMoveMagnitude.ToString(CultureInfo.InvariantCulture);
+        sMsg += "_" + fMoveDx.ToString(CultureInfo.InvariantCulture);
+        sMsg += "_" + fMoveDy.ToString(CultureInfo.InvariantCulture);
+        sMsg += "_" + fMoveDz.ToString(CultureInfo.InvariantCulture);
         sMsg += "_" + MaxEngine.ToString(CultureInfo.InvariantCulture);
         sMsg += "_" + BrakeTorge.ToString(CultureInfo.InvariantCulture);
         sMsg += "_" + fQua_w.ToString(CultureInfo.InvariantCulture);

@@ -27,7 +27,7 @@ public class CarAI_CKIT : MonoBehaviour
     Vector3 g_v3pos;
     Vector3 g_v3pos2;
     Vector3 g_v3Diff;
-    blink tmpBlink;
+    blink g_blink_Light;
     
     public Vector3 g_v3_Moving_delta = Vector3.zero;
     Vector3 g_v3_Last_Pos = Vector3.zero;
@@ -325,11 +325,11 @@ public class CarAI_CKIT : MonoBehaviour
         g_fCircleTime = 0;
         g_fLastAngleY = 0;
 
-        GameObject peerCar_S0 = GameObject.FindWithTag("RoadSet_1");
+        GameObject gobjRoadSet = GameObject.FindWithTag("RoadSet_1");
 
         Vector3 posCur = base.transform.position + (base.transform.forward / 500);
-        g_v3pos = peerCar_S0.transform.position;
-        g_v3Diff = peerCar_S0.transform.position - posCur;
+        g_v3pos = gobjRoadSet.transform.position;
+        g_v3Diff = gobjRoadSet.transform.position - posCur;
 
         g_v3Pos_Next = g_v3pos;
         // Negative distance to waypoint 0 before the first block, as in FixedUpdate.
@@ -369,8 +369,8 @@ public class CarAI_CKIT : MonoBehaviour
     }
     void backLightShow(bool _bShow)
     {
-        blink tmpBlink = base.transform.Find("Light").GetComponent<blink>();
-        tmpBlink.VisAllow(_bShow);
+        blink blinkLight = base.transform.Find("Light").GetComponent<blink>();
+        blinkLight.VisAllow(_bShow);
     }
     void SndEffect_Play(int _ID)
     {
@@ -490,7 +490,7 @@ public class CarAI_CKIT : MonoBehaviour
             g_n_AnitSlipOut = 0;
         }
 
-        tmpBlink = base.transform.Find("Light").GetComponent<blink>();
+        g_blink_Light = base.transform.Find("Light").GetComponent<blink>();
 
     }
     // 啟動加速功能
@@ -507,7 +507,7 @@ public class CarAI_CKIT : MonoBehaviour
         g_Speed_Reduce_nTime = 90;
         g_b_SpeedUp = true;
         g_n_SpeedUp_Count = 0;
-        tmpBlink.BlinkStart(g_turbo_n_lastingTime, false);
+        g_blink_Light.BlinkStart(g_turbo_n_lastingTime, false);
     }
 
     public void Car_Touch_Ctrl(int nType)
@@ -563,8 +563,8 @@ public class CarAI_CKIT : MonoBehaviour
                 if (g_nItem_Missile > 0)
                 {
                     g_nItem_Missile--;
-                    Shoot_Missile tmp = base.GetComponentInChildren<Shoot_Missile>();
-                    tmp.Fire_Start();
+                    Shoot_Missile shootMissile = base.GetComponentInChildren<Shoot_Missile>();
+                    shootMissile.Fire_Start();
                 }
                 break;
             // 地雷
@@ -572,8 +572,8 @@ public class CarAI_CKIT : MonoBehaviour
                 if (g_nItem_Mine > 0)
                 {
                     g_nItem_Mine--;
-                    Shoot_Mine tmp = base.GetComponentInChildren<Shoot_Mine>();
-                    tmp.Fire_Start();
+                    Shoot_Mine shootMine = base.GetComponentInChildren<Shoot_Mine>();
+                    shootMine.Fire_Start();
                 }
                 break;
 
@@ -1261,11 +1261,11 @@ public class CarAI_CKIT : MonoBehaviour
             tmpPos.y = g_Net_v3_Pos.y;
             base.transform.position = tmpPos;
 
-            float nTmp = Vector3.Magnitude(g_Net_v3_Pos - base.transform.position);
+            float fNetDist = Vector3.Magnitude(g_Net_v3_Pos - base.transform.position);
 
             // Before the race starts, a remote car more than 30 units off is snapped to the
             // network position at once.
-            if (nTmp > 30f && g_nRunStage == 0)
+            if (fNetDist > 30f && g_nRunStage == 0)
             {
                 base.transform.position = this.g_Net_v3_Pos;
             }
@@ -1431,20 +1431,20 @@ public class CarAI_CKIT : MonoBehaviour
     public int g_nAntiSODir = 1;        
     /// <summary>
     /// Track blocks are triggers named "SB_&lt;index&gt;", and the index must sit right after the
-    /// first underscore. nTmp becomes index+1 and is compared with nColliderID, the next block
-    /// expected. Any other trigger leaves nTmp at nColliderID, so it neither moves the car back nor
+    /// first underscore. nBlockID becomes index+1 and is compared with nColliderID, the next block
+    /// expected. Any other trigger leaves nBlockID at nColliderID, so it neither moves the car back nor
     /// advances a block.
     /// </summary>
     void OnTriggerEnter(Collider other)
     {
         bool bNext = false;
-        int nTmp = nColliderID;
+        int nBlockID = nColliderID;
 
         if (other.gameObject.name.Contains("SB_"))
         {
             string[] words = other.gameObject.name.Split('_');
-            nTmp = int.Parse(words[1]);
-            nTmp++;
+            nBlockID = int.Parse(words[1]);
+            nBlockID++;
         }
         else if (other.gameObject.name.Contains("Sensor_Acc"))
         {
@@ -1460,11 +1460,11 @@ public class CarAI_CKIT : MonoBehaviour
         // Hitting the expected block advances the waypoint. A jump of more than two blocks either
         // way puts the car back: to the start pose if no block has been passed yet, otherwise onto
         // the last block. A jump of one or two only skips the advance.
-        if (nTmp - nColliderID == 0)
+        if (nBlockID - nColliderID == 0)
         {
             bNext = true;
         }
-        else if (Mathf.Abs(nTmp - nColliderID) > 2)
+        else if (Mathf.Abs(nBlockID - nColliderID) > 2)
         {
             // 座標修正
             if (g_Race_nLastSetBlock == -1)
@@ -1510,42 +1510,42 @@ public class CarAI_CKIT : MonoBehaviour
                 
             }
 
-            Vector3 g_v3_pNext0 = new Vector3();
-            Vector3 g_v3_pNext1 = new Vector3();
-            Vector3 g_v3_pNext2 = new Vector3();
+            Vector3 v3NextCentre = new Vector3();
+            Vector3 v3NextLeftDir = new Vector3();
+            Vector3 v3NextRightDir = new Vector3();
 
             // Adds the length of the segment just finished. g_Race_fRunLength measures progress
             // from g_v3Pos_Curr, so this pair gives the total distance used for ranking.
             g_Race_fAccDistance += (g_v3Pos_Next - g_v3Pos_Curr).magnitude;
             g_v3Pos_Curr = g_v3Pos_Next;
-            g_Race_nLastSetBlock = nTmp;
+            g_Race_nLastSetBlock = nBlockID;
 
             if (g_bPlayerControl)
             {
-                CreateTraps.g_n_Player_Rech_Block = nTmp;
+                CreateTraps.g_n_Player_Rech_Block = nBlockID;
             }
 
 
-            // nTmp now equals block index+2. Waypoint nTmp-1 is the point after the block just
+            // nBlockID now equals block index+2. Waypoint nBlockID-1 is the point after the block just
             // hit, and nColliderID expects the block with that index+1.
-            nTmp++;            
+            nBlockID++;            
 
             int nTotalPoint = gDat_Battle.lis_WayPoint.Count - 1;
             // Past the end of the list, the target wraps to waypoint 0 and nColliderID resets to 1
             // for the next lap.
-            if (nTmp - 1 < gDat_Battle.lis_WayPoint.Count && nTmp - 1 >= 0)
+            if (nBlockID - 1 < gDat_Battle.lis_WayPoint.Count && nBlockID - 1 >= 0)
             {
-                nColliderID = nTmp;
-                g_v3_pNext0 = gDat_Battle.lis_WayPoint[nTmp - 1].v3Centre;
-                g_v3_pNext1 = gDat_Battle.lis_WayPoint[nTmp - 1].v3Left_Dir;
-                g_v3_pNext2 = gDat_Battle.lis_WayPoint[nTmp - 1].v3Right_Dir;
+                nColliderID = nBlockID;
+                v3NextCentre = gDat_Battle.lis_WayPoint[nBlockID - 1].v3Centre;
+                v3NextLeftDir = gDat_Battle.lis_WayPoint[nBlockID - 1].v3Left_Dir;
+                v3NextRightDir = gDat_Battle.lis_WayPoint[nBlockID - 1].v3Right_Dir;
 
-                if (nTmp >= 2)
+                if (nBlockID >= 2)
                 {
                     // The segment direction comes from the previous waypoint to the target. For
                     // the first one it runs from the last waypoint, because the track is a closed
                     // loop.
-                    g_v3Pos_Next_Dir = gDat_Battle.lis_WayPoint[nTmp - 1].v3Centre - gDat_Battle.lis_WayPoint[nTmp - 2].v3Centre;
+                    g_v3Pos_Next_Dir = gDat_Battle.lis_WayPoint[nBlockID - 1].v3Centre - gDat_Battle.lis_WayPoint[nBlockID - 2].v3Centre;
                 }
                 else
                 {
@@ -1557,22 +1557,22 @@ public class CarAI_CKIT : MonoBehaviour
             {
 
 
-                g_v3_pNext0 = gDat_Battle.lis_WayPoint[0].v3Centre;
+                v3NextCentre = gDat_Battle.lis_WayPoint[0].v3Centre;
                 nColliderID = 1;
                 g_bNextRoadSet_CircleUp = true;
                 
-                g_v3_pNext1 = gDat_Battle.lis_WayPoint[0].v3Left_Dir;
-                g_v3_pNext2 = gDat_Battle.lis_WayPoint[0].v3Right_Dir;
+                v3NextLeftDir = gDat_Battle.lis_WayPoint[0].v3Left_Dir;
+                v3NextRightDir = gDat_Battle.lis_WayPoint[0].v3Right_Dir;
                 g_v3Pos_Next_Dir = gDat_Battle.lis_WayPoint[0].v3Centre - gDat_Battle.lis_WayPoint[nTotalPoint].v3Centre;                
             }
-            g_v3Pos_Next = g_v3_pNext0;
-            g_v3Pos_Next_L = g_v3_pNext1;
-            g_v3Pos_Next_R = g_v3_pNext2;
+            g_v3Pos_Next = v3NextCentre;
+            g_v3Pos_Next_L = v3NextLeftDir;
+            g_v3Pos_Next_R = v3NextRightDir;
 
 
 
             Vector3 posCur = base.transform.position + (base.transform.forward / 500);
-            g_v3pos = g_v3_pNext0;
+            g_v3pos = v3NextCentre;
             Vector3 v3Set = new Vector3();
             v3Set = Vector3.zero;
             // CPU cars keep a lane offset from g_fRaceTrackLineID. The player's offset comes from
@@ -1609,28 +1609,28 @@ public class CarAI_CKIT : MonoBehaviour
                 }
             }
 
-            g_v3NexTargetPos = g_v3_pNext0 + v3Set;
-            g_v3pos = g_v3_pNext0;
-            g_v3Diff = g_v3_pNext0 - posCur + v3Set;
+            g_v3NexTargetPos = v3NextCentre + v3Set;
+            g_v3pos = v3NextCentre;
+            g_v3Diff = v3NextCentre - posCur + v3Set;
 
             // A second target one waypoint further on. The steering code aims at the midpoint of
             // both targets, which smooths turns at waypoints.
-            int nFollowPoint = nTmp + 1;
+            int nFollowPoint = nBlockID + 1;
             if (nFollowPoint - 1 < gDat_Battle.lis_WayPoint.Count && nFollowPoint - 1 >= 0)
             {
-                g_v3_pNext0 = gDat_Battle.lis_WayPoint[nFollowPoint - 1].v3Centre;
-                g_v3_pNext1 = gDat_Battle.lis_WayPoint[nFollowPoint - 1].v3Left_Dir;
-                g_v3_pNext2 = gDat_Battle.lis_WayPoint[nFollowPoint - 1].v3Right_Dir;
+                v3NextCentre = gDat_Battle.lis_WayPoint[nFollowPoint - 1].v3Centre;
+                v3NextLeftDir = gDat_Battle.lis_WayPoint[nFollowPoint - 1].v3Left_Dir;
+                v3NextRightDir = gDat_Battle.lis_WayPoint[nFollowPoint - 1].v3Right_Dir;
             }
             else
             {
-                g_v3_pNext0 = gDat_Battle.lis_WayPoint[0].v3Centre;
-                g_v3_pNext1 = gDat_Battle.lis_WayPoint[0].v3Left_Dir;
-                g_v3_pNext2 = gDat_Battle.lis_WayPoint[0].v3Right_Dir;
+                v3NextCentre = gDat_Battle.lis_WayPoint[0].v3Centre;
+                v3NextLeftDir = gDat_Battle.lis_WayPoint[0].v3Left_Dir;
+                v3NextRightDir = gDat_Battle.lis_WayPoint[0].v3Right_Dir;
             }
 
-            g_v3Pos_Next_L2 = g_v3_pNext1;
-            g_v3Pos_Next_R2 = g_v3_pNext2;
+            g_v3Pos_Next_L2 = v3NextLeftDir;
+            g_v3Pos_Next_R2 = v3NextRightDir;
             v3Set = Vector3.zero;
             if (!g_bPlayerControl)
             {
@@ -1663,8 +1663,8 @@ public class CarAI_CKIT : MonoBehaviour
                 }
             }
 
-            g_v3NexTargetPos2 = g_v3_pNext0 + v3Set;
-            g_v3pos2 = g_v3_pNext0;
+            g_v3NexTargetPos2 = v3NextCentre + v3Set;
+            g_v3pos2 = v3NextCentre;
         }
     }
 
@@ -1696,15 +1696,15 @@ public class CarAI_CKIT : MonoBehaviour
 
             // 方向稍微改變
             float nRandx = UnityEngine.Random.Range(-20f, 20f);
-            Vector3 eular2 = base.transform.eulerAngles;
-            eular2.y += nRandx;
-            base.transform.rotation = Quaternion.Euler(eular2);
+            Vector3 v3Euler = base.transform.eulerAngles;
+            v3Euler.y += nRandx;
+            base.transform.rotation = Quaternion.Euler(v3Euler);
 
             gcomp_JCtrl.motorInput = -1f;
             g_n_Hit_Brake_Count = 10;
 
-            blink tmp = base.transform.Find("Body").GetComponent<blink>();
-            tmp.BlinkStart(30, true);
+            blink blinkBody = base.transform.Find("Body").GetComponent<blink>();
+            blinkBody.BlinkStart(30, true);
 
             // Non-Accel
             g_n_Non_Accel_Count = 0;
@@ -1727,8 +1727,8 @@ public class CarAI_CKIT : MonoBehaviour
             // eighth of the force.
             base.rigidbody.AddForceAtPosition(Vector3.up * 720000f * 2f, base.transform.position + v3Position);
 
-            blink tmp = base.transform.Find("Body").GetComponent<blink>();
-            tmp.BlinkStart(60, true);
+            blink blinkBody = base.transform.Find("Body").GetComponent<blink>();
+            blinkBody.BlinkStart(60, true);
 
             Rand_LineID();
 
@@ -1736,8 +1736,8 @@ public class CarAI_CKIT : MonoBehaviour
 
             Vector3 posExp = base.transform.position;
             GameObject particles = Instantiate(Effect_Smoke_Big, posExp, rota) as GameObject;
-            followObj tmpObj = particles.GetComponent<followObj>();
-            tmpObj.follow_GObj = gameObject;
+            followObj smokeFollow = particles.GetComponent<followObj>();
+            smokeFollow.follow_GObj = gameObject;
         }
         else if (collision.gameObject.name.Contains("caa"))
         {
@@ -1801,8 +1801,8 @@ public class CarAI_CKIT : MonoBehaviour
             v3Position.z = UnityEngine.Random.Range(-0.5f, 0.5f);
             base.rigidbody.AddForceAtPosition(Vector3.up * 180000f, base.transform.position + v3Position);
 
-            blink tmp = base.transform.Find("Body").GetComponent<blink>();
-            tmp.BlinkStart(90, true);
+            blink blinkBody = base.transform.Find("Body").GetComponent<blink>();
+            blinkBody.BlinkStart(90, true);
 
         }
         else if (collision.gameObject.name.Contains("traps"))

@@ -357,8 +357,7 @@ public class CarAI_CKIT : MonoBehaviour
             // Assumes the sound list has no more than 5 entries, the size of as_Snd.
             as_Snd[nAddCount] = gameObject.AddComponent("AudioSource") as AudioSource;
 
-            AudioClip aTmp = (AudioClip)Resources.Load("snd/" + sAttri_SndName, typeof(AudioClip));
-            as_Snd[nAddCount].clip = aTmp;
+            as_Snd[nAddCount].clip = (AudioClip)Resources.Load("snd/" + sAttri_SndName, typeof(AudioClip));
             as_Snd[nAddCount].minDistance = 5;
             as_Snd[nAddCount].maxDistance = 500;
             as_Snd[nAddCount].rolloffMode = AudioRolloffMode.Logarithmic;
@@ -472,8 +471,7 @@ public class CarAI_CKIT : MonoBehaviour
 
         SndEffect_Crash = new AudioSource();
         SndEffect_Crash = gameObject.AddComponent("AudioSource") as AudioSource;
-        AudioClip src1 = (AudioClip)Resources.Load("snd/cr0", typeof(AudioClip));
-        SndEffect_Crash.clip = src1;
+        SndEffect_Crash.clip = (AudioClip)Resources.Load("snd/cr0", typeof(AudioClip));
         SndEffect_Crash.minDistance = 5;
         SndEffect_Crash.maxDistance = 500;
         SndEffect_Crash.rolloffMode = AudioRolloffMode.Logarithmic;
@@ -1425,8 +1423,7 @@ public class CarAI_CKIT : MonoBehaviour
         pOut.Content("c", _c).Content("d", _d);
         pOut.End();
 
-        string strData = pOut.Serialize();        
-        return strData;
+        return pOut.Serialize();
     }
     public int g_nAntiSODir = 1;        
     /// <summary>
@@ -1500,8 +1497,7 @@ public class CarAI_CKIT : MonoBehaviour
                     
                     if(g_nGameMode == 10)
                     {
-                        int nNetRoomHost = work_ggs.g_n_RoomHost;
-                        if (nNetRoomHost == 3 && work_ggs.g_n_Battle_Finish == 0)
+                        if (work_ggs.g_n_RoomHost == 3 && work_ggs.g_n_Battle_Finish == 0)
                         {
                             work_ggs.g_n_Battle_Finish = 1;
                         }

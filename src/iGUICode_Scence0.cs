@@ -1026,7 +1026,7 @@ public class iGUICode_Scence0 : MonoBehaviour
         g_nTotalCar = 0;
 
         //加入有的選手
-        List<int> lis_tmpInt = new List<int>();
+        List<int> lis_MemberIdx = new List<int>();
         g_nTotalCar = 0;
 
         // Collects the room members marked "Fight" in room order. The local player is swapped into
@@ -1036,16 +1036,16 @@ public class iGUICode_Scence0 : MonoBehaviour
         {
             if (work_ggs.g_lis_RoomMemeber[i].bUse && work_ggs.g_lis_RoomMemeber[i].strStatus == "Fight")
             {
-                lis_tmpInt.Add(i);
+                lis_MemberIdx.Add(i);
                 if (work_ggs.g_lis_RoomMemeber[i].ParticipantId == GoogleGPGS.Instance().GetSelfParticipantId())
                 {
                     // If self is the first member found, it is already in slot 0 and no swap is
                     // needed.
                     if (g_nTotalCar != 0)
                     {
-                        int nTrans = lis_tmpInt[0];
-                        lis_tmpInt[0] = lis_tmpInt[g_nTotalCar];
-                        lis_tmpInt[g_nTotalCar] = nTrans;
+                        int nTrans = lis_MemberIdx[0];
+                        lis_MemberIdx[0] = lis_MemberIdx[g_nTotalCar];
+                        lis_MemberIdx[g_nTotalCar] = nTrans;
                     }
                 }
 
@@ -1065,38 +1065,38 @@ public class iGUICode_Scence0 : MonoBehaviour
         {
             for (j = 0; j < g_nTotalCar; j++)
             {
-                int nnn = lis_tmpInt[j];
+                int nMember = lis_MemberIdx[j];
                 int nPosID;
                 objPos = null;
-                nPosID = work_ggs.g_lis_RoomMemeber[nnn].nCarPos;
+                nPosID = work_ggs.g_lis_RoomMemeber[nMember].nCarPos;
                 objPos = GameObject.FindWithTag("Pos" + nPosID.ToString());
 
 
-                Vector3 vv0 = objPos.transform.position;
-                Vector3 vv1 = new Vector3(0.0f, objPos.transform.eulerAngles.y, 0.0f);
+                Vector3 v3StartPos = objPos.transform.position;
+                Vector3 v3StartRot = new Vector3(0.0f, objPos.transform.eulerAngles.y, 0.0f);
 
                 Vector3 v3Euler = new Vector3(0.0f, 0.0f, 0.0f);
                 Quaternion quaEuler = Quaternion.Euler(v3Euler);
 
-                vv0.y += 1.0f;
-                n_CarID = work_ggs.g_lis_RoomMemeber[nnn].nSelCar;
-                GameObject obj_Audi = Resources.Load("PreFab/" + XML_DB.g_lis_Car[n_CarID].PreFabName, typeof(GameObject)) as GameObject;
+                v3StartPos.y += 1.0f;
+                n_CarID = work_ggs.g_lis_RoomMemeber[nMember].nSelCar;
+                GameObject obj_CarPrefab = Resources.Load("PreFab/" + XML_DB.g_lis_Car[n_CarID].PreFabName, typeof(GameObject)) as GameObject;
 
-                gobjs_Car[j] = Instantiate(obj_Audi, vv0, quaEuler) as GameObject;
+                gobjs_Car[j] = Instantiate(obj_CarPrefab, v3StartPos, quaEuler) as GameObject;
                 
                 CarAI_CKIT ai_tmpCarAI = gobjs_Car[j].GetComponent<CarAI_CKIT>();
-                work_ggs.g_lis_RoomMemeber[nnn].CAR__AI = gobjs_Car[j].GetComponent<CarAI_CKIT>();
+                work_ggs.g_lis_RoomMemeber[nMember].CAR__AI = gobjs_Car[j].GetComponent<CarAI_CKIT>();
 
-                ai_tmpCarAI.g_str_ParticipantId = work_ggs.g_lis_RoomMemeber[nnn].ParticipantId;
-                ai_tmpCarAI.g_n_GGS_id = nnn;
+                ai_tmpCarAI.g_str_ParticipantId = work_ggs.g_lis_RoomMemeber[nMember].ParticipantId;
+                ai_tmpCarAI.g_n_GGS_id = nMember;
                 ai_tmpCarAI.g_n_Car_Sel = n_CarID;
-                ai_tmpCarAI.g_n_CS0_Color = work_ggs.g_lis_RoomMemeber[nnn].Car_nColor;
-                ai_tmpCarAI.g_n_CS1_Engine = work_ggs.g_lis_RoomMemeber[nnn].Car_nEngine;
-                ai_tmpCarAI.g_n_CS2_Turbo = work_ggs.g_lis_RoomMemeber[nnn].Car_nTurbo;
-                ai_tmpCarAI.g_n_CS3_Gear = work_ggs.g_lis_RoomMemeber[nnn].Car_nGears;
-                ai_tmpCarAI.g_n_CS4_Wheel = work_ggs.g_lis_RoomMemeber[nnn].Car_nWheels;
-                ai_tmpCarAI.g_n_CS5_brake = work_ggs.g_lis_RoomMemeber[nnn].Car_nBrake;
-                ai_tmpCarAI.g_n_CS6_susp = work_ggs.g_lis_RoomMemeber[nnn].Car_nSusp;
+                ai_tmpCarAI.g_n_CS0_Color = work_ggs.g_lis_RoomMemeber[nMember].Car_nColor;
+                ai_tmpCarAI.g_n_CS1_Engine = work_ggs.g_lis_RoomMemeber[nMember].Car_nEngine;
+                ai_tmpCarAI.g_n_CS2_Turbo = work_ggs.g_lis_RoomMemeber[nMember].Car_nTurbo;
+                ai_tmpCarAI.g_n_CS3_Gear = work_ggs.g_lis_RoomMemeber[nMember].Car_nGears;
+                ai_tmpCarAI.g_n_CS4_Wheel = work_ggs.g_lis_RoomMemeber[nMember].Car_nWheels;
+                ai_tmpCarAI.g_n_CS5_brake = work_ggs.g_lis_RoomMemeber[nMember].Car_nBrake;
+                ai_tmpCarAI.g_n_CS6_susp = work_ggs.g_lis_RoomMemeber[nMember].Car_nSusp;
                 ai_tmpCarAI.g_n_AnitSlipOut = 1;
 
                 // Only slot 0, the local player, is driven by local input. Remote cars have
@@ -1119,8 +1119,8 @@ public class iGUICode_Scence0 : MonoBehaviour
                 ai_tmpCarAI.g_nGameMode = g_nGameMode;
                 ai_tmpCarAI.Update_Inside_Property();
 
-                ai_tmpCarAI.g_v3_Start_Pos = vv0;
-                ai_tmpCarAI.g_v3_Start_Rot = vv1;
+                ai_tmpCarAI.g_v3_Start_Pos = v3StartPos;
+                ai_tmpCarAI.g_v3_Start_Rot = v3StartRot;
                 ai_tmpCarAI.Set_Init_Rot(objPos.transform.eulerAngles.y);
 
                 ai_tmpCarAI.nLine = j + 1;
@@ -1170,9 +1170,9 @@ public class iGUICode_Scence0 : MonoBehaviour
                     ai_tmpCarAI.g_PlayerControlType = g_nSet_Ctrl;
 
 
-                    camfollow cc = Camera.main.GetComponent(typeof(camfollow)) as camfollow;
+                    camfollow camFollow = Camera.main.GetComponent(typeof(camfollow)) as camfollow;
 
-                    cc.target = gobjs_Car[0].transform;
+                    camFollow.target = gobjs_Car[0].transform;
                 }
             }
         }
@@ -1194,7 +1194,7 @@ public class iGUICode_Scence0 : MonoBehaviour
         int j = 0;
         int n_CarID = 0;
         string[] strarray;
-        int nhave = 0;
+        int nSlotCarID = 0;
         int nSceneID = gDat_Battle.g_s_nSceneID;
 
         if (g_nGameMode == 10)
@@ -1235,32 +1235,32 @@ public class iGUICode_Scence0 : MonoBehaviour
             for (j = 0; j < g_nTotalCar; j++)
             {
                 objPos = GameObject.FindWithTag("Pos" + j.ToString());
-                Vector3 vv0 = objPos.transform.position;
-                Vector3 vv1 = new Vector3(0.0f, objPos.transform.eulerAngles.y, 0.0f);
+                Vector3 v3StartPos = objPos.transform.position;
+                Vector3 v3StartRot = new Vector3(0.0f, objPos.transform.eulerAngles.y, 0.0f);
 
                 Vector3 v3Euler = new Vector3(0.0f, 0.0f, 0.0f);
                 Quaternion quaEuler = Quaternion.Euler(v3Euler);
 
-                vv0.y += 1.0f;
+                v3StartPos.y += 1.0f;
 
                 strarray = XML_DB.g_lis_Scene[gDat_Battle.g_s_nSceneID].NPC_Car.Split('_');
 
                 if (j == 0)
-                    nhave = g_nCarSel;
+                    nSlotCarID = g_nCarSel;
                 else
                 {
                     string strnpc = strarray[j - 1];
                     n_CarID = int.Parse(strnpc);
-                    nhave = n_CarID;
+                    nSlotCarID = n_CarID;
                 }
-                GameObject obj_Audi = Resources.Load("PreFab/" + XML_DB.g_lis_Car[nhave].PreFabName, typeof(GameObject)) as GameObject;
+                GameObject obj_CarPrefab = Resources.Load("PreFab/" + XML_DB.g_lis_Car[nSlotCarID].PreFabName, typeof(GameObject)) as GameObject;
 
-                gobjs_Car[j] = Instantiate(obj_Audi, vv0, quaEuler) as GameObject;
+                gobjs_Car[j] = Instantiate(obj_CarPrefab, v3StartPos, quaEuler) as GameObject;
 
                 int nColor = 0;
                 CarAI_CKIT ai_tmpCarAI = gobjs_Car[j].GetComponent<CarAI_CKIT>();
 
-                ai_tmpCarAI.g_n_Car_Sel = nhave;
+                ai_tmpCarAI.g_n_Car_Sel = nSlotCarID;
 
                 if (j == 0)
                 {
@@ -1285,8 +1285,8 @@ public class iGUICode_Scence0 : MonoBehaviour
                     // Each rival's part level is picked from a band around its car ID, capped by
                     // the scene index. Example: car 3 in scene 1 gives ncb1=2 and ncb2=2.
                     // Range(2,2) returns 2, so every part is level 2.
-                    int ncb1 = nhave - 1,
-                        ncb2 = nhave + 1;
+                    int ncb1 = nSlotCarID - 1,
+                        ncb2 = nSlotCarID + 1;
                     if (ncb1 < 0)
                         ncb1 = 0;
                     if (ncb2 >= XML_DB.g_lis_Car.Count)
@@ -1305,8 +1305,8 @@ public class iGUICode_Scence0 : MonoBehaviour
 
                 ai_tmpCarAI.Update_Inside_Property();
 
-                ai_tmpCarAI.g_v3_Start_Pos = vv0;
-                ai_tmpCarAI.g_v3_Start_Rot = vv1;
+                ai_tmpCarAI.g_v3_Start_Pos = v3StartPos;
+                ai_tmpCarAI.g_v3_Start_Rot = v3StartRot;
                 ai_tmpCarAI.Set_Init_Rot(objPos.transform.eulerAngles.y);
 
                 ai_tmpCarAI.nLine = j + 1;
@@ -1354,7 +1354,7 @@ public class iGUICode_Scence0 : MonoBehaviour
                 {
                     ai_tmpCarAI.g_nSet_Accelero_Axis_Swap = g_nSet_Accelero_Axis_Swap;
 
-                    ai_tmpCarAI.nSpeed = (int)XML_DB.g_lis_Car[nhave].Speed;
+                    ai_tmpCarAI.nSpeed = (int)XML_DB.g_lis_Car[nSlotCarID].Speed;
 
                     ai_tmpCarAI.g_PlayerControlType = g_nSet_Ctrl;
                     switch (g_nRec_Sensitive)
@@ -1368,11 +1368,11 @@ public class iGUICode_Scence0 : MonoBehaviour
 
                 }
                 else
-                    ai_tmpCarAI.nSpeed = (int)XML_DB.g_lis_Car[nhave].Speed;
+                    ai_tmpCarAI.nSpeed = (int)XML_DB.g_lis_Car[nSlotCarID].Speed;
                     
 
-                ai_tmpCarAI.g_nArmor = XML_DB.g_lis_Car[nhave].Acc;
-                ai_tmpCarAI.g_nControl = XML_DB.g_lis_Car[nhave].Control;
+                ai_tmpCarAI.g_nArmor = XML_DB.g_lis_Car[nSlotCarID].Acc;
+                ai_tmpCarAI.g_nControl = XML_DB.g_lis_Car[nSlotCarID].Control;
 
 
                 if (j != 0)
@@ -1426,9 +1426,9 @@ public class iGUICode_Scence0 : MonoBehaviour
 
                     ai_tmpCarAI.g_PlayerControlType = g_nSet_Ctrl;
 
-                    camfollow cc = Camera.main.GetComponent(typeof(camfollow)) as camfollow;
+                    camfollow camFollow = Camera.main.GetComponent(typeof(camfollow)) as camfollow;
 
-                    cc.target = gobjs_Car[0].transform;
+                    camFollow.target = gobjs_Car[0].transform;
                 }
             }
         }
@@ -1604,14 +1604,14 @@ public class iGUICode_Scence0 : MonoBehaviour
         // Every scene starts locked, with rank 7, until the save data overrides it.
         for (int i = 0; i < XML_DB.g_n_Max_Scene; i++)
         {
-            clsSceneData sss1 = new clsSceneData();
-            sss1.nID = i;
-            sss1.nRaceType = (i % 3) + 1;
-            sss1.nSceneID = (i % 4);
-            sss1.nRank = 7;
-            sss1.nLock = 1;
-            sss1.nTrial = 1;
-            lis_SceneData.Add(sss1);
+            clsSceneData sceneData = new clsSceneData();
+            sceneData.nID = i;
+            sceneData.nRaceType = (i % 3) + 1;
+            sceneData.nSceneID = (i % 4);
+            sceneData.nRank = 7;
+            sceneData.nLock = 1;
+            sceneData.nTrial = 1;
+            lis_SceneData.Add(sceneData);
         }
 
         print("max scene " + XML_DB.g_n_Max_Scene);
@@ -1624,8 +1624,8 @@ public class iGUICode_Scence0 : MonoBehaviour
         g_lis_GGSGUIItems = new List<clsGGSGUIItems>();
         for (int i = 0; i < 6; i++)
         {
-            clsGGSGUIItems ttt = new clsGGSGUIItems();
-            g_lis_GGSGUIItems.Add(ttt);
+            clsGGSGUIItems ggsItem = new clsGGSGUIItems();
+            g_lis_GGSGUIItems.Add(ggsItem);
         }
 		
         g_lis_GGSGUIItems[0].img_Pic = image60;
@@ -1643,8 +1643,8 @@ public class iGUICode_Scence0 : MonoBehaviour
         g_lis_ResultGUIItems = new List<clsResultGUIItems>();
         for (int i = 0; i < 6; i++)
         {
-            clsResultGUIItems ttt = new clsResultGUIItems();
-            g_lis_ResultGUIItems.Add(ttt);
+            clsResultGUIItems resultItem = new clsResultGUIItems();
+            g_lis_ResultGUIItems.Add(resultItem);
         }
 
         g_lis_ResultGUIItems[0].img_Pic = image67;
@@ -2380,11 +2380,11 @@ public class iGUICode_Scence0 : MonoBehaviour
                         button5.setEnabled(true);
                         int n_next_stage = gDat_Battle.g_s_nSceneID + 1;
 
-                        int n_nextStageUnLock = lis_SceneData[n_next_stage].nLock;
+                        int n_nextStageLock = lis_SceneData[n_next_stage].nLock;
 
 
 
-                        if (n_nextStageUnLock == 1)
+                        if (n_nextStageLock == 1)
                         {
                             label22.label.text = XML_Get_ITEM_Text("label22", 0);
                             label22.setEnabled(true);
@@ -2412,38 +2412,38 @@ public class iGUICode_Scence0 : MonoBehaviour
                     label26.setEnabled(false);
                     label27.setEnabled(false);
                     
-                    Color kkk;
-                    kkk = new Color();
-                    kkk.r = 0;
-                    kkk.g = 255;
-                    kkk.b = 255;
-                    kkk.a = 255;
+                    Color modeColor;
+                    modeColor = new Color();
+                    modeColor.r = 0;
+                    modeColor.g = 255;
+                    modeColor.b = 255;
+                    modeColor.a = 255;
 
                     label28.label.text = XML_Get_ITEM_Text("label28", 1);
-                    label28.setColor(kkk);
+                    label28.setColor(modeColor);
                 }
                 else if (g_nGameMode == 2)
                 {
-                    Color kkk;
-                    kkk = new Color();
-                    kkk.r = 0;
-                    kkk.g = 255;
-                    kkk.b = 132;
-                    kkk.a = 255;
+                    Color modeColor;
+                    modeColor = new Color();
+                    modeColor.r = 0;
+                    modeColor.g = 255;
+                    modeColor.b = 132;
+                    modeColor.a = 255;
                     label28.label.text = XML_Get_ITEM_Text("label28", 2);
-                    label28.setColor(kkk);
+                    label28.setColor(modeColor);
                 }
                 else if (g_nGameMode == 3)
                 {
                     button4.setEnabled(false);
-                    Color kkk;
-                    kkk = new Color();
-                    kkk.r = 255;
-                    kkk.g = 128;
-                    kkk.b = 128;
-                    kkk.a = 255;
+                    Color modeColor;
+                    modeColor = new Color();
+                    modeColor.r = 255;
+                    modeColor.g = 128;
+                    modeColor.b = 128;
+                    modeColor.a = 255;
                     label28.label.text = XML_Get_ITEM_Text("label28", 3);
-                    label28.setColor(kkk);
+                    label28.setColor(modeColor);
 
                     if (g_nPlayer_Rank >= 4)
                     {
@@ -2592,15 +2592,15 @@ public class iGUICode_Scence0 : MonoBehaviour
                 label26.setEnabled(false);
                 label27.setEnabled(false);
 
-                Color kkk;
-                kkk = new Color();
-                kkk.r = 255;
-                kkk.g = 128;
-                kkk.b = 0;
-                kkk.a = 255;
+                Color modeColor;
+                modeColor = new Color();
+                modeColor.r = 255;
+                modeColor.g = 128;
+                modeColor.b = 0;
+                modeColor.a = 255;
 
                 label28.label.text = XML_Get_ITEM_Text("label28", 10);
-                label28.setColor(kkk);
+                label28.setColor(modeColor);
             }
 
             image27.setEnabled(true);
@@ -2695,16 +2695,16 @@ public class iGUICode_Scence0 : MonoBehaviour
 
             if (work_ggs.g_n_RoomHost == 3)
             {
-                string strJSON1 = string.Empty;
+                string strRankList = string.Empty;
                 for (i = 0; i < g_nTotalCar; i++)
                 {
-                    strJSON1 += g_lis_ResultGUIItems[i].strParticiptant;
+                    strRankList += g_lis_ResultGUIItems[i].strParticiptant;
                     if (i < g_nTotalCar - 1)
-                        strJSON1 += "~";
+                        strRankList += "~";
                 }
 
                 string strJSON = work_ggs.Convert2JSON("110", string.Empty,
-                GoogleGPGS.Instance().GetSelfParticipantId(), strJSON1);
+                GoogleGPGS.Instance().GetSelfParticipantId(), strRankList);
                 work_ggs.Net_Msg_Send_Reliable(strJSON);
             }
 
@@ -2775,15 +2775,15 @@ public class iGUICode_Scence0 : MonoBehaviour
                 label26.setEnabled(false);
                 label27.setEnabled(false);
 
-                Color kkk;
-                kkk = new Color();
-                kkk.r = 255;
-                kkk.g = 128;
-                kkk.b = 0;
-                kkk.a = 255;
+                Color modeColor;
+                modeColor = new Color();
+                modeColor.r = 255;
+                modeColor.g = 128;
+                modeColor.b = 0;
+                modeColor.a = 255;
 
                 label28.label.text = XML_Get_ITEM_Text("label28", 10);
-                label28.setColor(kkk);
+                label28.setColor(modeColor);
             }
 
             image27.setEnabled(true);
@@ -2824,8 +2824,8 @@ public class iGUICode_Scence0 : MonoBehaviour
         if (ai_player.g_n_AnitSlipOut == 1)
         {
             g_f_Pic_tiring_angle = Mathf.Lerp(g_f_Pic_tiring_angle, 10.0f * ai_player.g_f_AutoSlip_DrivingRange, 0.35f);
-            int nnn = (int)ai_player.g_float_Auto_Driving_RemainTime;
-            label58.label.text = nnn.ToString();
+            int nRemainTime = (int)ai_player.g_float_Auto_Driving_RemainTime;
+            label58.label.text = nRemainTime.ToString();
             label58.setEnabled(true);
             image22.setEnabled(true);
         }
@@ -2883,14 +2883,14 @@ public class iGUICode_Scence0 : MonoBehaviour
                             )
                         {
                             Rect rrTmp;
-                            Vector3 vv1 = (ai_player).transform.position;
-                            if (Check_Visible_In_Camera(vv1))
+                            Vector3 v3CarPos = (ai_player).transform.position;
+                            if (Check_Visible_In_Camera(v3CarPos))
                             {
-                                float fpos = Vector3.Magnitude(vv1 - Camera.main.transform.position);
-                                float ffpos = (5.0f * fpos) / 300.0f;
-                                ffpos = Mathf.Clamp(ffpos, 1.5f, 5.0f);
-                                vv1.y += ffpos;
-                                Vector3 v3Out = Camera.main.WorldToScreenPoint(vv1);
+                                float fDist = Vector3.Magnitude(v3CarPos - Camera.main.transform.position);
+                                float fLift = (5.0f * fDist) / 300.0f;
+                                fLift = Mathf.Clamp(fLift, 1.5f, 5.0f);
+                                v3CarPos.y += fLift;
+                                Vector3 v3Out = Camera.main.WorldToScreenPoint(v3CarPos);
 
                                 if (g_lis_GGSGUIItems[j].img_Pic)
                                 {
@@ -3757,13 +3757,13 @@ public class iGUICode_Scence0 : MonoBehaviour
             float fDFS;
             string strtext;
             entryStream.Attribute("Name", out strname).Attribute("Var", out strvar).Attribute("SEQ", out nseq).Attribute("DFS", out fDFS).Attribute("TEXT", out strtext);
-            clsLang ccc = new clsLang();
-            ccc.Name = strname;
-            ccc.SEQ = nseq;
-            ccc.VAR = strvar;
-            ccc.fDFS = fDFS;
-            ccc.sTEXT = XML_TO_STRING_ADD_LineBreak(strtext);
-            g_lis_Lang.Add(ccc);
+            clsLang langItem = new clsLang();
+            langItem.Name = strname;
+            langItem.SEQ = nseq;
+            langItem.VAR = strvar;
+            langItem.fDFS = fDFS;
+            langItem.sTEXT = XML_TO_STRING_ADD_LineBreak(strtext);
+            g_lis_Lang.Add(langItem);
         });
     }
 

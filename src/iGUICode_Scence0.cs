@@ -2471,7 +2471,7 @@ public class iGUICode_Scence0 : MonoBehaviour
                     strF = g_str_Lang;
 
                 // The first-place image is loaded from "ordinary", the second from "perfect" and
-                // the third from "good". The code keeps this mapping as it stands.
+                // the third from "good".
                 switch (g_nPlayer_Rank)
                 {
                     case 1:
@@ -2518,8 +2518,7 @@ public class iGUICode_Scence0 : MonoBehaviour
             work_ggs.g_Net_n_Result_Come = 0;
 
             //Fill player info
-            string strtmp = work_ggs.g_Net_str_Rank;
-            string[] sarr = strtmp.Split('~');
+            string[] sarr = work_ggs.g_Net_str_Rank.Split('~');
 
             for (int i = 0; i < sarr.Length; i++)
             {

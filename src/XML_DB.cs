@@ -851,7 +851,7 @@ public class XML_DB : MonoBehaviour {
       int nControl;
       
       int obsCarID;
-      float fGEO;
+      float fHeadPoint;
       string szColorP;
       string szPreFabName;
 
@@ -871,7 +871,7 @@ public class XML_DB : MonoBehaviour {
         .Content("Speed", out obsSpeed)
         .Content("Acc", out nAcc)
         .Content("Control", out nControl)
-        .Content("HeadPoint" , out fGEO )
+        .Content("HeadPoint" , out fHeadPoint )
         .Content("PreFabName", out szPreFabName)
         .Content("PriceT0", out szPrceIAPT0)
         .Content("PriceT1", out szPrceIAPT1)
@@ -889,7 +889,7 @@ public class XML_DB : MonoBehaviour {
       tmpCar.Speed = obsSpeed;
       tmpCar.Acc = nAcc;
       tmpCar.Control = nControl;
-      tmpCar.fHeadPoint = fGEO;
+      tmpCar.fHeadPoint = fHeadPoint;
       tmpCar.PreFabName = szPreFabName;
       
       tmpCar.nColor = nColor;
@@ -919,26 +919,26 @@ public class XML_DB : MonoBehaviour {
     
     instream.List("RECORD",entryStream => {
       int nID;
-      int nTmp;
+      int nItemID;
       string szName;
-      int nTmp1;
-      int nTmp2;
+      int nPrice;
+      int nQuantity;
       
       entryStream.Content ("ID", out nID)
-        .Content("ItemID", out nTmp)
+        .Content("ItemID", out nItemID)
         .Content("Name",out szName)
-        .Content("Price", out nTmp1)
-        .Content("Quantity", out nTmp2);
+        .Content("Price", out nPrice)
+        .Content("Quantity", out nQuantity);
       
       clsItem tmpItem = new clsItem();
       
-      tmpItem.ItemID = nTmp;
+      tmpItem.ItemID = nItemID;
       
       tmpItem.Name = szName;
       
-      tmpItem.Price = nTmp1 ;
+      tmpItem.Price = nPrice ;
       
-      tmpItem.Quantity= nTmp2;
+      tmpItem.Quantity= nQuantity;
       
       g_lis_Item.Add(tmpItem);
       
@@ -964,12 +964,12 @@ public class XML_DB : MonoBehaviour {
       
       string szNPC;
       string szCarLine;
-      string sz0 ;
-      string sz1 ;
-      string sz2 ;
+      string szPrize0 ;
+      string szPrize1 ;
+      string szPrize2 ;
       string szMap ;
       float fSize;
-      int tsATI ;
+      int nAntiSODir ;
       
       string szPriceT0;
       string szPriceT1;
@@ -981,12 +981,12 @@ public class XML_DB : MonoBehaviour {
         .Content("Price",out obsPrice)
         .Content("NPC_Car",out szNPC)
         .Content("Car_LineID",out szCarLine)
-        .Content("PrizeType0",out sz0)
-        .Content("PrizeType1",out sz1)
-        .Content("PrizeType2",out sz2)
+        .Content("PrizeType0",out szPrize0)
+        .Content("PrizeType1",out szPrize1)
+        .Content("PrizeType2",out szPrize2)
         .Content("PosMapName",out szMap)
         .Content("PosMapSize",out fSize)
-        .Content("AntiSODir",out tsATI)
+        .Content("AntiSODir",out nAntiSODir)
         .Content("PriceT0",out szPriceT0)
         .Content("PriceT1",out szPriceT1)
         .Content("Price_IOS",out szPriceIOS)
@@ -1000,13 +1000,13 @@ public class XML_DB : MonoBehaviour {
         tmpScene.NPC_Car = szNPC;
         tmpScene.Car_LineID = szCarLine;
         
-        tmpScene.PrizeType0 = sz0;
-        tmpScene.PrizeType1 = sz1;
-        tmpScene.PrizeType2 = sz2;
+        tmpScene.PrizeType0 = szPrize0;
+        tmpScene.PrizeType1 = szPrize1;
+        tmpScene.PrizeType2 = szPrize2;
         
         tmpScene.PosMapName = szMap;
         tmpScene.PosMapSize = fSize;
-        tmpScene.AntiSODir = tsATI;
+        tmpScene.AntiSODir = nAntiSODir;
         
         tmpScene.PriceT0 = szPriceT0;
         tmpScene.PriceT1 = szPriceT1;
@@ -1031,20 +1031,20 @@ public class XML_DB : MonoBehaviour {
     XMLInStream instream = new XMLInStream (szXML);
     
     instream.List("DETAIL",entryStream => {
-      string obsszGet;
-      int nTmp;
+      string obsszType;
+      int nLv;
       int obsPrice;
       int nT;
       string obsstrContetn;
-      entryStream.Attribute("TYPE",out obsszGet)
-        .Attribute("LV",out nTmp)
+      entryStream.Attribute("TYPE",out obsszType)
+        .Attribute("LV",out nLv)
           .Attribute("nT",out nT)
         .Attribute("PRICE",out obsPrice)
         .Attribute("CONTENT",out obsstrContetn);
 
       clsCarDetail tmpCarDetail = new clsCarDetail();
-      tmpCarDetail.strType = obsszGet;
-      tmpCarDetail.nLv = nTmp;
+      tmpCarDetail.strType = obsszType;
+      tmpCarDetail.nLv = nLv;
       tmpCarDetail.nP = obsPrice;
       tmpCarDetail.nT = nT;
       tmpCarDetail.strContent = obsstrContetn;

@@ -410,11 +410,11 @@ public class XML_DB : MonoBehaviour {
 
     szTmp1 = sz_str.Split('#');
     for( int i = 0 ; i < szTmp1.Length ; i ++){
-      clsBaseStringValue tmpBaseIntValue = new clsBaseStringValue();
+      clsBaseStringValue tmpBaseStringValue = new clsBaseStringValue();
       
-      tmpBaseIntValue.sValue = szTmp1[i];
+      tmpBaseStringValue.sValue = szTmp1[i];
       
-      g_lis_BaseValue_S.Add(tmpBaseIntValue);
+      g_lis_BaseValue_S.Add(tmpBaseStringValue);
     }
   }
   
@@ -560,9 +560,9 @@ public class XML_DB : MonoBehaviour {
 
       for (int i = 0; 260 > i; i++) {
 
-              clsBaseStringValue tmpBaseIntValue = new clsBaseStringValue();
-              tmpBaseIntValue.sValue = "none";
-              g_lis_BaseValue_S.Add(tmpBaseIntValue);
+              clsBaseStringValue tmpBaseStringValue = new clsBaseStringValue();
+              tmpBaseStringValue.sValue = "none";
+              g_lis_BaseValue_S.Add(tmpBaseStringValue);
       }
 
 

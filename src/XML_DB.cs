@@ -370,23 +370,23 @@ public class XML_DB : MonoBehaviour {
     XMLInStream instream = new XMLInStream (szXML);
     
     instream.List("SND",entryStream =>{
-      string tmpAnimeName;
+      string tmpSndName;
       
-      entryStream.Attribute("NAME",out tmpAnimeName);
+      entryStream.Attribute("NAME",out tmpSndName);
       
-      AudioSource g_tmp_obj = (AudioSource) this.gameObject.AddComponent("AudioSource");
-      AudioClip tmp_audioclip = (AudioClip) Resources.Load( "snd/"+tmpAnimeName , typeof( AudioClip ) );
+      AudioSource tmp_audiosource = (AudioSource) this.gameObject.AddComponent("AudioSource");
+      AudioClip tmp_audioclip = (AudioClip) Resources.Load( "snd/"+tmpSndName , typeof( AudioClip ) );
       
-      g_tmp_obj.clip = tmp_audioclip;
-      g_tmp_obj.minDistance = 5;
-      g_tmp_obj.maxDistance = 500;
-      g_tmp_obj.rolloffMode = AudioRolloffMode.Logarithmic;
-      g_tmp_obj.volume = 1f;
-      g_tmp_obj.transform.position = g_obj_camera.transform.position;
-      g_audio.Add(g_tmp_obj);
+      tmp_audiosource.clip = tmp_audioclip;
+      tmp_audiosource.minDistance = 5;
+      tmp_audiosource.maxDistance = 500;
+      tmp_audiosource.rolloffMode = AudioRolloffMode.Logarithmic;
+      tmp_audiosource.volume = 1f;
+      tmp_audiosource.transform.position = g_obj_camera.transform.position;
+      g_audio.Add(tmp_audiosource);
       nAddCount++;
       
-      print("snd  "+tmpAnimeName);
+      print("snd  "+tmpSndName);
     });
   }
   

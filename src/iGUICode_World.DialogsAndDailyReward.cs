@@ -10,7 +10,7 @@ public partial class iGUICode_World : MonoBehaviour {
 	/// Coin-pack purchase. A device warning level of exactly 2 blocks buying; g_b_AddValueNow is
 	/// raised before Purchase so the purchase result that follows is treated as a coin add.
 	/// </summary>
-	public void button37_ClickUp(iGUIButton caller) { // [15]
+	public void button37_ClickUp(iGUIButton caller) {
 		XML_DB.SndEffect_Play(0);
 		if(g_nRec_Device_Warn_Level != 2) {
 		g_b_AddValueNow = true;
@@ -18,7 +18,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		}
 	}
 	
-	public void button38_ClickUp(iGUIButton caller) { // [16]
+	public void button38_ClickUp(iGUIButton caller) {
 		XML_DB.SndEffect_Play(0);
 		if(g_nRec_Device_Warn_Level != 2) {
 		g_b_AddValueNow = true;
@@ -26,7 +26,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		}
 	}
 	
-	public void button39_ClickUp(iGUIButton caller) { // [17]
+	public void button39_ClickUp(iGUIButton caller) {
 		XML_DB.SndEffect_Play(0);
 		if(g_nRec_Device_Warn_Level != 2) {
 		g_b_AddValueNow = true;
@@ -39,7 +39,7 @@ public partial class iGUICode_World : MonoBehaviour {
 	/// g_str_AddCoins_PrevMenu was set to. If that string matches none of the four values, no
 	/// container is re-activated.
 	/// </summary>
-	public void button40_ClickUp(iGUIButton caller) { // [18]
+	public void button40_ClickUp(iGUIButton caller) {
 		XML_DB.SndEffect_Play(0);
 		
 		container21.setEnabled( false );
@@ -60,7 +60,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		}
 	}
 	
-	private void Test_Function() { // [19]
+	private void Test_Function() {
 	}
 	
 	/// <summary>
@@ -68,7 +68,7 @@ public partial class iGUICode_World : MonoBehaviour {
 	/// g_n_Rank_Input_Type. Names shorter than 3 or longer than 12 characters return early, before
 	/// any save, upload or button change, so the dialog stays open for another try.
 	/// </summary>
-	public void button41_ClickUp(iGUIButton caller) { // [21]
+	public void button41_ClickUp(iGUIButton caller) {
 		XML_DB.SndEffect_Play(0);
 		image203.setEnabled( false );
 		
@@ -88,10 +88,10 @@ public partial class iGUICode_World : MonoBehaviour {
 		
 		// These four calls run with the same second-level keys that the single car and scene
 		// buttons use further down, here all with the first key for this dialog.
-		Car_Action(XML_DB.g_lis_BaseValue_S[79].sValue, XML_DB.g_lis_BaseValue_S[80].sValue); // m242a, m244a
-		Car_Action(XML_DB.g_lis_BaseValue_S[79].sValue, XML_DB.g_lis_BaseValue_S[81].sValue); // m242a, m244b
-		Scene_Action(XML_DB.g_lis_BaseValue_S[79].sValue, XML_DB.g_lis_BaseValue_S[80].sValue); // m242b, m244a
-		Scene_Action(XML_DB.g_lis_BaseValue_S[79].sValue, XML_DB.g_lis_BaseValue_S[81].sValue); // m242b, m244b
+		Car_Action(XML_DB.g_lis_BaseValue_S[79].sValue, XML_DB.g_lis_BaseValue_S[80].sValue);
+		Car_Action(XML_DB.g_lis_BaseValue_S[79].sValue, XML_DB.g_lis_BaseValue_S[81].sValue);
+		Scene_Action(XML_DB.g_lis_BaseValue_S[79].sValue, XML_DB.g_lis_BaseValue_S[80].sValue);
+		Scene_Action(XML_DB.g_lis_BaseValue_S[79].sValue, XML_DB.g_lis_BaseValue_S[81].sValue);
 		
 		// The confirm button is disabled before the upload starts, so a second tap cannot start a
 		// second upload coroutine.
@@ -145,7 +145,7 @@ public partial class iGUICode_World : MonoBehaviour {
 	/// <summary>
 	/// Steps the ranking category back by one, clamped at 0. At 0 the back button is disabled.
 	/// </summary>
-	public void button47_ClickUp(iGUIButton caller) { // [65]
+	public void button47_ClickUp(iGUIButton caller) {
 		
 		button48.setEnabled( true );
 		
@@ -165,7 +165,7 @@ public partial class iGUICode_World : MonoBehaviour {
 	/// Steps the ranking category forward, clamped at index 17, the last of the 18 options filled
 	/// in by Change_Drop_Down_List_Text.
 	/// </summary>
-	public void button48_ClickUp(iGUIButton caller) { // [66]
+	public void button48_ClickUp(iGUIButton caller) {
 	
 	
 		button47.setEnabled( true );
@@ -183,13 +183,13 @@ public partial class iGUICode_World : MonoBehaviour {
 
 	}
 	
-	public void button49_ClickUp(iGUIButton caller) { // [67]
+	public void button49_ClickUp(iGUIButton caller) {
 
 		XML_DB.SndEffect_Play(0);
 		DropDownList_TriggerAction();
 	}
 	
-	public void button42_ClickUp(iGUIButton caller) { // [19]
+	public void button42_ClickUp(iGUIButton caller) {
 		XML_DB.SndEffect_Play(0);
 		container20.setEnabled( false );
 		container2.setEnabled( true );
@@ -200,7 +200,7 @@ public partial class iGUICode_World : MonoBehaviour {
 	/// passive again if billing is not ready or coins are disabled. When coins are disabled the
 	/// notice label also gets its own text.
 	/// </summary>
-	public void button43_ClickUp(iGUIButton caller) { // [19]
+	public void button43_ClickUp(iGUIButton caller) {
 		if(g_nRec_Device_Warn_Level >= 2) {
 		return;
 		}
@@ -210,7 +210,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		Update_Label_moeny_now();
 		
 		// button40 later matches this value to know which container to re-activate.
-		g_str_AddCoins_PrevMenu = XML_DB.g_lis_BaseValue_S[115].sValue; // m283
+		g_str_AddCoins_PrevMenu = XML_DB.g_lis_BaseValue_S[115].sValue;
 		
 		container20.passive = true;
 		
@@ -245,7 +245,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		}
 	}
 	
-	public void button50_ClickUp(iGUIButton caller) { // [19]
+	public void button50_ClickUp(iGUIButton caller) {
 		XML_DB.SndEffect_Play(0);
 		
 		container10.setEnabled( true );
@@ -254,7 +254,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		setup_shop_item_detail_show(0);
 	}
 	
-	public void button51_ClickUp(iGUIButton caller) { // [19]
+	public void button51_ClickUp(iGUIButton caller) {
 		XML_DB.SndEffect_Play(0);
 		
 		container10.setEnabled( true );
@@ -263,7 +263,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		setup_shop_item_detail_show(1);
 	}
 	
-	public void button52_ClickUp(iGUIButton caller) { // [19]
+	public void button52_ClickUp(iGUIButton caller) {
 		XML_DB.SndEffect_Play(0);
 		
 		container10.setEnabled( true );
@@ -272,7 +272,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		setup_shop_item_detail_show(2);
 	}
 	
-	public void button53_ClickUp(iGUIButton caller) { // [19]
+	public void button53_ClickUp(iGUIButton caller) {
 		XML_DB.SndEffect_Play(0);
 		
 		container10.setEnabled( true );
@@ -281,7 +281,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		setup_shop_item_detail_show(3);
 	}
 	
-	public void button54_ClickUp(iGUIButton caller) { // [19]
+	public void button54_ClickUp(iGUIButton caller) {
 		XML_DB.SndEffect_Play(0);
 		
 		
@@ -293,7 +293,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		container10.setEnabled( false );
 	}
 	
-	public void button55_ClickUp(iGUIButton caller) { // [19]
+	public void button55_ClickUp(iGUIButton caller) {
 		XML_DB.SndEffect_Play(0);
 		
 		
@@ -303,7 +303,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		container10.setEnabled( false );
 	}
 	
-	public void button57_ClickUp(iGUIButton caller) { // [82]
+	public void button57_ClickUp(iGUIButton caller) {
 		g_b_Adv_Click_Down = false;
 		
 		XML_DB.SndEffect_Play(0);
@@ -349,12 +349,10 @@ public partial class iGUICode_World : MonoBehaviour {
 		button48.setEnabled( true );
 		
 		if(dropDownList1.selectedIndex == 0) {
-		// m293
 		button47.setEnabled( false );
 		button48.setEnabled( true );
 		}
-		else if(dropDownList1.selectedIndex == 17) { // m292
-		// m293
+		else if(dropDownList1.selectedIndex == 17) {
 		button47.setEnabled( true );
 		button48.setEnabled( false );
 		}
@@ -364,7 +362,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		dropDownList1.selectedIndex = g_nRec_rank_sel_type;
 	}
 	
-	public void dropDownList1_ValueChange(iGUIDropDownList caller) { // [74]
+	public void dropDownList1_ValueChange(iGUIDropDownList caller) {
 		
 		XML_DB.SndEffect_Play(0);
 		DropDownList_TriggerAction();
@@ -376,7 +374,7 @@ public partial class iGUICode_World : MonoBehaviour {
 	/// status also quits. Otherwise the notice closes, the menus become active again and the banner
 	/// comes back.
 	/// </summary>
-	public void button60_ClickUp(iGUIButton caller) { // [85]
+	public void button60_ClickUp(iGUIButton caller) {
 		XML_DB.SndEffect_Play(0);
 		if(g_n_ForceClose == 2) {
 		Application.Quit();
@@ -451,12 +449,12 @@ public partial class iGUICode_World : MonoBehaviour {
 		Update_IGUI_ITEMS();
 	}
 	
-	public void image43_Click(iGUIImage caller) {  // 43
+	public void image43_Click(iGUIImage caller) {
 		XML_DB.SndEffect_Play(0);
 		Select_Flag_Lange("ENG");
 	}
 
-	public void image44_Click(iGUIImage caller) {  // 43
+	public void image44_Click(iGUIImage caller) {
 		XML_DB.SndEffect_Play(0);
 		Select_Flag_Lange("RUS");
 	}
@@ -476,23 +474,23 @@ public partial class iGUICode_World : MonoBehaviour {
 		Select_Flag_Lange("GB");
 	}
 
-	public void image70_Click(iGUIImage caller) {  // 70
+	public void image70_Click(iGUIImage caller) {
 		XML_DB.SndEffect_Play(0);
 		Select_Flag_Lange("SPA");
 	}
 
-	public void image75_Click(iGUIImage caller) {  // 75
+	public void image75_Click(iGUIImage caller) {
 		XML_DB.SndEffect_Play(0);
 		Select_Flag_Lange("KOR");
 	}
 
-	public void image76_Click(iGUIImage caller) {  // 76
+	public void image76_Click(iGUIImage caller) {
 		XML_DB.SndEffect_Play(0);
 		Select_Flag_Lange("JAP");
 	}
 
 
-	public void button62_ClickUp(iGUIButton caller) { // [19]
+	public void button62_ClickUp(iGUIButton caller) {
 		XML_DB.SndEffect_Play(0);
 	
 		Set_All_Container_Passive(true);
@@ -507,7 +505,7 @@ public partial class iGUICode_World : MonoBehaviour {
 	/// Closes the language panel and re-activates the menus. If g_b_LangUpdated is false, the text
 	/// is refreshed again before the choice is saved.
 	/// </summary>
-	public void button61_ClickUp(iGUIButton caller) { // [19]
+	public void button61_ClickUp(iGUIButton caller) {
 		XML_DB.SndEffect_Play(0);
 		
 		Set_All_Container_Passive(false);
@@ -523,13 +521,13 @@ public partial class iGUICode_World : MonoBehaviour {
 		Q_DataSave();
 	}
 	
-	public void button63_ClickUp(iGUIButton caller) { // [19]
+	public void button63_ClickUp(iGUIButton caller) {
 		XML_DB.SndEffect_Play(0);
 		Application.Quit();
 	}
 	
 	
-	public void button64_ClickUp(iGUIButton caller) { // [19]
+	public void button64_ClickUp(iGUIButton caller) {
 		Set_All_Container_Passive(false);
 		
 		container26.setEnabled( false );
@@ -540,19 +538,18 @@ public partial class iGUICode_World : MonoBehaviour {
 	private void completionHandler(string error, object result) {
 	}
 	
-	public void button66_ClickUp(iGUIButton caller) { // [46]
+	public void button66_ClickUp(iGUIButton caller) {
 		if(g_nRec_Device_Warn_Level >= 2) {
 		return;
 		}
 		
 		XML_DB.SndEffect_Play(0);
 		
-		// m242c, m244a
 		// car 3
 		Car_Action(XML_DB.g_lis_BaseValue_S[114].sValue, XML_DB.g_lis_BaseValue_S[80].sValue);
 	}
 	
-	public void button67_ClickUp(iGUIButton caller) { // [46]
+	public void button67_ClickUp(iGUIButton caller) {
 		if(g_nRec_Device_Warn_Level >= 2) {
 		return;
 		}
@@ -562,7 +559,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		Car_Action(XML_DB.g_lis_BaseValue_S[114].sValue, XML_DB.g_lis_BaseValue_S[81].sValue);
 	}
 	
-	public void button68_ClickUp(iGUIButton caller) { // [46]
+	public void button68_ClickUp(iGUIButton caller) {
 		if(g_nRec_Device_Warn_Level >= 2) {
 		return;
 		}
@@ -572,7 +569,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		Scene_Action(XML_DB.g_lis_BaseValue_S[114].sValue, XML_DB.g_lis_BaseValue_S[80].sValue);
 	}
 	
-	public void button69_ClickUp(iGUIButton caller) { // [46]
+	public void button69_ClickUp(iGUIButton caller) {
 		if(g_nRec_Device_Warn_Level >= 2) {
 		return;
 		}
@@ -584,7 +581,7 @@ public partial class iGUICode_World : MonoBehaviour {
 
 
 
-	public void button70_ClickUp(iGUIButton caller) { // [18]
+	public void button70_ClickUp(iGUIButton caller) {
 		XML_DB.SndEffect_Play(0);
 
 		Set_All_Container_Passive(true);
@@ -605,10 +602,9 @@ public partial class iGUICode_World : MonoBehaviour {
 	/// Shows the interstitial only in mode 0 and only if one has been received. Otherwise the
 	/// button and label just stay disabled.
 	/// </summary>
-	public void button71_ClickUp(iGUIButton caller) { // [92]
+	public void button71_ClickUp(iGUIButton caller) {
 		XML_DB.SndEffect_Play(0);
 		
-		// m369
 		label126.label.text = XML_Get_ITEM_Text("label126", 1); // waiting adv
 		
 		label126.setEnabled(false);
@@ -627,7 +623,7 @@ public partial class iGUICode_World : MonoBehaviour {
 	/// Closes the ad dialog. If the last interstitial was less than 1800 s (30 min) ago,
 	/// g_n_InterAdv_Stage is set to 2.
 	/// </summary>
-	public void button72_ClickUp(iGUIButton caller) { // [92]
+	public void button72_ClickUp(iGUIButton caller) {
 		XML_DB.SndEffect_Play(0);
 		
 		container27.setEnabled( false );
@@ -661,7 +657,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		
 	}
 	
-	public void button73_ClickUp(iGUIButton caller) { // [92]
+	public void button73_ClickUp(iGUIButton caller) {
 		XML_DB.SndEffect_Play(0);
 		
 		Set_All_Container_Passive(true);
@@ -676,7 +672,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		}
 	}
 	
-	public void button74_ClickUp(iGUIButton caller) { // [25]
+	public void button74_ClickUp(iGUIButton caller) {
 	
 		container31.setEnabled( false );
 		container32.setEnabled( true );
@@ -705,7 +701,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		Car_Color_Action(0);
 	}
 	
-	public void image62_Click(iGUIImage caller) {  // 43
+	public void image62_Click(iGUIImage caller) {
 		XML_DB.SndEffect_Play(0);
 		
 		// Raises the share count to exchange by one, capped at the shares held. The displayed
@@ -722,7 +718,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		
 	}
 	
-	public void image63_Click(iGUIImage caller) {  // 43
+	public void image63_Click(iGUIImage caller) {
 		XML_DB.SndEffect_Play(0);
 		int ncoinitem = int.Parse(label132.label.text);
 		ncoinitem --;
@@ -740,7 +736,7 @@ public partial class iGUICode_World : MonoBehaviour {
 	/// count is between 1 and the shares held and SecureCheck_value(0) passes. SecureCheck_value(2)
 	/// runs after the values change.
 	/// </summary>
-	public void button77_ClickUp(iGUIButton caller) { // [92]
+	public void button77_ClickUp(iGUIButton caller) {
 		XML_DB.SndEffect_Play(0);
 		
 		int ncoinitem = int.Parse(label132.label.text);
@@ -775,7 +771,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		label134.label.text = (ncoinitem*50000).ToString("c0");
 	}
 	
-	public void button78_ClickUp(iGUIButton caller) { // [92]
+	public void button78_ClickUp(iGUIButton caller) {
 		XML_DB.SndEffect_Play(0);
 		
 		container28.setEnabled( false );
@@ -784,7 +780,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		
 	}
 	
-	public void button82_ClickUp(iGUIButton caller) { // [92]
+	public void button82_ClickUp(iGUIButton caller) {
 		XML_DB.SndEffect_Play(0);
 		
 		Set_All_Container_Passive(false);
@@ -796,10 +792,9 @@ public partial class iGUICode_World : MonoBehaviour {
 	/// Opens the ad dialog only at stage 1 with an interstitial already received. It sets mode 0,
 	/// which button71 needs before it will show the ad.
 	/// </summary>
-	public void button83_ClickUp(iGUIButton caller) { // [92]
+	public void button83_ClickUp(iGUIButton caller) {
 		XML_DB.SndEffect_Play(0);
 		
-		// m369
 		label128.setEnabled(false);
 		button71.setEnabled(false);
 		if(g_n_InterAdv_Stage == 1 && SmartAdListener.g_b_receiveinterstitialAd == true) {
@@ -812,7 +807,6 @@ public partial class iGUICode_World : MonoBehaviour {
 		container27.setEnabled(true);
 		container27.passive = false;
 		
-		// m370
 		
 		button83.passive = true;
 		
@@ -821,13 +815,13 @@ public partial class iGUICode_World : MonoBehaviour {
 		}
 	}
 	
-	public void button84_ClickUp(iGUIButton caller) { // [92]
+	public void button84_ClickUp(iGUIButton caller) {
 		XML_DB.SndEffect_Play(0);
 		
 		CarDetail_Select(g_n_Car_Detail_Sel);
 	}
 
-	public void button85_ClickUp(iGUIButton caller) { // [92]
+	public void button85_ClickUp(iGUIButton caller) {
 		XML_DB.SndEffect_Play(0);
 		
 		label136.setEnabled(false);
@@ -843,7 +837,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		label134.label.text = (ncoinitem*50000).ToString("c0");
 	}
 	
-	public void button87_ClickUp(iGUIButton caller) { // [92]
+	public void button87_ClickUp(iGUIButton caller) {
 		XML_DB.SndEffect_Play(0);
 		
 		Set_All_Container_Passive(false);
@@ -852,7 +846,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		
 	}
 
-	public void button88_ClickUp(iGUIButton caller) { // [92]
+	public void button88_ClickUp(iGUIButton caller) {
 		XML_DB.SndEffect_Play(0);
 		
 		label141.label.text = "+" + g_n_daily_reward_speed.ToString();
@@ -927,7 +921,6 @@ public partial class iGUICode_World : MonoBehaviour {
 		g_n_daily_reward_missile = rand_missile;
 		
 		
-		// m325
 		Set_All_Container_Passive(true);
 		
 		container30.setEnabled(true);

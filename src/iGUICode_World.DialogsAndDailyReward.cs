@@ -953,7 +953,7 @@ public partial class iGUICode_World : MonoBehaviour {
 			// Seconds left are split into hours, minutes and seconds. For example, 3725 s left
 			// gives 1 h, 2 min, 5 s, shown as 1''2'5.
 			int tmp_sec = (int)(g_nLastTime_DailyReward+86400L-ltmpNow);
-			int tmp_hour = (int)(tmp_sec/60/60);
+			int tmp_hour = tmp_sec/60/60;
 			int tmp_remain = tmp_sec%(60*60);
 			int tmp_minit = tmp_remain/(60);
 			int tmp_secx = tmp_remain%(60);

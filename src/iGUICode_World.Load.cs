@@ -41,7 +41,7 @@ public partial class iGUICode_World : MonoBehaviour
             str_prefix = strEntries[i];
             // A non-numeric tag throws FormatException with no catch here. That aborts the whole
             // load, and fields assigned before it keep their new values.
-            n_tag = (int)(System.Convert.ToInt32(str_prefix));
+            n_tag = System.Convert.ToInt32(str_prefix);
             str_tag = strEntries[i + 1];
             string[] strValue = str_tag.Split(sepa);
             // A track record needs at least 6 '@' fields: id, rank, lock, trial, score2, score3.

@@ -23,11 +23,11 @@ public partial class iGUICode_World : MonoBehaviour {
 		int nBaseTimeStart = (int)g_nRec_Daily_TimeStart - (8 * 3600) ;
 		WWWForm form = new  WWWForm();
 		form.AddField ((string)XML_DB.g_lis_BaseValue_S[130].sValue, getLimitScore.ToString());
-		form.AddField ((string)XML_DB.g_lis_BaseValue_S[131].sValue, (string)_TypeGet);
-		form.AddField ((string)XML_DB.g_lis_BaseValue_S[132].sValue, (string)_Type);
+		form.AddField ((string)XML_DB.g_lis_BaseValue_S[131].sValue, _TypeGet);
+		form.AddField ((string)XML_DB.g_lis_BaseValue_S[132].sValue, _Type);
 		form.AddField ((string)XML_DB.g_lis_BaseValue_S[133].sValue, (string)XML_DB.g_lis_BaseValue_S[157].sValue);
-		form.AddField ((string)XML_DB.g_lis_BaseValue_S[134].sValue, (string)_TypeTime);
-		form.AddField ((string)XML_DB.g_lis_BaseValue_S[135].sValue, (int)nBaseTimeStart);
+		form.AddField ((string)XML_DB.g_lis_BaseValue_S[134].sValue, _TypeTime);
+		form.AddField ((string)XML_DB.g_lis_BaseValue_S[135].sValue, nBaseTimeStart);
 		string strWeb = (string)XML_DB.g_lis_BaseValue_S[191].sValue;
 		WWW www = new  WWW(strWeb, form);
 		
@@ -38,12 +38,12 @@ public partial class iGUICode_World : MonoBehaviour {
 			image201.setEnabled(true);
 		}
 		else if(www.text == "Empty"){
-			label17.label.text = (string)g_str_LB_T_17_2;
+			label17.label.text = g_str_LB_T_17_2;
 		}
 		else{
 			
 			
-			label17.label.text = (string)g_str_LB_T_17_2;
+			label17.label.text = g_str_LB_T_17_2;
 			g_nCreateCount = 0;
 			// Each record has three fields: name, score and car picture id. A trailing newline
 			// adds one extra empty entry, and integer division by 3 drops it, so 7 entries give 2
@@ -51,7 +51,7 @@ public partial class iGUICode_World : MonoBehaviour {
 			string[] arr = www.text.Split(new char[]{'\t', '\n'});
 			Rect rect = scrollView2.getAbsoluteRect();
 			g_rect_ScrollView2 = scrollView2.getAbsoluteRect();
-			int nCount = (int)(arr.Length/3);
+			int nCount = arr.Length/3;
 			int i = 0;
 			// Every row is marked unused first, so rows past the new record count are hidden in
 			// Update_SV_Content.
@@ -149,54 +149,54 @@ public partial class iGUICode_World : MonoBehaviour {
 		}
 	if(g_n_UI_CreateTypeCount == 0){
 		Vector2 _PosWish;
-		_PosWish.x =(float)((scroll_rect.width)*0.019f);
+		_PosWish.x =(scroll_rect.width)*0.019f;
 		// Each row is one third of the scroll view height, offset by 0.167 of a row, so with a
 		// height of 300, row 2 sits at y = 16.7 + 200.
-		_PosWish.y =(float)((scroll_rect.height/3)*0.167f + (scroll_rect.height/3)*i);
-		g_rank_iGUI_Num[i].label.text = ((int)(i+1)).ToString();
+		_PosWish.y =(scroll_rect.height/3)*0.167f + (scroll_rect.height/3)*i;
+		g_rank_iGUI_Num[i].label.text = (i+1).ToString();
 		g_rank_iGUI_Num[i].layer = 1;
 		g_rank_iGUI_Num[i].setPosition(_PosWish);
 		g_rank_iGUI_Num[i].style.alignment = TextAnchor.MiddleCenter;
 		g_rank_iGUI_Num[i].setDynamicFontSize(0.8f);
-		g_rank_iGUI_Num[i].setWidth((float)((scroll_rect.width)*0.1f));
-		g_rank_iGUI_Num[i].setHeight((float)((scroll_rect.height/3)*0.67f));
+		g_rank_iGUI_Num[i].setWidth((scroll_rect.width)*0.1f);
+		g_rank_iGUI_Num[i].setHeight((scroll_rect.height/3)*0.67f);
 	}
 	if(g_n_UI_CreateTypeCount == 1){
 		Vector2 _PosWish;
-		_PosWish.x =(float)((scroll_rect.width)*0.13f);
-		_PosWish.y =(float)((scroll_rect.height/3)*0.167f + (scroll_rect.height/3)*i);
+		_PosWish.x =(scroll_rect.width)*0.13f;
+		_PosWish.y =(scroll_rect.height/3)*0.167f + (scroll_rect.height/3)*i;
 		g_rank_iGUI_Name[i].label.text = string.Empty;
 		g_rank_iGUI_Name[i].layer = 1;
 		g_rank_iGUI_Name[i].setPosition(_PosWish);
 		g_rank_iGUI_Name[i].style.alignment = TextAnchor.MiddleLeft;
 		g_rank_iGUI_Name[i].setDynamicFontSize(0.6f);
-		g_rank_iGUI_Name[i].setWidth((float)((scroll_rect.width)*0.4f));
-		g_rank_iGUI_Name[i].setHeight((float)((scroll_rect.height/3)*0.67f));
+		g_rank_iGUI_Name[i].setWidth((scroll_rect.width)*0.4f);
+		g_rank_iGUI_Name[i].setHeight((scroll_rect.height/3)*0.67f);
 	}
 	if(g_n_UI_CreateTypeCount == 2){
 		Texture texN = Resources.Load("car/rank_car0") as Texture;
 		g_rank_iGUImage[i].image = texN;
 		Vector2 _PosWish;
-		_PosWish.x =(float)((0.609f)*scroll_rect.width);
-		_PosWish.y =(float)((scroll_rect.height/3)*0.167f + (scroll_rect.height/3)*i);
+		_PosWish.x =(0.609f)*scroll_rect.width;
+		_PosWish.y =(scroll_rect.height/3)*0.167f + (scroll_rect.height/3)*i;
 		g_rank_iGUImage[i].scaleMode = ScaleMode.ScaleToFit;
 		g_rank_iGUImage[i].setPosition(_PosWish);
-		g_rank_iGUImage[i].setWidth((float)((scroll_rect.width)*0.1f));
-		g_rank_iGUImage[i].setHeight((float)((scroll_rect.height/3)*0.67f));
+		g_rank_iGUImage[i].setWidth((scroll_rect.width)*0.1f);
+		g_rank_iGUImage[i].setHeight((scroll_rect.height/3)*0.67f);
 	}
 		
 	if(g_n_UI_CreateTypeCount == 3){
 		Vector2 _PosWish;
-		_PosWish.x =(float)((scroll_rect.width)*0.6609f);
-		_PosWish.y =(float)((scroll_rect.height/3)*0.167f + (scroll_rect.height/3)*i);
+		_PosWish.x =(scroll_rect.width)*0.6609f;
+		_PosWish.y =(scroll_rect.height/3)*0.167f + (scroll_rect.height/3)*i;
 
 		g_rank_iGUI_Value[i].label.text = string.Empty;
 		g_rank_iGUI_Value[i].layer = 1;
 		g_rank_iGUI_Value[i].setPosition(_PosWish);
 		g_rank_iGUI_Value[i].style.alignment = TextAnchor.MiddleRight;
 		g_rank_iGUI_Value[i].setDynamicFontSize(0.6f);
-		g_rank_iGUI_Value[i].setWidth((float)((scroll_rect.width)*0.3f));
-		g_rank_iGUI_Value[i].setHeight((float)((scroll_rect.height/3)*0.67f));
+		g_rank_iGUI_Value[i].setWidth((scroll_rect.width)*0.3f);
+		g_rank_iGUI_Value[i].setHeight((scroll_rect.height/3)*0.67f);
 }
 g_n_UI_CreateCount++;
 // After row 29 the pass moves on to the next element kind. When the pass count reaches 4, creation
@@ -302,7 +302,7 @@ if(g_n_UI_CreateCount >= 30){
 		XML_DB.SndEffect_Play(0);
 
 		string str_LB_T_56 = XML_Get_ITEM_Text("LB_T_56", 0);
-		label56.label.text = (string)g_Rec_Name;
+		label56.label.text = g_Rec_Name;
 		Update_RankShow_Total_Daily_Remain_Text();
 		
 		
@@ -376,8 +376,8 @@ if(g_n_UI_CreateCount >= 30){
 		
 		XML_DB.SndEffect_Play(0);
 		container6.setEnabled(false);
-		g_nCarSel_battle = (int)0;
-		g_nTrackSel_battle = (int)0;
+		g_nCarSel_battle = 0;
+		g_nTrackSel_battle = 0;
 		int i = 0;
 		int nTmp = 0;
 		// Counts the unlocked cars, then picks a random index below that count. When the picked
@@ -590,7 +590,7 @@ if(g_n_UI_CreateCount >= 30){
 		// swap and music switch between 0 and 1, the view goes 0 to 2, and sensitivity 0 to 4.
 		XML_DB.g_nSet_SW_Snd ++;
 		if(XML_DB.g_nSet_SW_Snd > 1){
-			XML_DB.g_nSet_SW_Snd = (int)0;
+			XML_DB.g_nSet_SW_Snd = 0;
 		}
 		setup_message_sound_update();
 		// The click sound plays after the toggle, so it follows the new sound setting.
@@ -601,7 +601,7 @@ if(g_n_UI_CreateCount >= 30){
 		XML_DB.SndEffect_Play(0);
 		g_nSet_SW_Vibra ++;
 		if(g_nSet_SW_Vibra > 1){
-			g_nSet_SW_Vibra = (int)0;
+			g_nSet_SW_Vibra = 0;
 		}
 		setup_message_sound_update();
 	}
@@ -610,7 +610,7 @@ if(g_n_UI_CreateCount >= 30){
 		XML_DB.SndEffect_Play(0);
 		g_nSet_View ++;
 		if(g_nSet_View > 2){
-			g_nSet_View = (int)0;
+			g_nSet_View = 0;
 		}
 		setup_message_sound_update();
 	}
@@ -618,7 +618,7 @@ if(g_n_UI_CreateCount >= 30){
 		XML_DB.SndEffect_Play(0);
 		g_nSet_Accelero_Axis_Swap ++;
 		if(g_nSet_Accelero_Axis_Swap > 1){
-			g_nSet_Accelero_Axis_Swap = (int)0;
+			g_nSet_Accelero_Axis_Swap = 0;
 		}
 		setup_message_sound_update();
 	}
@@ -627,7 +627,7 @@ if(g_n_UI_CreateCount >= 30){
 		XML_DB.SndEffect_Play(0);
 		g_nSet_SW_Music ++;
 		if(g_nSet_SW_Music > 1){
-			g_nSet_SW_Music = (int)0;
+			g_nSet_SW_Music = 0;
 		}
 		setup_message_sound_update();
 	}
@@ -639,7 +639,7 @@ if(g_n_UI_CreateCount >= 30){
 	public void button81_ClickUp(iGUIButton caller) {// Sensitive
 		g_nRec_Sensitive ++;
 		if(g_nRec_Sensitive > 4){
-			g_nRec_Sensitive = (int)0;
+			g_nRec_Sensitive = 0;
 		}		
 		
 		button81.label.text = XML_Get_ITEM_Text("button81",g_nRec_Sensitive) ;
@@ -655,7 +655,7 @@ if(g_n_UI_CreateCount >= 30){
 		
 		// Returns to the main menu when the preview was opened from settings; otherwise it goes
 		// back to the page for the current game mode.
-		if((string)g_str_last_page == (string)XML_DB.g_lis_BaseValue_S[129].sValue){
+		if(g_str_last_page == (string)XML_DB.g_lis_BaseValue_S[129].sValue){
 			container2.setEnabled(true);// MENU
 		}
 		else{
@@ -694,7 +694,7 @@ if(g_n_UI_CreateCount >= 30){
 		Q_DataSave();
 		
 		// Race scene indexes start 2 above the track index.
-		StartCoroutine(NewLevel((int)g_nTrackSel_battle + 2));
+		StartCoroutine(NewLevel(g_nTrackSel_battle + 2));
 		
 	}
 	

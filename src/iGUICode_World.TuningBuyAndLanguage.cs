@@ -536,9 +536,9 @@ public partial class iGUICode_World : MonoBehaviour {
     public void button112_ClickUp(iGUIButton caller) {        // 遊戲場景 - 飛機改装
         XML_DB.SndEffect_Play(0);
 
-        (iGUICode_ggs.root2 as iGUIElement).setEnabled(true);
+        iGUICode_ggs.root2.setEnabled(true);
 
-        (root1 as iGUIElement).setEnabled(false);		
+        root1.setEnabled(false);		
 
         // 關閉 Ad2 Banner
         SmartAd.Instance().HideBannerAd();

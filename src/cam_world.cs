@@ -14,8 +14,7 @@ public class cam_world : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        Vector3 v3 = Vector3.zero;
-        transform.RotateAround(v3, Vector3.up, -20 * Time.deltaTime);
+        transform.RotateAround(Vector3.zero, Vector3.up, -20 * Time.deltaTime);
 	}
 
 }

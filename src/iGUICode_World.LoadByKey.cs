@@ -353,8 +353,7 @@ public partial class iGUICode_World : MonoBehaviour
             // loaded just above. That fallback depends on index 28 being loaded before this line.
             if (ES2.Exists(XML_DB.g_obs_SaveFile + XML_DB.g_lis_BaseValue_S[30].sValue) == true)
             {
-                int nCoin1 = ES2.Load<int>(XML_DB.g_obs_SaveFile + XML_DB.g_lis_BaseValue_S[30].sValue);
-                g_obs_Now_nAdvClick = nCoin1;
+                g_obs_Now_nAdvClick = ES2.Load<int>(XML_DB.g_obs_SaveFile + XML_DB.g_lis_BaseValue_S[30].sValue);
             }
             else
             {
@@ -364,8 +363,7 @@ public partial class iGUICode_World : MonoBehaviour
             // This fallback works the same way, using the accumulated share total from index 29.
             if (ES2.Exists(XML_DB.g_obs_SaveFile + XML_DB.g_lis_BaseValue_S[31].sValue) == true)
             {
-                int nCoin1 = ES2.Load<int>(XML_DB.g_obs_SaveFile + XML_DB.g_lis_BaseValue_S[31].sValue);
-                g_obs_Now_nFBShare = nCoin1;
+                g_obs_Now_nFBShare = ES2.Load<int>(XML_DB.g_obs_SaveFile + XML_DB.g_lis_BaseValue_S[31].sValue);
             }
             else
             {
@@ -497,8 +495,7 @@ public partial class iGUICode_World : MonoBehaviour
             // therefore depends on g_nRec_Acc_FBShare having been loaded in stage 4.
             if (ES2.Exists(XML_DB.g_obs_SaveFile + XML_DB.g_lis_BaseValue_S[31].sValue) == true)
             {
-                int nCoin1 = ES2.Load<int>(XML_DB.g_obs_SaveFile + XML_DB.g_lis_BaseValue_S[31].sValue);
-                g_obs_Now_nFBShare = nCoin1;
+                g_obs_Now_nFBShare = ES2.Load<int>(XML_DB.g_obs_SaveFile + XML_DB.g_lis_BaseValue_S[31].sValue);
             }
             else
             {
@@ -527,8 +524,7 @@ public partial class iGUICode_World : MonoBehaviour
 
             if (ES2.Exists(XML_DB.g_obs_SaveFile + XML_DB.g_lis_BaseValue_S[57].sValue) == true)
             {
-                string sTemp = ES2.Load<string>(XML_DB.g_obs_SaveFile + XML_DB.g_lis_BaseValue_S[57].sValue);
-                g_str_interstitalAdvHash = sTemp;
+                g_str_interstitalAdvHash = ES2.Load<string>(XML_DB.g_obs_SaveFile + XML_DB.g_lis_BaseValue_S[57].sValue);
             }
 
             if (ES2.Exists(XML_DB.g_obs_SaveFile + XML_DB.g_lis_BaseValue_S[61].sValue) == true)
@@ -594,8 +590,7 @@ public partial class iGUICode_World : MonoBehaviour
             // new players.
             if (ES2.Exists(XML_DB.g_obs_SaveFile + XML_DB.g_lis_BaseValue_S[102].sValue) == true)
             {
-                string sTemp = ES2.Load<string>(XML_DB.g_obs_SaveFile + XML_DB.g_lis_BaseValue_S[102].sValue);
-                g_str_hash = sTemp;
+                g_str_hash = ES2.Load<string>(XML_DB.g_obs_SaveFile + XML_DB.g_lis_BaseValue_S[102].sValue);
             }
 
             if (ES2.Exists(XML_DB.g_obs_SaveFile + XML_DB.g_lis_BaseValue_S[33].sValue) == true)

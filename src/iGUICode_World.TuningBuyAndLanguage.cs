@@ -654,8 +654,7 @@ public partial class iGUICode_World : MonoBehaviour {
     public static string XML_Get_ITEM_Text(string strName, int nSeq) {        // Get -> Text
         string strRST = "none";
         for (int i = 0; i < g_lis_Lang.Count; i++) {
-            string strINS = g_lis_Lang[i].Name;
-            if (strINS == strName) {
+            if (g_lis_Lang[i].Name == strName) {
                 if (g_lis_Lang[i].SEQ == nSeq) {
                     return g_lis_Lang[i].sTEXT;
                 }

@@ -25,13 +25,13 @@ public partial class iGUICode_World : MonoBehaviour
         }
         // Both '_' and '#' split the blob, so the entries alternate tag, value, tag, value. For
         // example "0_500#1_3#" splits to ["0","500","1","3",""].
-        char[] sepa1 = { '_', '#' };
+        char[] sepa_Entry = { '_', '#' };
         // '@' separates the sub-fields of one value. This is why a value cannot itself contain
         // '_', '#' or '@'.
-        char[] sepa = { '@' };
-        string[] strEntries = str_value.Split(sepa1);
+        char[] sepa_Field = { '@' };
+        string[] strEntries = str_value.Split(sepa_Entry);
         string str_prefix;
-        string str_tag;
+        string str_field;
         int n_tag;
 
         // The bound Length-1 drops a trailing unpaired entry. With ["0","500","1","3",""] (Length
@@ -42,99 +42,99 @@ public partial class iGUICode_World : MonoBehaviour
             // A non-numeric tag throws FormatException with no catch here. That aborts the whole
             // load, and fields assigned before it keep their new values.
             n_tag = System.Convert.ToInt32(str_prefix);
-            str_tag = strEntries[i + 1];
-            string[] strValue = str_tag.Split(sepa);
+            str_field = strEntries[i + 1];
+            string[] strValue = str_field.Split(sepa_Field);
             // A track record needs at least 6 '@' fields: id, rank, lock, trial, score2, score3.
             // Shorter records are skipped silently, and extra fields are ignored.
             if (n_tag == 1000 && strValue.Length > 5)
             {
-                str_tag = strValue[0];
-                int nCID = int.Parse(str_tag);
+                str_field = strValue[0];
+                int nCID = int.Parse(str_field);
                 // An id outside the current list is dropped without error. The list must therefore
                 // be filled before this runs, or every track record is lost.
                 if (nCID >= 0 && nCID < lis_SceneData.Count)
                 {
                     // Only the live fields are written here; the _Org copies are left untouched by
                     // this load.
-                    str_tag = strValue[1];
-                    lis_SceneData[nCID].nRank = int.Parse(str_tag);
+                    str_field = strValue[1];
+                    lis_SceneData[nCID].nRank = int.Parse(str_field);
 
-                    str_tag = strValue[2];
-                    lis_SceneData[nCID].nLock = int.Parse(str_tag);
+                    str_field = strValue[2];
+                    lis_SceneData[nCID].nLock = int.Parse(str_field);
 
-                    str_tag = strValue[3];
-                    lis_SceneData[nCID].nTrial = int.Parse(str_tag);
+                    str_field = strValue[3];
+                    lis_SceneData[nCID].nTrial = int.Parse(str_field);
 
-                    str_tag = strValue[4];
-                    lis_SceneData[nCID].nScore2 = int.Parse(str_tag);
+                    str_field = strValue[4];
+                    lis_SceneData[nCID].nScore2 = int.Parse(str_field);
 
-                    str_tag = strValue[5];
-                    lis_SceneData[nCID].nScore3 = int.Parse(str_tag);
+                    str_field = strValue[5];
+                    lis_SceneData[nCID].nScore3 = int.Parse(str_field);
                 }
             }
             // A car record needs at least 16 fields: id, lock, trial, colour, six upgrade levels,
             // then six nB_ values, in that exact order.
             if (n_tag == 1001 && strValue.Length > 15)
             {
-                str_tag = strValue[0];
-                int nCID = int.Parse(str_tag);
+                str_field = strValue[0];
+                int nCID = int.Parse(str_field);
                 // As with tracks, an out-of-range car id is skipped. This relies on lis_CarData
                 // being populated beforehand.
                 if (nCID >= 0 && nCID < lis_CarData.Count)
                 {
 
-                    str_tag = strValue[1];
-                    lis_CarData[nCID].nLock = int.Parse(str_tag);
+                    str_field = strValue[1];
+                    lis_CarData[nCID].nLock = int.Parse(str_field);
 
-                    str_tag = strValue[2];
-                    lis_CarData[nCID].nTrial = int.Parse(str_tag);
+                    str_field = strValue[2];
+                    lis_CarData[nCID].nTrial = int.Parse(str_field);
 
-                    str_tag = strValue[3];
-                    lis_CarData[nCID].nColor = int.Parse(str_tag);
+                    str_field = strValue[3];
+                    lis_CarData[nCID].nColor = int.Parse(str_field);
 
-                    str_tag = strValue[4];
-                    lis_CarData[nCID].nL_Gears = int.Parse(str_tag);
+                    str_field = strValue[4];
+                    lis_CarData[nCID].nL_Gears = int.Parse(str_field);
                     // The selected upgrade is reset to the loaded level, so a selection is not
                     // itself persisted through this record.
                     lis_CarData[nCID].nSel_Gears = lis_CarData[nCID].nL_Gears;
 
-                    str_tag = strValue[5];
-                    lis_CarData[nCID].nL_Engine = int.Parse(str_tag);
+                    str_field = strValue[5];
+                    lis_CarData[nCID].nL_Engine = int.Parse(str_field);
                     lis_CarData[nCID].nSel_Engine = lis_CarData[nCID].nL_Engine;
 
-                    str_tag = strValue[6];
-                    lis_CarData[nCID].nL_Wheels = int.Parse(str_tag);
+                    str_field = strValue[6];
+                    lis_CarData[nCID].nL_Wheels = int.Parse(str_field);
                     lis_CarData[nCID].nSel_Wheels = lis_CarData[nCID].nL_Wheels;
 
-                    str_tag = strValue[7];
-                    lis_CarData[nCID].nL_Brake = int.Parse(str_tag);
+                    str_field = strValue[7];
+                    lis_CarData[nCID].nL_Brake = int.Parse(str_field);
                     lis_CarData[nCID].nSel_Brake = lis_CarData[nCID].nL_Brake;
 
-                    str_tag = strValue[8];
-                    lis_CarData[nCID].nL_Turbo = int.Parse(str_tag);
+                    str_field = strValue[8];
+                    lis_CarData[nCID].nL_Turbo = int.Parse(str_field);
                     lis_CarData[nCID].nSel_Turbo = lis_CarData[nCID].nL_Turbo;
 
-                    str_tag = strValue[9];
-                    lis_CarData[nCID].nL_Susp = int.Parse(str_tag);
+                    str_field = strValue[9];
+                    lis_CarData[nCID].nL_Susp = int.Parse(str_field);
                     lis_CarData[nCID].nSel_Susp = lis_CarData[nCID].nL_Susp;
 
-                    str_tag = strValue[10];
-                    lis_CarData[nCID].nB_Gears = int.Parse(str_tag);
+                    str_field = strValue[10];
+                    lis_CarData[nCID].nB_Gears = int.Parse(str_field);
 
-                    str_tag = strValue[11];
-                    lis_CarData[nCID].nB_Engine = int.Parse(str_tag);
+                    str_field = strValue[11];
+                    lis_CarData[nCID].nB_Engine = int.Parse(str_field);
 
-                    str_tag = strValue[12];
-                    lis_CarData[nCID].nB_Wheels = int.Parse(str_tag);
+                    str_field = strValue[12];
+                    lis_CarData[nCID].nB_Wheels = int.Parse(str_field);
 
-                    str_tag = strValue[13];
-                    lis_CarData[nCID].nB_Brake = int.Parse(str_tag);
+                    str_field = strValue[13];
+                    lis_CarData[nCID].nB_Brake = int.Parse(str_field);
 
-                    str_tag = strValue[14];
-                    lis_CarData[nCID].nB_Turbo = int.Parse(str_tag);
+                    str_field = strValue[14];
+                    lis_CarData[nCID].nB_Turbo = int.Parse(str_field);
 
-                    str_tag = strValue[15];
-                    lis_CarData[nCID].nB_Susp = int.Parse(str_tag);
+                    str_field = strValue[15];
+                    lis_CarData[nCID].nB_Susp = int.Parse(str_field);
                 }
             }
 

@@ -218,8 +218,8 @@ public partial class iGUICode_World : MonoBehaviour
 	private void Q_DataSave()
 	{
 		string str_wk = string.Empty;
-		int m_nTmp;
-		long llDD;
+		int nValue;
+		long lValue;
 
 		//-------------------
 		//シーンスコア
@@ -280,232 +280,232 @@ public partial class iGUICode_World : MonoBehaviour
 		}
 
 		//保管金額
-		m_nTmp = g_obs_nMoney;
+		nValue = g_obs_nMoney;
 		// From here on, each value is written as "key_value#", with key numbers running from 0 to
 		// 67. Keys are matched by number, so an existing number must keep its meaning and new
 		// values need new numbers. For example, 1500 coins is written as "0_1500#".
-		str_wk = str_wk + "0_" + m_nTmp + "#";
+		str_wk = str_wk + "0_" + nValue + "#";
 
 		//所持ゲンコツ数
-		m_nTmp = g_nRec_Item_Gun;
-		str_wk = str_wk + "1_" + m_nTmp + "#";
+		nValue = g_nRec_Item_Gun;
+		str_wk = str_wk + "1_" + nValue + "#";
 
 		//所持チャージ数
-		m_nTmp = g_nRec_Item_Speed;
-		str_wk = str_wk + "2_" + m_nTmp + "#";
+		nValue = g_nRec_Item_Speed;
+		str_wk = str_wk + "2_" + nValue + "#";
 
 		//所持ゲンコツ数
-		m_nTmp = g_nRec_Item_Missile;
-		str_wk = str_wk + "3_" + m_nTmp + "#";
+		nValue = g_nRec_Item_Missile;
+		str_wk = str_wk + "3_" + nValue + "#";
 
 		//所持チャージ数
-		m_nTmp = g_nRec_Item_Mine;
-		str_wk = str_wk + "4_" + m_nTmp + "#";
+		nValue = g_nRec_Item_Mine;
+		str_wk = str_wk + "4_" + nValue + "#";
 
 		//設定視界
-		m_nTmp = g_nSet_View;
-		str_wk = str_wk + "5_" + m_nTmp + "#";
+		nValue = g_nSet_View;
+		str_wk = str_wk + "5_" + nValue + "#";
 		
 		//設定操作
-		m_nTmp = g_nSet_Ctrl;
-		str_wk = str_wk + "6_" + m_nTmp + "#";
+		nValue = g_nSet_Ctrl;
+		str_wk = str_wk + "6_" + nValue + "#";
 
 		//設定効果音
-		m_nTmp = XML_DB.g_nSet_SW_Snd;
-		str_wk = str_wk + "7_" + m_nTmp + "#";
+		nValue = XML_DB.g_nSet_SW_Snd;
+		str_wk = str_wk + "7_" + nValue + "#";
 		
-		m_nTmp = g_nSet_SW_Music;
-		str_wk = str_wk + "8_" + m_nTmp + "#";
+		nValue = g_nSet_SW_Music;
+		str_wk = str_wk + "8_" + nValue + "#";
 
-		m_nTmp = g_nSet_SW_Vibra;
-		str_wk = str_wk + "9_" + m_nTmp + "#";
+		nValue = g_nSet_SW_Vibra;
+		str_wk = str_wk + "9_" + nValue + "#";
 		
-		m_nTmp = g_nSet_3D_Quality;
-		str_wk = str_wk + "10_" + m_nTmp + "#";
+		nValue = g_nSet_3D_Quality;
+		str_wk = str_wk + "10_" + nValue + "#";
 		
-		m_nTmp = g_nSet_SW_fog;
-		str_wk = str_wk + "11_" + m_nTmp + "#";
+		nValue = g_nSet_SW_fog;
+		str_wk = str_wk + "11_" + nValue + "#";
 
-		m_nTmp = g_nSet_viewrange;
-		str_wk = str_wk + "12_" + m_nTmp + "#";
+		nValue = g_nSet_viewrange;
+		str_wk = str_wk + "12_" + nValue + "#";
 		
-		m_nTmp = g_nSet_Accelero_Axis_Swap;
-		str_wk = str_wk + "13_" + m_nTmp + "#";
+		nValue = g_nSet_Accelero_Axis_Swap;
+		str_wk = str_wk + "13_" + nValue + "#";
 		
 		//-----------------
-		m_nTmp = g_nRec_Acc_Score_Arcade;
-		str_wk = str_wk + "14_" + m_nTmp + "#";
+		nValue = g_nRec_Acc_Score_Arcade;
+		str_wk = str_wk + "14_" + nValue + "#";
 
-		m_nTmp = g_nRec_Acc_Score_Career;
-		str_wk = str_wk + "15_" + m_nTmp + "#";
+		nValue = g_nRec_Acc_Score_Career;
+		str_wk = str_wk + "15_" + nValue + "#";
 		
-		m_nTmp = g_nRec_Acc_MoneyAdd;
-		str_wk = str_wk + "16_" + m_nTmp + "#";
+		nValue = g_nRec_Acc_MoneyAdd;
+		str_wk = str_wk + "16_" + nValue + "#";
 
-		m_nTmp = g_obs_Now_nAdvClick;
-		str_wk = str_wk + "17_" + m_nTmp + "#";
+		nValue = g_obs_Now_nAdvClick;
+		str_wk = str_wk + "17_" + nValue + "#";
 
 		//--------
-		m_nTmp = g_obs_Now_nFBShare;
-		str_wk = str_wk + "18_" + m_nTmp + "#";
+		nValue = g_obs_Now_nFBShare;
+		str_wk = str_wk + "18_" + nValue + "#";
 		
-		m_nTmp = g_nRec_rank_sel_type;
-		str_wk = str_wk + "19_" + m_nTmp + "#";
+		nValue = g_nRec_rank_sel_type;
+		str_wk = str_wk + "19_" + nValue + "#";
 
-		m_nTmp = g_nRec_UID;
-		str_wk = str_wk + "20_" + m_nTmp + "#";
+		nValue = g_nRec_UID;
+		str_wk = str_wk + "20_" + nValue + "#";
 
 		// Time-like values go through a long, so values beyond int range still keep all their
 		// digits in the text.
-		llDD = g_nSysTimeDelta;
-		str_wk = str_wk + "21_" + llDD + "#";
+		lValue = g_nSysTimeDelta;
+		str_wk = str_wk + "21_" + lValue + "#";
 
 		//--------
-		m_nTmp = g_nRec_Daily_AddCoin;
-		str_wk = str_wk + "22_" + m_nTmp + "#";
+		nValue = g_nRec_Daily_AddCoin;
+		str_wk = str_wk + "22_" + nValue + "#";
 
-		m_nTmp = g_nRec_Daily_AdvClick;
-		str_wk = str_wk + "23_" + m_nTmp + "#";
+		nValue = g_nRec_Daily_AdvClick;
+		str_wk = str_wk + "23_" + nValue + "#";
 		
-		m_nTmp = g_nRec_Daily_FBShare;
-		str_wk = str_wk + "24_" + m_nTmp + "#";
+		nValue = g_nRec_Daily_FBShare;
+		str_wk = str_wk + "24_" + nValue + "#";
 		
-		m_nTmp = g_nRec_Daily_Cars;
-		str_wk = str_wk + "25_" + m_nTmp + "#";
+		nValue = g_nRec_Daily_Cars;
+		str_wk = str_wk + "25_" + nValue + "#";
 		
-		m_nTmp = g_nRec_Daily_Scene;
-		str_wk = str_wk + "26_" + m_nTmp + "#";
+		nValue = g_nRec_Daily_Scene;
+		str_wk = str_wk + "26_" + nValue + "#";
 		
-		m_nTmp = g_nRec_Daily_Score_Arcade;
-		str_wk = str_wk + "27_" + m_nTmp + "#";
+		nValue = g_nRec_Daily_Score_Arcade;
+		str_wk = str_wk + "27_" + nValue + "#";
 
-		llDD = g_nRec_Daily_Score_Career;
-		str_wk = str_wk + "28_" + llDD + "#";
+		lValue = g_nRec_Daily_Score_Career;
+		str_wk = str_wk + "28_" + lValue + "#";
 
-		llDD = g_nRec_Daily_TimeStart;
-		str_wk = str_wk + "29_" + llDD + "#";
+		lValue = g_nRec_Daily_TimeStart;
+		str_wk = str_wk + "29_" + lValue + "#";
 		
 		//--------
-		m_nTmp = g_nRec_LastUpdateSystemTime;
-		str_wk = str_wk + "30_" + m_nTmp + "#";
+		nValue = g_nRec_LastUpdateSystemTime;
+		str_wk = str_wk + "30_" + nValue + "#";
 		
-		llDD = g_nLastTime_GetServerInit;
-		str_wk = str_wk + "31_" + llDD + "#";
+		lValue = g_nLastTime_GetServerInit;
+		str_wk = str_wk + "31_" + lValue + "#";
 		
 		//広告広告サボタージュ対策---------------
-		llDD = g_l_interstitalAdv;
-		str_wk = str_wk + "32_" + llDD + "#";
+		lValue = g_l_interstitalAdv;
+		str_wk = str_wk + "32_" + lValue + "#";
 		
-		llDD = g_l_interstitalAdvVungle;
-		str_wk = str_wk + "33_" + llDD + "#";
+		lValue = g_l_interstitalAdvVungle;
+		str_wk = str_wk + "33_" + lValue + "#";
 		
-		llDD = g_l_interstitalAdvChartboost;
-		str_wk = str_wk + "34_" + llDD + "#";
+		lValue = g_l_interstitalAdvChartboost;
+		str_wk = str_wk + "34_" + lValue + "#";
 		//---------------広告広告サボタージュ対策
 		
-		m_nTmp = g_n_BattleCount;
-		str_wk = str_wk + "35_" + m_nTmp + "#";
+		nValue = g_n_BattleCount;
+		str_wk = str_wk + "35_" + nValue + "#";
 
-		m_nTmp = g_n_Acc_AdvFBsCoins;
-		str_wk = str_wk + "36_" + m_nTmp + "#";
+		nValue = g_n_Acc_AdvFBsCoins;
+		str_wk = str_wk + "36_" + nValue + "#";
 		
 		
 		
 		/////////////////////DailyReward///////////
-		m_nTmp = g_n_daily_reward_speed;
-		str_wk = str_wk + "37_" + m_nTmp + "#";
+		nValue = g_n_daily_reward_speed;
+		str_wk = str_wk + "37_" + nValue + "#";
 		
-		m_nTmp = g_n_daily_reward_mine;
-		str_wk = str_wk + "38_" + m_nTmp + "#";
+		nValue = g_n_daily_reward_mine;
+		str_wk = str_wk + "38_" + nValue + "#";
 		
-		m_nTmp = g_n_daily_reward_gun;
-		str_wk = str_wk + "39_" + m_nTmp + "#";
+		nValue = g_n_daily_reward_gun;
+		str_wk = str_wk + "39_" + nValue + "#";
 		
-		m_nTmp = g_n_daily_reward_missile;
-		str_wk = str_wk + "40_" + m_nTmp + "#";
+		nValue = g_n_daily_reward_missile;
+		str_wk = str_wk + "40_" + nValue + "#";
 		
 		
-		llDD = g_nLastTime_DailyReward;
-		str_wk = str_wk + "41_" + llDD + "#";
+		lValue = g_nLastTime_DailyReward;
+		str_wk = str_wk + "41_" + lValue + "#";
 		
-		m_nTmp = g_n_tmp_Acc_Score_Battle_New;
-		str_wk = str_wk + "42_" + m_nTmp + "#";
+		nValue = g_n_tmp_Acc_Score_Battle_New;
+		str_wk = str_wk + "42_" + nValue + "#";
 
-		m_nTmp = g_n_WordGUIStatus;
-		str_wk = str_wk + "43_" + m_nTmp + "#";
+		nValue = g_n_WordGUIStatus;
+		str_wk = str_wk + "43_" + nValue + "#";
 		
-		m_nTmp = g_nRec_Sensitive;
-		str_wk = str_wk + "44_" + m_nTmp + "#";
+		nValue = g_nRec_Sensitive;
+		str_wk = str_wk + "44_" + nValue + "#";
 		
-		m_nTmp = g_n_FB_Logon;
-		str_wk = str_wk + "45_" + m_nTmp + "#";
+		nValue = g_n_FB_Logon;
+		str_wk = str_wk + "45_" + nValue + "#";
 		
-		m_nTmp = g_nRec_Daily_Score_Multi;
-		str_wk = str_wk + "46_" + m_nTmp + "#";
+		nValue = g_nRec_Daily_Score_Multi;
+		str_wk = str_wk + "46_" + nValue + "#";
 				
 				
-		m_nTmp = g_nRec_Acc_Score_Multi;
-		str_wk = str_wk + "47_" + m_nTmp + "#";
+		nValue = g_nRec_Acc_Score_Multi;
+		str_wk = str_wk + "47_" + nValue + "#";
 
-		m_nTmp = g_nCarSel;
-		str_wk = str_wk + "48_" + m_nTmp + "#";
+		nValue = g_nCarSel;
+		str_wk = str_wk + "48_" + nValue + "#";
 
-		m_nTmp = g_nAntiSO;
-		str_wk = str_wk + "49_" + m_nTmp + "#";
+		nValue = g_nAntiSO;
+		str_wk = str_wk + "49_" + nValue + "#";
 		
-		m_nTmp = g_nRec_Device_Warn_Level;
-		str_wk = str_wk + "50_" + m_nTmp + "#";
+		nValue = g_nRec_Device_Warn_Level;
+		str_wk = str_wk + "50_" + nValue + "#";
 		
-		m_nTmp = g_nRec_GIFT_Total;
-		str_wk = str_wk + "51_" + m_nTmp + "#";
+		nValue = g_nRec_GIFT_Total;
+		str_wk = str_wk + "51_" + nValue + "#";
 
-		m_nTmp = g_nRec_GIFT_Daily;
-		str_wk = str_wk + "52_" + m_nTmp + "#";
+		nValue = g_nRec_GIFT_Daily;
+		str_wk = str_wk + "52_" + nValue + "#";
 		
-		m_nTmp = g_nFBNew;
-		str_wk = str_wk + "53_" + m_nTmp + "#";
+		nValue = g_nFBNew;
+		str_wk = str_wk + "53_" + nValue + "#";
 
-		m_nTmp = g_nGameMode;
-		str_wk = str_wk + "54_" + m_nTmp + "#";
+		nValue = g_nGameMode;
+		str_wk = str_wk + "54_" + nValue + "#";
 
-		m_nTmp = g_nSel_PlatformID;
-		str_wk = str_wk + "55_" + m_nTmp + "#";
+		nValue = g_nSel_PlatformID;
+		str_wk = str_wk + "55_" + nValue + "#";
 
-		m_nTmp = g_nTrackSel;
-		str_wk = str_wk + "56_" + m_nTmp + "#";
+		nValue = g_nTrackSel;
+		str_wk = str_wk + "56_" + nValue + "#";
 
-		m_nTmp = g_nCarSel_battle;
-		str_wk = str_wk + "57_" + m_nTmp + "#";
+		nValue = g_nCarSel_battle;
+		str_wk = str_wk + "57_" + nValue + "#";
 
-		m_nTmp = g_nRec_Acc_AdvClick;
-		str_wk = str_wk + "58_" + m_nTmp + "#";
+		nValue = g_nRec_Acc_AdvClick;
+		str_wk = str_wk + "58_" + nValue + "#";
 
-		m_nTmp = g_nRec_Acc_FBShare;
-		str_wk = str_wk + "59_" + m_nTmp + "#";
+		nValue = g_nRec_Acc_FBShare;
+		str_wk = str_wk + "59_" + nValue + "#";
 
-		m_nTmp = g_n_RecordAllow;
-		str_wk = str_wk + "60_" + m_nTmp + "#";
+		nValue = g_n_RecordAllow;
+		str_wk = str_wk + "60_" + nValue + "#";
 
-		m_nTmp = g_n_CS0_Color;
-		str_wk = str_wk + "61_" + m_nTmp + "#";
+		nValue = g_n_CS0_Color;
+		str_wk = str_wk + "61_" + nValue + "#";
 		
-		m_nTmp = g_n_CS1_Engine;
-		str_wk = str_wk + "62_" + m_nTmp + "#";
+		nValue = g_n_CS1_Engine;
+		str_wk = str_wk + "62_" + nValue + "#";
 		
-		m_nTmp = g_n_CS2_Turbo;
-		str_wk = str_wk + "63_" + m_nTmp + "#";
+		nValue = g_n_CS2_Turbo;
+		str_wk = str_wk + "63_" + nValue + "#";
 		
-		m_nTmp = g_n_CS3_Gear;
-		str_wk = str_wk + "64_" + m_nTmp + "#";
+		nValue = g_n_CS3_Gear;
+		str_wk = str_wk + "64_" + nValue + "#";
 
-		m_nTmp = g_n_CS4_Wheel;
-		str_wk = str_wk + "65_" + m_nTmp + "#";
+		nValue = g_n_CS4_Wheel;
+		str_wk = str_wk + "65_" + nValue + "#";
 		
-		m_nTmp = g_n_CS5_brake;
-		str_wk = str_wk + "66_" + m_nTmp + "#";
+		nValue = g_n_CS5_brake;
+		str_wk = str_wk + "66_" + nValue + "#";
 		
-		m_nTmp = g_n_CS6_susp;
-		str_wk = str_wk + "67_" + m_nTmp + "#";
+		nValue = g_n_CS6_susp;
+		str_wk = str_wk + "67_" + nValue + "#";
 
 					
 				
@@ -514,34 +514,34 @@ public partial class iGUICode_World : MonoBehaviour
 		
 		// The tag numbers S0 to S9 are fixed per field, and reading them back depends on each tag
 		// keeping the same meaning.
-		string str_Temp = g_Rec_Name;
-		ES2.Save(str_Temp, "AORQ.DAT?tag=S0");
+		string str_Value = g_Rec_Name;
+		ES2.Save(str_Value, "AORQ.DAT?tag=S0");
 		
-		str_Temp = g_strUDID;
-		ES2.Save(str_Temp, "AORQ.DAT?tag=S1");
+		str_Value = g_strUDID;
+		ES2.Save(str_Value, "AORQ.DAT?tag=S1");
 
-		str_Temp = g_str_Version_Status;
-		ES2.Save(str_Temp, "AORQ.DAT?tag=S2");
+		str_Value = g_str_Version_Status;
+		ES2.Save(str_Value, "AORQ.DAT?tag=S2");
 		
-		str_Temp = XML_DB.g_str_Lang;
-		ES2.Save(str_Temp, "AORQ.DAT?tag=S3");
+		str_Value = XML_DB.g_str_Lang;
+		ES2.Save(str_Value, "AORQ.DAT?tag=S3");
 		
-		str_Temp = work_ggs.g_str_self_GooglePlusID;
-		ES2.Save(str_Temp, "AORQ.DAT?tag=S4");
+		str_Value = work_ggs.g_str_self_GooglePlusID;
+		ES2.Save(str_Value, "AORQ.DAT?tag=S4");
 		
-		str_Temp = work_ggs.g_str_self_GooglePlus_Name;
-		ES2.Save(str_Temp, "AORQ.DAT?tag=S5");
+		str_Value = work_ggs.g_str_self_GooglePlus_Name;
+		ES2.Save(str_Value, "AORQ.DAT?tag=S5");
 		
-		str_Temp = g_s_InstallVersion;
-		ES2.Save(str_Temp, "AORQ.DAT?tag=S6");
+		str_Value = g_s_InstallVersion;
+		ES2.Save(str_Value, "AORQ.DAT?tag=S6");
 		
-		str_Temp = g_str_User_ID;
-		ES2.Save(str_Temp, "AORQ.DAT?tag=S7");
+		str_Value = g_str_User_ID;
+		ES2.Save(str_Value, "AORQ.DAT?tag=S7");
 		
-		str_Temp = g_str_User_Name;
-		ES2.Save(str_Temp, "AORQ.DAT?tag=S8");
+		str_Value = g_str_User_Name;
+		ES2.Save(str_Value, "AORQ.DAT?tag=S8");
 		
-		str_Temp = g_str_User_Profile;
-		ES2.Save(str_Temp, "AORQ.DAT?tag=S9");
+		str_Value = g_str_User_Profile;
+		ES2.Save(str_Value, "AORQ.DAT?tag=S9");
 	}
 }

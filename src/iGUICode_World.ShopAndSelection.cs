@@ -354,7 +354,7 @@ public partial class iGUICode_World : MonoBehaviour
 	// setup Car
 	private void sel_car ()
 	{
-		int tmpSel = g_nCarSel;
+		int nCar = g_nCarSel;
 		image142.setEnabled (true);
 		image143.setEnabled (true);
 			
@@ -363,21 +363,21 @@ public partial class iGUICode_World : MonoBehaviour
 		if (g_nCarSel + 1 >= lis_CarData.Count)
 			image143.setEnabled (false);
 		
-		String tmp = "car/car_c_0" + lis_CarData [tmpSel].nID.ToString ();
-		int delt = g_nCarSel + 1;
+		String strImage = "car/car_c_0" + lis_CarData [nCar].nID.ToString ();
+		int nCarNo = g_nCarSel + 1;
 
 		if (g_str_Lang == "BIG5") {
-			label47.label.text = delt + ". " + XML_DB.g_lis_Car [tmpSel].nam_big5;
+			label47.label.text = nCarNo + ". " + XML_DB.g_lis_Car [nCar].nam_big5;
 		} else if (g_str_Lang == "GB") {
-			label47.label.text = delt + ". " + XML_DB.g_lis_Car [tmpSel].nam_gb;
+			label47.label.text = nCarNo + ". " + XML_DB.g_lis_Car [nCar].nam_gb;
 		} else {
-			label47.label.text = delt + ". " + XML_DB.g_lis_Car [tmpSel].nam_eng;
+			label47.label.text = nCarNo + ". " + XML_DB.g_lis_Car [nCar].nam_eng;
 		}
 			
-		int speed = lis_CarData [tmpSel].nSpeed;
-		tmp = "car/star_" + lis_CarData [tmpSel].nAcc.ToString ();
+		int speed = lis_CarData [nCar].nSpeed;
+		strImage = "car/star_" + lis_CarData [nCar].nAcc.ToString ();
 		
-		if (lis_CarData [tmpSel].nLock == 1) {
+		if (lis_CarData [nCar].nLock == 1) {
 			button30.setEnabled (false);
 			image146.setEnabled (true);
 			button74.setEnabled (false);
@@ -395,23 +395,23 @@ public partial class iGUICode_World : MonoBehaviour
 	{
 		lis_SceneData_tmp.Clear ();
 		
-		int tmp = g_nTrackStart;
-		tmp = g_nTrackSel;
-		string tmp2;
+		int nTrack = g_nTrackStart;
+		nTrack = g_nTrackSel;
+		string strImage;
 
 		if (g_nGameMode == 1 || g_nGameMode == 2) {
-			if (lis_SceneData [tmp].nRank < 4) {
-				label21.label.text = XML_Get_ITEM_Text ("label21", 0) + lis_SceneData [tmp].nRank;
+			if (lis_SceneData [nTrack].nRank < 4) {
+				label21.label.text = XML_Get_ITEM_Text ("label21", 0) + lis_SceneData [nTrack].nRank;
 			} else {
 				label21.label.text = XML_Get_ITEM_Text ("label21", 1);
 			}
 
-			string[] sPrize_tmp = XML_DB.g_lis_Scene [tmp].PrizeType0.Split ('_');
-			label23.label.text = sPrize_tmp [0] + sPrize_tmp [3];
-			label24.label.text = sPrize_tmp [1] + sPrize_tmp [3];
-			label25.label.text = sPrize_tmp [2] + sPrize_tmp [3];
+			string[] sPrize = XML_DB.g_lis_Scene [nTrack].PrizeType0.Split ('_');
+			label23.label.text = sPrize [0] + sPrize [3];
+			label24.label.text = sPrize [1] + sPrize [3];
+			label25.label.text = sPrize [2] + sPrize [3];
 
-			switch (tmp) {
+			switch (nTrack) {
 			case 0:
 				label58.label.text = ("1");
 				break;
@@ -439,13 +439,13 @@ public partial class iGUICode_World : MonoBehaviour
 			}
 		}
 
-		tmp2 = "track/map_" + lis_SceneData [tmp].nID.ToString () + "_2";
-		image99.image = Resources.Load (tmp2) as Texture;
+		strImage = "track/map_" + lis_SceneData [nTrack].nID.ToString () + "_2";
+		image99.image = Resources.Load (strImage) as Texture;
 		
-		if (lis_SceneData [tmp].nRank < 4) {
+		if (lis_SceneData [nTrack].nRank < 4) {
 			if (g_nGameMode == 1 || g_nGameMode == 2) {
-				tmp2 = "track/rank_" + lis_SceneData [tmp].nRank.ToString ();
-				image113.image = Resources.Load (tmp2) as Texture;
+				strImage = "track/rank_" + lis_SceneData [nTrack].nRank.ToString ();
+				image113.image = Resources.Load (strImage) as Texture;
 				image113.setEnabled (true);
 			} else {
 				image113.setEnabled (false);
@@ -454,15 +454,15 @@ public partial class iGUICode_World : MonoBehaviour
 			image113.setEnabled (false);
 		}
 
-		tmp = g_nTrackSel;
-		if (lis_SceneData [tmp].nLock == 1) {
+		nTrack = g_nTrackSel;
+		if (lis_SceneData [nTrack].nLock == 1) {
 			image107.setEnabled (true);
 		} else {
 			image107.setEnabled (false);
 		}
 
-		tmp = g_nTrackSel;
-		if (lis_SceneData [tmp].nLock == 1) {
+		nTrack = g_nTrackSel;
+		if (lis_SceneData [nTrack].nLock == 1) {
 			button16.setEnabled (false);
 		} else {
 			button16.setEnabled (true);

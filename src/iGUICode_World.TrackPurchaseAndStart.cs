@@ -565,12 +565,12 @@ public partial class iGUICode_World : MonoBehaviour {
                 {
                     // Every car model is hidden first, then only the selected car is shown, so
                     // exactly one model stays visible.
-                    string strTmp = XML_DB.g_lis_BaseValue_S[(int)e_BaseValue_S.bv_strCarModulePath].sValue + i;
-                    Show_Car(strTmp, false);
+                    string strCarTag = XML_DB.g_lis_BaseValue_S[(int)e_BaseValue_S.bv_strCarModulePath].sValue + i;
+                    Show_Car(strCarTag, false);
 
                 }
-                string strTmp2 = XML_DB.g_lis_BaseValue_S[(int)e_BaseValue_S.bv_strCarModulePath].sValue + g_nCarSel;
-                Show_Car(strTmp2, true);
+                string strSelCarTag = XML_DB.g_lis_BaseValue_S[(int)e_BaseValue_S.bv_strCarModulePath].sValue + g_nCarSel;
+                Show_Car(strSelCarTag, true);
                 
                 //-------------- set last selected car -----------------
                 RankSelType_2_DropDownList();
@@ -791,37 +791,37 @@ public partial class iGUICode_World : MonoBehaviour {
             }
         }
 
-        string strTmp2 = XML_Get_ITEM_Text("LB_T_18", 0) + g_nRec_Acc_Score_Arcade;
-        string strTmp22 = XML_Get_ITEM_Text("LB_T_18", 8) + g_nRec_Acc_Score_Career;
-        string strTmp3 = XML_Get_ITEM_Text("LB_T_18", 1) + iTotalCar;
-        string strTmp4 = XML_Get_ITEM_Text("LB_T_18", 2) + iTotalScene;
-        string strTmp5 = XML_Get_ITEM_Text("LB_T_18", 3) + g_nRec_Acc_MoneyAdd.ToString("c0");
-        string strTmp67 = XML_Get_ITEM_Text("LB_T_18", 5) + g_nRec_Acc_AdvClick;
-        string strTmp68 = XML_Get_ITEM_Text("LB_T_18", 4) + g_nRec_Acc_FBShare;
-        string str = XML_Get_ITEM_Text("LB_T_18", 7);
+        string strArcade = XML_Get_ITEM_Text("LB_T_18", 0) + g_nRec_Acc_Score_Arcade;
+        string strCareer = XML_Get_ITEM_Text("LB_T_18", 8) + g_nRec_Acc_Score_Career;
+        string strCars = XML_Get_ITEM_Text("LB_T_18", 1) + iTotalCar;
+        string strTracks = XML_Get_ITEM_Text("LB_T_18", 2) + iTotalScene;
+        string strMoneyAdd = XML_Get_ITEM_Text("LB_T_18", 3) + g_nRec_Acc_MoneyAdd.ToString("c0");
+        string strAdvClick = XML_Get_ITEM_Text("LB_T_18", 5) + g_nRec_Acc_AdvClick;
+        string strFBShare = XML_Get_ITEM_Text("LB_T_18", 4) + g_nRec_Acc_FBShare;
+        string strHeading = XML_Get_ITEM_Text("LB_T_18", 7);
         // The heading text appears at both the start and the end of the line.
-        label18.label.text = str +  "   " + strTmp22 + "   " + strTmp2 + "   " + strTmp3 + "   " + strTmp4 + "   " + strTmp5 + "   " + strTmp67 + "   " + strTmp68 + "   " + str;
+        label18.label.text = strHeading +  "   " + strCareer + "   " + strArcade + "   " + strCars + "   " + strTracks + "   " + strMoneyAdd + "   " + strAdvClick + "   " + strFBShare + "   " + strHeading;
 
        
-        strTmp2 = XML_Get_ITEM_Text("LB_T_18", 0) + g_nRec_Daily_Score_Arcade;
-        strTmp22 = XML_Get_ITEM_Text("LB_T_18", 8) + g_nRec_Daily_Score_Career;
-        strTmp3 = XML_Get_ITEM_Text("LB_T_18", 1) + g_nRec_Daily_Cars;
-        strTmp4 = XML_Get_ITEM_Text("LB_T_18", 2) + g_nRec_Daily_Scene;
-        strTmp5 = XML_Get_ITEM_Text("LB_T_18", 3) + g_nRec_Daily_AddCoin.ToString("c0");
-        strTmp67 = XML_Get_ITEM_Text("LB_T_18", 5) + g_nRec_Daily_AdvClick;
-        strTmp68 = XML_Get_ITEM_Text("LB_T_18", 4) + g_nRec_Daily_FBShare;
-        str = XML_Get_ITEM_Text("LB_T_43", 3);
-        label43.label.text = str + "   " + strTmp22 + "   " + strTmp2 + "   " + strTmp3 + "   " + strTmp4 + "   " + strTmp5 + "   " + strTmp67 + "   " + strTmp68 + "   " + str;
+        strArcade = XML_Get_ITEM_Text("LB_T_18", 0) + g_nRec_Daily_Score_Arcade;
+        strCareer = XML_Get_ITEM_Text("LB_T_18", 8) + g_nRec_Daily_Score_Career;
+        strCars = XML_Get_ITEM_Text("LB_T_18", 1) + g_nRec_Daily_Cars;
+        strTracks = XML_Get_ITEM_Text("LB_T_18", 2) + g_nRec_Daily_Scene;
+        strMoneyAdd = XML_Get_ITEM_Text("LB_T_18", 3) + g_nRec_Daily_AddCoin.ToString("c0");
+        strAdvClick = XML_Get_ITEM_Text("LB_T_18", 5) + g_nRec_Daily_AdvClick;
+        strFBShare = XML_Get_ITEM_Text("LB_T_18", 4) + g_nRec_Daily_FBShare;
+        strHeading = XML_Get_ITEM_Text("LB_T_43", 3);
+        label43.label.text = strHeading + "   " + strCareer + "   " + strArcade + "   " + strCars + "   " + strTracks + "   " + strMoneyAdd + "   " + strAdvClick + "   " + strFBShare + "   " + strHeading;
 
         // The balances are copied to plain ints before being formatted into text.
-        int iTmpOb = g_obs_nMoney;
-        int iTmpOb2 = g_obs_Now_nAdvClick;
-        int iTmpOb3 = g_obs_Now_nFBShare;
-        string strTmp22X = XML_Get_ITEM_Text("LB_T_18", 5) + iTmpOb2;
-        string strTmp67X = XML_Get_ITEM_Text("LB_T_18", 4) + iTmpOb3;
-        string strTmp68X = XML_Get_ITEM_Text("LB_T_18", 6) + iTmpOb.ToString("c0");
+        int nMoney = g_obs_nMoney;
+        int nNowAdvClick = g_obs_Now_nAdvClick;
+        int nNowFBShare = g_obs_Now_nFBShare;
+        string strNowAdvClick = XML_Get_ITEM_Text("LB_T_18", 5) + nNowAdvClick;
+        string strNowFBShare = XML_Get_ITEM_Text("LB_T_18", 4) + nNowFBShare;
+        string strNowMoney = XML_Get_ITEM_Text("LB_T_18", 6) + nMoney.ToString("c0");
 
-        str = XML_Get_ITEM_Text("LB_T_46", 1);
-        label46.label.text = str + "   " + strTmp22X + "   " + strTmp67X + "   " + strTmp68X + "   " + str;
+        strHeading = XML_Get_ITEM_Text("LB_T_46", 1);
+        label46.label.text = strHeading + "   " + strNowAdvClick + "   " + strNowFBShare + "   " + strNowMoney + "   " + strHeading;
     }
 }

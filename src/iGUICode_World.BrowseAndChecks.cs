@@ -36,8 +36,8 @@ public partial class iGUICode_World : MonoBehaviour {
 			label51.setEnabled(false);
 		}
 		
-		int nGetV=0;
-		int nGetMV=0;
+		int nBefore=0;
+		int nNow=0;
 
 
 		image188.setEnabled(true);
@@ -49,18 +49,18 @@ public partial class iGUICode_World : MonoBehaviour {
 			break;
 		case 1:
 			label67.label.text = XML_Get_ITEM_Text("label67",3);
-			nGetMV = Get_Scenes_unlock();
+			nNow = Get_Scenes_unlock();
 			// Before/after pair: the value before this unlock is the current count minus one.
-			nGetV = nGetMV-1;
-			label53.label.text = nGetV.ToString();
-			label54.label.text = nGetMV.ToString();
+			nBefore = nNow-1;
+			label53.label.text = nBefore.ToString();
+			label54.label.text = nNow.ToString();
 			break;
 		case 2:
 			label67.label.text = XML_Get_ITEM_Text("label67",2);
-			nGetMV = Get_Cars_unlock();
-			nGetV = nGetMV-1;
-			label53.label.text = nGetV.ToString();
-			label54.label.text = nGetMV.ToString();
+			nNow = Get_Cars_unlock();
+			nBefore = nNow-1;
+			label53.label.text = nBefore.ToString();
+			label54.label.text = nNow.ToString();
 			break;
 		case 3:
 			label67.label.text = XML_Get_ITEM_Text("label67",1);
@@ -218,9 +218,9 @@ public partial class iGUICode_World : MonoBehaviour {
 	private void Show_Car(string strTag,bool _bEnable) {
 		// FindWithTag returns null when no object has the tag, so every index in range needs a
 		// tagged car.
-		GameObject vCAR = GameObject.FindWithTag(strTag);
+		GameObject goCar = GameObject.FindWithTag(strTag);
 		Component[] renderers;
-		renderers = vCAR.GetComponentsInChildren(typeof(Renderer));
+		renderers = goCar.GetComponentsInChildren(typeof(Renderer));
 		foreach (Renderer item in renderers) {
 			item.enabled = _bEnable;
 		}
@@ -309,31 +309,31 @@ public partial class iGUICode_World : MonoBehaviour {
 		aOri.x = (Screen.width - r.width )/2 ;
 		aOri.y = (Screen.height - r.height )/2 ;
 		
-		Vector2 aT;
-		aT.x = (aOri.x + Screen.width * fDir);
-		aT.y = aOri.y;
+		Vector2 aStart;
+		aStart.x = (aOri.x + Screen.width * fDir);
+		aStart.y = aOri.y;
 		// Turned off and on around setPosition so the jump to the start point isn't drawn before
 		// moveTo.
 		ImgA.setEnabled(false);
-		ImgA.setPosition(aT);
+		ImgA.setPosition(aStart);
 		ImgA.setEnabled(true);
 		
-		Rect tmpS;
-		tmpS = new Rect();
-		tmpS.x = aT.x;
-		tmpS.y = aT.y;
-		tmpS.width = r.width;
-		tmpS.height = r.height;
+		Rect rectStart;
+		rectStart = new Rect();
+		rectStart.x = aStart.x;
+		rectStart.y = aStart.y;
+		rectStart.width = r.width;
+		rectStart.height = r.height;
 		
-		Rect tmpE;
-		tmpE = new Rect();
-		tmpE.x = aOri.x ;
-		tmpE.y = aOri.y ;
-		tmpE.width = r.width;
-		tmpE.height = r.height;
+		Rect rectEnd;
+		rectEnd = new Rect();
+		rectEnd.x = aOri.x ;
+		rectEnd.y = aOri.y ;
+		rectEnd.width = r.width;
+		rectEnd.height = r.height;
 
 		// Slides from off-screen back to the centre over 0.35 s.
-		ImgA.moveTo(tmpS,tmpE,0f,0.35f);
+		ImgA.moveTo(rectStart,rectEnd,0f,0.35f);
 	}
 
 	private long Get_Server_Time() {
@@ -349,12 +349,12 @@ public partial class iGUICode_World : MonoBehaviour {
 	private void check_Daily_Time_Start() {
 		long nNowSvr = Get_Server_Time() ;
 		// Rounds down to the start of the current 86400-second day in the shifted clock. Example:
-		// 200000 % 86400 = 27200, so nTmp = 172800.
-		int nTmp = (int)(nNowSvr - (nNowSvr % 86400));
+		// 200000 % 86400 = 27200, so nDayStart = 172800.
+		int nDayStart = (int)(nNowSvr - (nNowSvr % 86400));
 		
 		// Any change of day start, forward or backward, wipes every daily counter and logs out of
 		// Facebook, so the login must be redone each day.
-		if ((int)g_nRec_Daily_TimeStart != nTmp) {
+		if ((int)g_nRec_Daily_TimeStart != nDayStart) {
 			print ("daily time reset");
 			g_nRec_Daily_Score_Arcade = 0;
 			g_nRec_Daily_Score_Career = 0;
@@ -363,7 +363,7 @@ public partial class iGUICode_World : MonoBehaviour {
 			g_nRec_Daily_FBShare = 0;
 			g_nRec_Daily_Cars = 0;
 			g_nRec_Daily_Scene = 0;
-			g_nRec_Daily_TimeStart = nTmp;
+			g_nRec_Daily_TimeStart = nDayStart;
 			g_nRec_Daily_Score_Multi = 0;
 			FacebookSNS.Instance().Logout();
 			g_n_FB_Logon = 0;
@@ -382,15 +382,15 @@ public partial class iGUICode_World : MonoBehaviour {
 		if (g_n_InterAdv_Stage == 2) {
 			// Seconds left in a 15-minute (900 s) cooldown since g_l_interstitalAdv. Example: 1000
 			// s elapsed gives -100, which moves the stage to 3 below.
-			long tmp = (60*15) - ((DateTime.Now.Ticks / 10000000) - g_l_interstitalAdv);
-			// Shown as minutes'seconds; a negative tmp prints negative parts for the one frame
+			long nSecLeft = (60*15) - ((DateTime.Now.Ticks / 10000000) - g_l_interstitalAdv);
+			// Shown as minutes'seconds; a negative nSecLeft prints negative parts for the one frame
 			// before the stage changes.
-			string t1 = (tmp / 60).ToString() +"'"+ (tmp % 60).ToString();
+			string strTimeLeft = (nSecLeft / 60).ToString() +"'"+ (nSecLeft % 60).ToString();
 			if (container29.enabled) {
-				button83.label.text = t1+" "+XML_Get_ITEM_Text("button83",1);
+				button83.label.text = strTimeLeft+" "+XML_Get_ITEM_Text("button83",1);
 			}
 			
-			if (tmp < 0) {
+			if (nSecLeft < 0) {
 				g_n_InterAdv_Stage = 3;
 				if (!g_b_Disable_Admob) {
 					SmartAd.Instance().LoadInterstitialAd(true);
@@ -418,12 +418,12 @@ public partial class iGUICode_World : MonoBehaviour {
 		// frame while it stays 1.
 		if (SmartAdListener.g_nAdmob_InterAdvClick == 1 &&  g_str_Version_Status  != "upgrade" && !container19.enabled  ){
 			SmartAdListener.g_nAdmob_InterAdvClick = 2;
-			int tmp = 10;
+			int nMinAway = 10;
 			
-			if (g_nSel_PlatformID == 2 ) {tmp = 0;}
-			// The app must have been away for at least tmp units between pause and resume for the
+			if (g_nSel_PlatformID == 2 ) {nMinAway = 0;}
+			// The app must have been away for at least nMinAway units between pause and resume for the
 			// click to count; platform 2 needs no minimum.
-			if (SmartAdListener.g_l_time_app_resume - SmartAdListener.g_l_time_app_pause >= tmp ) {
+			if (SmartAdListener.g_l_time_app_resume - SmartAdListener.g_l_time_app_pause >= nMinAway ) {
 			// SecureCheck_value(0) gates the reward and SecureCheck_value(2) follows every change,
 			// so the obscured totals are changed only between the two.
 			if (SecureCheck_value(0)) {
@@ -464,9 +464,9 @@ public partial class iGUICode_World : MonoBehaviour {
 		// exactly one click and no coins.
 		if (SmartAdListener.g_nAdmob_Click == 1 &&  g_str_Version_Status  != "upgrade" && !container19.enabled) {
 			SmartAdListener.g_nAdmob_Click = 2;
-			int tmp = 5;
-			if (g_nSel_PlatformID == 2 ) {tmp = 0;}
-			if (SmartAdListener.g_l_time_app_resume - SmartAdListener.g_l_time_app_pause >= tmp ) {
+			int nMinAway = 5;
+			if (g_nSel_PlatformID == 2 ) {nMinAway = 0;}
+			if (SmartAdListener.g_l_time_app_resume - SmartAdListener.g_l_time_app_pause >= nMinAway ) {
 				if (SecureCheck_value(0)) {
 					g_obs_Now_nAdvClick ++ ;
 					g_nRec_Acc_AdvClick ++ ;

@@ -105,12 +105,12 @@ public partial class iGUICode_World : MonoBehaviour {
 		StartCoroutine(PostScoreT3(0, (int)g_nRec_UID, g_Rec_Name, (int)g_nRec_Acc_Score_Arcade, (int)g_nRec_Daily_Score_Arcade, g_nCarSel));
 		}
 		else if(g_n_Rank_Input_Type==1) {
-		int nScenestmp = Get_Scenes_unlock();
-		StartCoroutine(PostIndiv((int)g_nRec_UID, g_Rec_Name, XML_DB.g_lis_BaseValue_S[116].sValue, nScenestmp, (int)g_nRec_Daily_Scene));
+		int nScenes = Get_Scenes_unlock();
+		StartCoroutine(PostIndiv((int)g_nRec_UID, g_Rec_Name, XML_DB.g_lis_BaseValue_S[116].sValue, nScenes, (int)g_nRec_Daily_Scene));
 		}
 		else if(g_n_Rank_Input_Type==2) {
-		int ncarstmp = Get_Cars_unlock();
-		StartCoroutine(PostIndiv((int)g_nRec_UID, g_Rec_Name, XML_DB.g_lis_BaseValue_S[117].sValue, ncarstmp, (int)g_nRec_Daily_Cars));
+		int nCars = Get_Cars_unlock();
+		StartCoroutine(PostIndiv((int)g_nRec_UID, g_Rec_Name, XML_DB.g_lis_BaseValue_S[117].sValue, nCars, (int)g_nRec_Daily_Cars));
 		}
 		else if(g_n_Rank_Input_Type==3) {
 		StartCoroutine(PostIndiv((int)g_nRec_UID, g_Rec_Name, XML_DB.g_lis_BaseValue_S[118].sValue, (int)g_nRec_Acc_MoneyAdd, (int)g_nRec_Daily_AddCoin));

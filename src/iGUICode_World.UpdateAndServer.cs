@@ -131,12 +131,12 @@ public partial class iGUICode_World : MonoBehaviour {
                 if (g_n_RecordAllow == 1)
                 {
                     g_n_RecordAllow = 0;
-                    int nAA = g_n_tmp_Acc_Score_Battle_New;
-                    label2.label.text = nAA.ToString();
+                    int nScore = g_n_tmp_Acc_Score_Battle_New;
+                    label2.label.text = nScore.ToString();
 
-                    g_nRec_Acc_Score_Career += nAA;
+                    g_nRec_Acc_Score_Career += nScore;
 
-                    g_nRec_Daily_Score_Career += nAA;
+                    g_nRec_Daily_Score_Career += nScore;
                     label3.label.text = g_nRec_Acc_Score_Career.ToString();
                     check_Daily_Time_Start();
 
@@ -166,10 +166,10 @@ public partial class iGUICode_World : MonoBehaviour {
 			}
 			if(g_nGameMode == (int)EGameMode.Arcade)
 			{
-				int nAA = g_n_tmp_Acc_Score_Battle_New;
-				label2.label.text = nAA.ToString();
-				g_nRec_Acc_Score_Arcade += nAA;
-				g_nRec_Daily_Score_Arcade += nAA;
+				int nScore = g_n_tmp_Acc_Score_Battle_New;
+				label2.label.text = nScore.ToString();
+				g_nRec_Acc_Score_Arcade += nScore;
+				g_nRec_Daily_Score_Arcade += nScore;
 				label3.label.text = g_nRec_Acc_Score_Arcade.ToString();
 				check_Daily_Time_Start();
 				label52.label.text = g_nRec_Daily_Score_Arcade.ToString();
@@ -640,12 +640,12 @@ public partial class iGUICode_World : MonoBehaviour {
 		
 		
 		
-		int nT = (int)g_obs_nMoney;
-		form.AddField((string)XML_DB.g_lis_BaseValue_S[(int)XML_DB.EBaseValue.FB_POST_FIELD_INIT_MONEY].sValue, nT);
-		int nT2 = (int)g_obs_Now_nAdvClick;
-		form.AddField((string)XML_DB.g_lis_BaseValue_S[(int)XML_DB.EBaseValue.FB_POST_FIELD_ADVCLICK].sValue, nT2);
-		int nT3 = (int)g_obs_Now_nFBShare;
-		form.AddField((string)XML_DB.g_lis_BaseValue_S[(int)XML_DB.EBaseValue.FB_POST_FIELD_FBSHARE].sValue, nT3);
+		int nMoney = (int)g_obs_nMoney;
+		form.AddField((string)XML_DB.g_lis_BaseValue_S[(int)XML_DB.EBaseValue.FB_POST_FIELD_INIT_MONEY].sValue, nMoney);
+		int nNowAdvClick = (int)g_obs_Now_nAdvClick;
+		form.AddField((string)XML_DB.g_lis_BaseValue_S[(int)XML_DB.EBaseValue.FB_POST_FIELD_ADVCLICK].sValue, nNowAdvClick);
+		int nNowFBShare = (int)g_obs_Now_nFBShare;
+		form.AddField((string)XML_DB.g_lis_BaseValue_S[(int)XML_DB.EBaseValue.FB_POST_FIELD_FBSHARE].sValue, nNowFBShare);
 		form.AddField((string)XML_DB.g_lis_BaseValue_S[(int)XML_DB.EBaseValue.FB_POST_FIELD_INSTALL_VER].sValue, g_s_InstallVersion);
 		
 		form.AddField((string)XML_DB.g_lis_BaseValue_S[(int)XML_DB.EBaseValue.FB_POST_FIELD_BATTLECOUNT].sValue, g_n_BattleCount);
@@ -658,15 +658,15 @@ public partial class iGUICode_World : MonoBehaviour {
 		form.AddField((string)XML_DB.g_lis_BaseValue_S[(int)XML_DB.EBaseValue.FB_POST_FIELD_ARCADE_SCORE].sValue, (int)g_nRec_Acc_Score_Arcade);
 
 		
-		int nT5 = g_n_Total2Money;		
-		form.AddField((string)XML_DB.g_lis_BaseValue_S[(int)XML_DB.EBaseValue.FB_POST_FIELD_TOTAL_2_MONEY].sValue, nT5);
+		int nTotal2Money = g_n_Total2Money;		
+		form.AddField((string)XML_DB.g_lis_BaseValue_S[(int)XML_DB.EBaseValue.FB_POST_FIELD_TOTAL_2_MONEY].sValue, nTotal2Money);
 		
 		
 		
 		string _skey = (string)XML_DB.g_lis_BaseValue_S[(int)XML_DB.EBaseValue.FB_KEY_POST_PASSWORD_COMP].sValue;
         string md5 = Md5Sum((string)g_strUDID + g_nRec_UID + g_str_PlatformType + g_str_PlatformVer
-            + nT + nT2 + nT3 + g_s_InstallVersion
-			+ g_n_BattleCount + nSum + g_nRec_Acc_Score_Arcade + nT5
+            + nMoney + nNowAdvClick + nNowFBShare + g_s_InstallVersion
+			+ g_n_BattleCount + nSum + g_nRec_Acc_Score_Arcade + nTotal2Money
 			+ _skey).ToLower();
         form.AddField((string)XML_DB.g_lis_BaseValue_S[(int)XML_DB.EBaseValue.FB_POST_FIELD_HASH].sValue, md5);
 
@@ -746,10 +746,10 @@ public partial class iGUICode_World : MonoBehaviour {
     public string Md5Sum(string input)
     {
         // Use input string to calculate SHA-256 hash
-        SHA256 md5 = SHA256.Create();
+        SHA256 sha = SHA256.Create();
 
         byte[] inputBytes = System.Text.Encoding.ASCII.GetBytes(input);
-        byte[] hash = md5.ComputeHash(inputBytes);
+        byte[] hash = sha.ComputeHash(inputBytes);
 
 
         // Convert the byte array to hexadecimal string

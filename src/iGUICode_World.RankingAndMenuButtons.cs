@@ -62,10 +62,10 @@ public partial class iGUICode_World : MonoBehaviour {
 			// lis_RankData.Count. A non-numeric score or id (an error page) ends the list there.
 			for(i=0; i<nCount; i++){
 				lis_RankData[i].strName = arr[3*i];
-				string sTT = arr[3*i + 1];
-				if(!int.TryParse(sTT, out lis_RankData[i].nScore)) break;
-				sTT = arr[3*i + 2];
-				if(!int.TryParse(sTT, out lis_RankData[i].nCarPicID)) break;
+				string sField = arr[3*i + 1];
+				if(!int.TryParse(sField, out lis_RankData[i].nScore)) break;
+				sField = arr[3*i + 2];
+				if(!int.TryParse(sField, out lis_RankData[i].nCarPicID)) break;
 				lis_RankData[i].bUse = true;
 			}
 			Update_SV_Content(g_nRec_rank_sel_type);
@@ -315,9 +315,9 @@ if(g_n_UI_CreateCount >= 30){
 		// culture.
 		string strnnow_money = XML_Get_ITEM_Text("LB_T_18", 6) + totalmoney.ToString("c0") ;
 		
-		string str_lab_189 = XML_Get_ITEM_Text("LB_T_46", 1);
+		string str_LB_T_46 = XML_Get_ITEM_Text("LB_T_46", 1);
 		
-		label46.label.text = str_lab_189 + "   " + strnnow_money + "   " + strnAdvClick + "   " + strnFB + "   " + str_lab_189;
+		label46.label.text = str_LB_T_46 + "   " + strnnow_money + "   " + strnAdvClick + "   " + strnFB + "   " + str_LB_T_46;
 		
 		RankSelType_2_DropDownList();
 		DropDownList_TriggerAction();
@@ -379,19 +379,19 @@ if(g_n_UI_CreateCount >= 30){
 		g_nCarSel_battle = 0;
 		g_nTrackSel_battle = 0;
 		int i = 0;
-		int nTmp = 0;
+		int nUnlocked = 0;
 		// Counts the unlocked cars, then picks a random index below that count. When the picked
 		// index is locked or out of range, car 0 is used instead. The same steps follow for
 		// tracks.
 		for(i=0; i<lis_CarData.Count; i++){
 			if(lis_CarData[i].nLock == 0){
-				nTmp++;
+				nUnlocked++;
 			}
 		}
-		if(nTmp > 0){
+		if(nUnlocked > 0){
 			// The integer form of Random.Range excludes the top value, so the result is always
-			// between 0 and nTmp - 1.
-			g_nCarSel_battle = Mathf.FloorToInt(UnityEngine.Random.Range(0, nTmp));
+			// between 0 and nUnlocked - 1.
+			g_nCarSel_battle = Mathf.FloorToInt(UnityEngine.Random.Range(0, nUnlocked));
 			if(g_nCarSel_battle < lis_CarData.Count){
 				if(lis_CarData[g_nCarSel_battle].nLock == 1){
 					g_nCarSel_battle = 0;
@@ -406,16 +406,16 @@ if(g_n_UI_CreateCount >= 30){
 			g_nCarSel_battle = 0;
 		}
 		
-		nTmp = 0;
+		nUnlocked = 0;
 		for(i=0; i<lis_SceneData.Count; i++){
 			
 			if(lis_SceneData[i].nLock == 0){
-				nTmp ++;
+				nUnlocked ++;
 			}
 		}
-		if(nTmp > 0){
+		if(nUnlocked > 0){
 			
-			g_nTrackSel_battle = Mathf.FloorToInt(UnityEngine.Random.Range(0, nTmp));
+			g_nTrackSel_battle = Mathf.FloorToInt(UnityEngine.Random.Range(0, nUnlocked));
 			if(g_nTrackSel_battle < lis_SceneData.Count){
 				if(lis_SceneData[g_nTrackSel_battle].nLock == 1){
 					g_nTrackSel_battle = 0;

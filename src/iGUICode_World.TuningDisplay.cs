@@ -10,7 +10,7 @@ public partial class iGUICode_World : MonoBehaviour {
     {
         string sz = string.Empty;
         string buf = string.Empty;
-        string [] buf2;
+        string [] strFields;
 
         int ii = 0;
         int jj;
@@ -25,7 +25,7 @@ public partial class iGUICode_World : MonoBehaviour {
                 sz = XML_DB.g_lis_cardetail[ii].strContent;
                 // strContent holds '_'-separated stat fields. Each block reads fixed indices, so a
                 // row with too few fields throws IndexOutOfRangeException.
-                buf2 = sz.Split('_');
+                strFields = sz.Split('_');
 
                 // Levels are stored 0-based and shown 1-based, so stored level 2 displays as 3.
                 jj = lis_CarData[g_nCarSel].nL_Engine + 1;
@@ -34,14 +34,14 @@ public partial class iGUICode_World : MonoBehaviour {
                 // earlier value of buf is dropped.
                 buf = XML_Get_ITEM_Text("label6", 1) + " " + jj + "\n";
                 buf += " " + XML_Get_ITEM_Text("label6", 2)
-                        + " " + buf2[0] + " km/h\n";
+                        + " " + strFields[0] + " km/h\n";
                 buf += " " + XML_Get_ITEM_Text("label6", 3)
-                     + " " + buf2[1] + "\n";
+                     + " " + strFields[1] + "\n";
                 buf += " " + XML_Get_ITEM_Text("label6", 4)
-                    + " " + buf2[2] + "\n\n";
+                    + " " + strFields[2] + "\n\n";
 
                 // label42 shows only the top speed, the first engine field.
-                label42.label.text = buf2[0] + " km/h";
+                label42.label.text = strFields[0] + " km/h";
             }
         }
 
@@ -50,18 +50,18 @@ public partial class iGUICode_World : MonoBehaviour {
             if (XML_DB.g_lis_cardetail[ii].nT == 2 && XML_DB.g_lis_cardetail[ii].nLv == lis_CarData[g_nCarSel].nL_Turbo)
             {
                 sz = XML_DB.g_lis_cardetail[ii].strContent;
-                buf2 = sz.Split('_');
+                strFields = sz.Split('_');
 
                 jj = lis_CarData[g_nCarSel].nL_Turbo + 1;
                 buf += XML_Get_ITEM_Text("label6", 5) + " " + jj + "\n";
                 buf += " " + XML_Get_ITEM_Text("label6", 6)
-                        + " " + buf2[0] + "%\n";
+                        + " " + strFields[0] + "%\n";
                 // Turbo skips field 1 and shows fields 0, 2 and 3, so a turbo row needs at least
                 // four fields.
                 buf += " " + XML_Get_ITEM_Text("label6", 7)
-                     + " " + buf2[2] + "\n";
+                     + " " + strFields[2] + "\n";
                 buf += " " + XML_Get_ITEM_Text("label6", 8)
-                    + " " + buf2[3] + "\n\n";
+                    + " " + strFields[3] + "\n\n";
             }
         }
 
@@ -70,17 +70,17 @@ public partial class iGUICode_World : MonoBehaviour {
             if (XML_DB.g_lis_cardetail[ii].nT == 3 && XML_DB.g_lis_cardetail[ii].nLv == lis_CarData[g_nCarSel].nL_Gears)
             {
                 sz = XML_DB.g_lis_cardetail[ii].strContent;
-                buf2 = sz.Split('_');
+                strFields = sz.Split('_');
                 jj = lis_CarData[g_nCarSel].nL_Gears + 1;
 
                 buf += XML_Get_ITEM_Text("label6", 9) + " " + jj + "\n";
 
                 // Gears shows all five fields, indices 0 to 4, on a single line.
-                buf += " " + XML_Get_ITEM_Text("label6", 10) + " " + buf2[0];       
-                buf += " " + buf2[1];
-                buf += " " + buf2[2];
-                buf += " " + buf2[3];
-                buf += " " + buf2[4] + "\n\n";
+                buf += " " + XML_Get_ITEM_Text("label6", 10) + " " + strFields[0];       
+                buf += " " + strFields[1];
+                buf += " " + strFields[2];
+                buf += " " + strFields[3];
+                buf += " " + strFields[4] + "\n\n";
             }
         }
 
@@ -93,13 +93,13 @@ public partial class iGUICode_World : MonoBehaviour {
             if (XML_DB.g_lis_cardetail[ii].nT == 4 && XML_DB.g_lis_cardetail[ii].nLv == lis_CarData[g_nCarSel].nL_Wheels)
             {
                 sz = XML_DB.g_lis_cardetail[ii].strContent;
-                buf2 = sz.Split('_');
+                strFields = sz.Split('_');
                 jj = lis_CarData[g_nCarSel].nL_Wheels + 1;
 
                 // Restarts buf with '=', so label5 holds only wheels, brake and suspension.
                 buf = XML_Get_ITEM_Text("label6", 12) + " " + jj + "\n";
 
-                buf += " " + XML_Get_ITEM_Text("label6", 13) + " " + buf2[0] + "\n\n";
+                buf += " " + XML_Get_ITEM_Text("label6", 13) + " " + strFields[0] + "\n\n";
             }
         }
         for (ii = 0; ii < XML_DB.g_lis_cardetail.Count; ii++)
@@ -107,12 +107,12 @@ public partial class iGUICode_World : MonoBehaviour {
             if (XML_DB.g_lis_cardetail[ii].nT == 5 && XML_DB.g_lis_cardetail[ii].nLv == lis_CarData[g_nCarSel].nL_Brake)
             {
                 sz = XML_DB.g_lis_cardetail[ii].strContent;
-                buf2 = sz.Split('_');
+                strFields = sz.Split('_');
                 jj = lis_CarData[g_nCarSel].nL_Brake + 1;
 
                 buf += XML_Get_ITEM_Text("label6", 14) + " " + jj + "\n";
 
-                buf += " " + XML_Get_ITEM_Text("label6", 15) + " " + buf2[0] + "\n\n";
+                buf += " " + XML_Get_ITEM_Text("label6", 15) + " " + strFields[0] + "\n\n";
             }
         }
         for (ii = 0; ii < XML_DB.g_lis_cardetail.Count; ii++)
@@ -120,13 +120,13 @@ public partial class iGUICode_World : MonoBehaviour {
             if (XML_DB.g_lis_cardetail[ii].nT == 6 && XML_DB.g_lis_cardetail[ii].nLv == lis_CarData[g_nCarSel].nL_Susp)
             {
                 sz = XML_DB.g_lis_cardetail[ii].strContent;
-                buf2 = sz.Split('_');
+                strFields = sz.Split('_');
                 jj = lis_CarData[g_nCarSel].nL_Susp + 1;
 
                 buf += XML_Get_ITEM_Text("label6", 16) + " " + jj + "\n";
-                buf += " " + XML_Get_ITEM_Text("label6", 17) + " " + buf2[0] + "\n";
-                buf += " " + XML_Get_ITEM_Text("label6", 18) + " " + buf2[1] + "\n";
-                buf += " " + XML_Get_ITEM_Text("label6", 19) + " " + buf2[2] + "\n\n";
+                buf += " " + XML_Get_ITEM_Text("label6", 17) + " " + strFields[0] + "\n";
+                buf += " " + XML_Get_ITEM_Text("label6", 18) + " " + strFields[1] + "\n";
+                buf += " " + XML_Get_ITEM_Text("label6", 19) + " " + strFields[2] + "\n\n";
             }
         }
 
@@ -178,11 +178,11 @@ public partial class iGUICode_World : MonoBehaviour {
         }
         string sz = string.Empty;
         string buf = string.Empty;
-        string[] buf2;
+        string[] strFields;
 
         int ii, jj;
-        // kk stays -1 for the overview, which leaves both arrow buttons enabled after the switch.
-        int kk = -1;
+        // nSelLv stays -1 for the overview, which leaves both arrow buttons enabled after the switch.
+        int nSelLv = -1;
 
         // Turned off before the switch so that only the "owned but not installed" branch can turn
         // it back on.
@@ -198,22 +198,22 @@ public partial class iGUICode_World : MonoBehaviour {
                 button90.style.normal.background = button90.style.onHover.background;
                 break;
             case 1:
-                kk = lis_CarData[g_nCarSel].nSel_Engine;
+                nSelLv = lis_CarData[g_nCarSel].nSel_Engine;
                 for (ii = 0; ii < XML_DB.g_lis_cardetail.Count; ii++)
                 {
                     if (XML_DB.g_lis_cardetail[ii].nT == _type && XML_DB.g_lis_cardetail[ii].nLv == lis_CarData[g_nCarSel].nSel_Engine)
                     {
                         sz = XML_DB.g_lis_cardetail[ii].strContent;
-                        buf2 = sz.Split('_');
+                        strFields = sz.Split('_');
                         jj = lis_CarData[g_nCarSel].nSel_Engine + 1;
 
                         buf = XML_Get_ITEM_Text("label6", 0) + " " + jj + "\n";
                         buf += XML_Get_ITEM_Text("label6", 2)
-                                + " " + buf2[0] + " km/h\n";
+                                + " " + strFields[0] + " km/h\n";
                         buf += XML_Get_ITEM_Text("label6", 3)
-                             + " " + buf2[1] + "\n";
+                             + " " + strFields[1] + "\n";
                         buf += XML_Get_ITEM_Text("label6", 4)
-                            + " " + buf2[2];
+                            + " " + strFields[2];
 
                         label6.label.text = buf;
 
@@ -255,23 +255,23 @@ public partial class iGUICode_World : MonoBehaviour {
                 button91.style.normal.background = button91.style.onHover.background;
                 break;
             case 2:
-                kk = lis_CarData[g_nCarSel].nSel_Turbo;
+                nSelLv = lis_CarData[g_nCarSel].nSel_Turbo;
                 for (ii = 0; ii < XML_DB.g_lis_cardetail.Count; ii++)
                 {
                     if (XML_DB.g_lis_cardetail[ii].nT == _type && XML_DB.g_lis_cardetail[ii].nLv == lis_CarData[g_nCarSel].nSel_Turbo)
                     {
                         sz = XML_DB.g_lis_cardetail[ii].strContent;
-                        buf2 = sz.Split('_');
+                        strFields = sz.Split('_');
                         jj = lis_CarData[g_nCarSel].nSel_Turbo + 1;
 
                         buf = XML_Get_ITEM_Text("label6", 0) + " " + jj + "\n";
                         // Same field layout as the turbo summary, with field 1 skipped.
                         buf += XML_Get_ITEM_Text("label6", 6)
-                                + " " + buf2[0] + "%\n";
+                                + " " + strFields[0] + "%\n";
                         buf += XML_Get_ITEM_Text("label6", 7)
-                             + " " + buf2[2] + "\n";
+                             + " " + strFields[2] + "\n";
                         buf += XML_Get_ITEM_Text("label6", 8)
-                            + " " + buf2[3];
+                            + " " + strFields[3];
 
                         label6.label.text = buf;
 
@@ -304,7 +304,7 @@ public partial class iGUICode_World : MonoBehaviour {
                 button92.style.normal.background = button92.style.onHover.background;
                 break;
             case 3:
-                kk = lis_CarData[g_nCarSel].nSel_Gears;
+                nSelLv = lis_CarData[g_nCarSel].nSel_Gears;
                 button93.style.normal.background = button93.style.onHover.background;
                 for (ii = 0; ii < XML_DB.g_lis_cardetail.Count; ii++)
                 {
@@ -312,16 +312,16 @@ public partial class iGUICode_World : MonoBehaviour {
                         XML_DB.g_lis_cardetail[ii].nLv == lis_CarData[g_nCarSel].nSel_Gears)
                     {
                         sz = XML_DB.g_lis_cardetail[ii].strContent;
-                        buf2 = sz.Split('_');
+                        strFields = sz.Split('_');
                         jj = lis_CarData[g_nCarSel].nSel_Gears + 1;
 
                         buf = XML_Get_ITEM_Text("label6", 0) + " " + jj + "\n";
                         // Each gear field gets its own line, numbered from 0 to 4.
-                        buf += XML_Get_ITEM_Text("label6", 11) + "[0]: " + buf2[0] + "\n";
-                        buf += XML_Get_ITEM_Text("label6", 11) + "[1]: " + buf2[1] + "\n";
-                        buf += XML_Get_ITEM_Text("label6", 11) + "[2]: " + buf2[2] + "\n";
-                        buf += XML_Get_ITEM_Text("label6", 11) + "[3]: " + buf2[3] + "\n";
-                        buf += XML_Get_ITEM_Text("label6", 11) + "[4]: " + buf2[4] + "\n";
+                        buf += XML_Get_ITEM_Text("label6", 11) + "[0]: " + strFields[0] + "\n";
+                        buf += XML_Get_ITEM_Text("label6", 11) + "[1]: " + strFields[1] + "\n";
+                        buf += XML_Get_ITEM_Text("label6", 11) + "[2]: " + strFields[2] + "\n";
+                        buf += XML_Get_ITEM_Text("label6", 11) + "[3]: " + strFields[3] + "\n";
+                        buf += XML_Get_ITEM_Text("label6", 11) + "[4]: " + strFields[4] + "\n";
 
                         label6.label.text = buf;
 
@@ -352,18 +352,18 @@ public partial class iGUICode_World : MonoBehaviour {
                 }
                 break;
             case 4:
-                kk = lis_CarData[g_nCarSel].nSel_Wheels;
+                nSelLv = lis_CarData[g_nCarSel].nSel_Wheels;
                 button96.style.normal.background = button96.style.onHover.background;
                 for (ii = 0; ii < XML_DB.g_lis_cardetail.Count; ii++)
                 {
                     if (XML_DB.g_lis_cardetail[ii].nT == _type && XML_DB.g_lis_cardetail[ii].nLv == lis_CarData[g_nCarSel].nSel_Wheels)
                     {
                         sz = XML_DB.g_lis_cardetail[ii].strContent;
-                        buf2 = sz.Split('_');
+                        strFields = sz.Split('_');
                         jj = lis_CarData[g_nCarSel].nSel_Wheels + 1;
 
                         buf = XML_Get_ITEM_Text("label6", 0) + " " + jj + "\n";
-                        buf += XML_Get_ITEM_Text("label6", 13) + " " + buf2[0] + "\n";
+                        buf += XML_Get_ITEM_Text("label6", 13) + " " + strFields[0] + "\n";
 
                         label6.label.text = buf;
 
@@ -394,18 +394,18 @@ public partial class iGUICode_World : MonoBehaviour {
                 }
                 break;
             case 5:
-                kk = lis_CarData[g_nCarSel].nSel_Brake;
+                nSelLv = lis_CarData[g_nCarSel].nSel_Brake;
                 button97.style.normal.background = button97.style.onHover.background;
                 for (ii = 0; ii < XML_DB.g_lis_cardetail.Count; ii++)
                 {
                     if (XML_DB.g_lis_cardetail[ii].nT == _type && XML_DB.g_lis_cardetail[ii].nLv == lis_CarData[g_nCarSel].nSel_Brake)
                     {
                         sz = XML_DB.g_lis_cardetail[ii].strContent;
-                        buf2 = sz.Split('_');
+                        strFields = sz.Split('_');
                         jj = lis_CarData[g_nCarSel].nSel_Brake + 1;
 
                         buf = XML_Get_ITEM_Text("label6", 0) + " " + jj + "\n";
-                        buf += XML_Get_ITEM_Text("label6", 15) + " " + buf2[0] + "\n";
+                        buf += XML_Get_ITEM_Text("label6", 15) + " " + strFields[0] + "\n";
 
                         label6.label.text = buf;
 
@@ -436,20 +436,20 @@ public partial class iGUICode_World : MonoBehaviour {
                 }
                 break;
             case 6:
-                kk = lis_CarData[g_nCarSel].nSel_Susp;
+                nSelLv = lis_CarData[g_nCarSel].nSel_Susp;
                 button3.style.normal.background = button3.style.onHover.background;
                 for (ii = 0; ii < XML_DB.g_lis_cardetail.Count; ii++)
                 {
                     if (XML_DB.g_lis_cardetail[ii].nT == _type && XML_DB.g_lis_cardetail[ii].nLv == lis_CarData[g_nCarSel].nSel_Susp)
                     {
                         sz = XML_DB.g_lis_cardetail[ii].strContent;
-                        buf2 = sz.Split('_');
+                        strFields = sz.Split('_');
                         jj = lis_CarData[g_nCarSel].nSel_Susp + 1;
 
                         buf = XML_Get_ITEM_Text("label6", 0) + " " + jj + "\n";
-                        buf += XML_Get_ITEM_Text("label6", 17) + " " + buf2[0] + "\n";
-                        buf += XML_Get_ITEM_Text("label6", 18) + " " + buf2[1] + "\n";
-                        buf += XML_Get_ITEM_Text("label6", 19) + " " + buf2[2] + "\n";
+                        buf += XML_Get_ITEM_Text("label6", 17) + " " + strFields[0] + "\n";
+                        buf += XML_Get_ITEM_Text("label6", 18) + " " + strFields[1] + "\n";
+                        buf += XML_Get_ITEM_Text("label6", 19) + " " + strFields[2] + "\n";
 
                         label6.label.text = buf;
 
@@ -486,9 +486,9 @@ public partial class iGUICode_World : MonoBehaviour {
 
         // The arrows step through levels 0 to 3. The left arrow is off at level 0 and the right
         // arrow is off at level 3.
-        if (kk == 0)
+        if (nSelLv == 0)
             button99.setEnabled(false);
-        else if (kk == 3)
+        else if (nSelLv == 3)
             button100.setEnabled(false);
     }
 
@@ -571,10 +571,10 @@ public partial class iGUICode_World : MonoBehaviour {
         // The model is found by tag: base value 78 followed by the car index. FindWithTag returns
         // null when no object has that tag, and the next line would then throw, so a tagged model
         // must exist for every car index.
-        string sz = (string)XML_DB.g_lis_BaseValue_S[78].sValue + g_nCarSel;
-        GameObject p = GameObject.FindWithTag(sz);
+        string sCarTag = (string)XML_DB.g_lis_BaseValue_S[78].sValue + g_nCarSel;
+        GameObject goCar = GameObject.FindWithTag(sCarTag);
 
-        carSkin[] sk = p.GetComponentsInChildren<carSkin>();
+        carSkin[] sk = goCar.GetComponentsInChildren<carSkin>();
 
         foreach (carSkin _sk in sk)
         {

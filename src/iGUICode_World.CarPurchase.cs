@@ -69,21 +69,21 @@ public partial class iGUICode_World : MonoBehaviour
 
 
     /// <summary>
-    /// A coroutine that downloads a profile picture into Texx2D and shows it in image5.
+    /// A coroutine that downloads a profile picture into g_tex_FB_Picture and shows it in image5.
     /// </summary>
     private System.Collections.IEnumerator Load_Facebook_Image()
     {
         print("aaaa");
         // A small placeholder texture. LoadImageIntoTexture resizes it to the downloaded image.
-        Texx2D = new Texture2D(4, 4, TextureFormat.DXT1, false);
+        g_tex_FB_Picture = new Texture2D(4, 4, TextureFormat.DXT1, false);
         string url = "http://graph.facebook.com/FACEBOOK_PAGE_ID/picture?type=square";
         while (true)
         {
             WWW www = new WWW(url);
             // Waits until the download has finished before the bytes are read.
             yield return www;
-            www.LoadImageIntoTexture(Texx2D);
-            image5.image = Texx2D;
+            www.LoadImageIntoTexture(g_tex_FB_Picture);
+            image5.image = g_tex_FB_Picture;
             www.Dispose();
         }
     }

@@ -1195,7 +1195,7 @@ public partial class iGUICode_World : MonoBehaviour
 	/// <summary>
 	/// This stays null until a texture is assigned or created.
 	/// </summary>
-	Texture2D Texx2D;
+	Texture2D g_tex_FB_Picture;
 	
 	/// <summary>
 	/// A fixed 20 slots, so an index from 0 to 19 is valid and any other index throws; each slot

@@ -134,7 +134,7 @@ public partial class iGUICode_World : MonoBehaviour
 				nCarColorP = int.Parse (tStr [0]);
 				nCarColorA = int.Parse (tStr [1]);
                 // A purchase also needs a price of at least 3000 and at least 3 ad credits. The
-                // display check at 104 does not apply these floors, so the button can be active
+                // display check of _Act 0 does not apply these floors, so the button can be active
                 // while a click here changes nothing.
                 if (((int)g_obs_nMoney >= nCarColorP) && ((int)g_obs_Now_nAdvClick >= nCarColorA) && (nCarColorP >= 3000) && (nCarColorA>=3))
 				{
@@ -335,9 +335,9 @@ public partial class iGUICode_World : MonoBehaviour
 						nCarAdvA = int.Parse (tStr [1]);
 						nCarAdvB = int.Parse (tStr [2]);
                         // SecureCheck_value(0) comes first in this condition, so it runs on every
-                        // call, even when the player cannot afford the car. At 314 it runs only
-                        // once money is enough, because && stops early. Keep this in mind if the
-                        // call has side effects.
+                        // call, even when the player cannot afford the car. In the PriceT1 branch
+                        // below it runs only once money is enough, because && stops early. Keep
+                        // this in mind if the call has side effects.
                         if (SecureCheck_value(0) && ((int)g_obs_nMoney >= nCarAdvP) && ((int)g_obs_Now_nAdvClick >= nCarAdvA) && ((int)g_obs_Now_nFBShare >= nCarAdvB) && nCarAdvP > 0)
                         {
                             g_obs_nMoney -= nCarAdvP;

@@ -200,8 +200,8 @@ public partial class iGUICode_World : MonoBehaviour {
 			g_nCarSel = 0; 
 			image142.setEnabled(false);
 		}
-		string strTag2 = XML_DB.g_lis_BaseValue_S[78].sValue+g_nCarSel;
-		Show_Car(strTag2,true);
+		string strNewTag = XML_DB.g_lis_BaseValue_S[78].sValue+g_nCarSel;
+		Show_Car(strNewTag,true);
 		image143.setEnabled(true);
 
 		sel_car();
@@ -237,8 +237,8 @@ public partial class iGUICode_World : MonoBehaviour {
 			g_nCarSel = (lis_CarData.Count -1); 
 			image143.setEnabled(false);
 		}
-		string strTag2 = XML_DB.g_lis_BaseValue_S[78].sValue+g_nCarSel;
-		Show_Car(strTag2,true);
+		string strNewTag = XML_DB.g_lis_BaseValue_S[78].sValue+g_nCarSel;
+		Show_Car(strNewTag,true);
 		image142.setEnabled(true);
 
 		sel_car();

@@ -536,9 +536,9 @@ public partial class iGUICode_World : MonoBehaviour {
     public void button112_ClickUp(iGUIButton caller) {        // 遊戲場景 - 飛機改装
         XML_DB.SndEffect_Play(0);
 
-        (iGUICode_ggs.root2 as iGUIElement).setEnabled(true);
+        iGUICode_ggs.root2.setEnabled(true);
 
-        (root1 as iGUIElement).setEnabled(false);		
+        root1.setEnabled(false);		
 
         // 關閉 Ad2 Banner
         SmartAd.Instance().HideBannerAd();
@@ -654,8 +654,7 @@ public partial class iGUICode_World : MonoBehaviour {
     public static string XML_Get_ITEM_Text(string strName, int nSeq) {        // Get -> Text
         string strRST = "none";
         for (int i = 0; i < g_lis_Lang.Count; i++) {
-            string strINS = g_lis_Lang[i].Name;
-            if (strINS == strName) {
+            if (g_lis_Lang[i].Name == strName) {
                 if (g_lis_Lang[i].SEQ == nSeq) {
                     return g_lis_Lang[i].sTEXT;
                 }

@@ -130,7 +130,7 @@ public class work_ggs : MonoBehaviour {
 	
 	public static int				g_n_ReqFightNow;
 	
-	public static bool				g_n_InitCreate;
+	public static bool				g_b_InitCreate;
 	
 	public static int				g_n_Stage_Game;
 
@@ -150,9 +150,9 @@ public class work_ggs : MonoBehaviour {
 	private void Start()
 	{
 		g_n_Battle_Finish=0;
-		if( !g_n_InitCreate )
+		if( !g_b_InitCreate )
 		{
-			g_n_InitCreate=true;
+			g_b_InitCreate=true;
 
 			g_lis_RoomMemeber=new List<work_ggs.clsRoomMember>();
 			

@@ -611,7 +611,7 @@ public class work_ggs : MonoBehaviour {
 				
 				int		n_Car_In;
 				int		n_Scene_In;
-				int		n_Once;
+				int		n_Host_In;
 				int		n_Step;
 				int		n_nColor;
 				int		n_nEngine;
@@ -627,7 +627,7 @@ public class work_ggs : MonoBehaviour {
 				if( strTemp.Length >= 10 )
 				{
 					tempOut=strTemp[0];
-					n_Once=int.Parse(tempOut);
+					n_Host_In=int.Parse(tempOut);
 					
 					tempOut=strTemp[1];
 					n_Scene_In=int.Parse(tempOut);
@@ -635,7 +635,7 @@ public class work_ggs : MonoBehaviour {
 					tempOut=strTemp[2];
 					n_Car_In=int.Parse(tempOut);				
 				
-					if( n_Once == 3 )
+					if( n_Host_In == 3 )
 					{
 						g_n_Sel_Scene=n_Scene_In;
 						g_n_Req_SceneIconUpdate=1;

@@ -720,21 +720,21 @@ public class work_ggs : MonoBehaviour {
 				
 			
 			case "060":		// Pos Update
-				string[]		strTemp00;
-				strTemp00=str_d.Split( '~' );
+				string[]		strPosData;
+				strPosData=str_d.Split( '~' );
 				
-				for( int j=0; j<strTemp00.Length;  j+=2 )
+				for( int j=0; j<strPosData.Length;  j+=2 )
 				{
 				
 					for( int i=0; i<g_lis_RoomMemeber.Count; i++ )
 					{
 						if( g_lis_RoomMemeber[i].bUse && 
-							g_lis_RoomMemeber[i].ParticipantId == strTemp00[j] )
+							g_lis_RoomMemeber[i].ParticipantId == strPosData[j] )
 						{
-							if( strTemp00.Length > (j+1) )
+							if( strPosData.Length > (j+1) )
 							{
 								
-								tempOut=strTemp00[j+1];
+								tempOut=strPosData[j+1];
 								g_lis_RoomMemeber[i].nCarPos=int.Parse(tempOut);
 							}
 						
@@ -766,10 +766,10 @@ public class work_ggs : MonoBehaviour {
 				
 				
 			case "080":		// Player Transform Data
-				string[]		strTemp01;
-				strTemp01=str_d.Split( '~', '_' );
+				string[]		strTransformData;
+				strTransformData=str_d.Split( '~', '_' );
 				
-				if( strTemp01.Length < 16 )
+				if( strTransformData.Length < 16 )
 					break;
 				
 				for( int i=0; i<g_lis_RoomMemeber.Count; i++ )
@@ -781,60 +781,60 @@ public class work_ggs : MonoBehaviour {
 						{
 							g_lis_RoomMemeber[i].CAR__AI.g_Net_n_Transform_In=1;  // Set Rot at least ONE time!! 
 							
-							tempOut=strTemp01[0];
+							tempOut=strTransformData[0];
 							g_lis_RoomMemeber[i].T_PosX=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							g_lis_RoomMemeber[i].v3_Pos.x=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							
-							tempOut=strTemp01[1];
+							tempOut=strTransformData[1];
 							g_lis_RoomMemeber[i].T_PosY=float.Parse(tempOut, CultureInfo.InvariantCulture) +0.05f;
 							g_lis_RoomMemeber[i].v3_Pos.y=float.Parse(tempOut, CultureInfo.InvariantCulture) +0.05f;
 							
-							tempOut=strTemp01[2];
+							tempOut=strTransformData[2];
 							g_lis_RoomMemeber[i].T_PosZ=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							g_lis_RoomMemeber[i].v3_Pos.z=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							
-							tempOut=strTemp01[3];
+							tempOut=strTransformData[3];
 							g_lis_RoomMemeber[i].T_EulerX=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							g_lis_RoomMemeber[i].v3_Euler.x=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							
-							tempOut=strTemp01[4];
+							tempOut=strTransformData[4];
 							g_lis_RoomMemeber[i].T_EulerY=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							g_lis_RoomMemeber[i].v3_Euler.y=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							
-							tempOut=strTemp01[5];
+							tempOut=strTransformData[5];
 							g_lis_RoomMemeber[i].T_EulerZ=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							g_lis_RoomMemeber[i].v3_Euler.z=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							
 							g_lis_RoomMemeber[i].n_Come_Transform=1;
 							
-							tempOut=strTemp01[6];
+							tempOut=strTransformData[6];
 							g_lis_RoomMemeber[i].CAR__AI.g_f_Moving_Magnitude=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							
 							Vector3		tgt_Vector3;
-							tempOut=strTemp01[7];
+							tempOut=strTransformData[7];
 							tgt_Vector3.x=float.Parse(tempOut, CultureInfo.InvariantCulture);
-							tempOut=strTemp01[8];
+							tempOut=strTransformData[8];
 							tgt_Vector3.y=float.Parse(tempOut, CultureInfo.InvariantCulture);
-							tempOut=strTemp01[9];
+							tempOut=strTransformData[9];
 							tgt_Vector3.z=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							g_lis_RoomMemeber[i].CAR__AI.g_v3_Moving_delta=tgt_Vector3;
 
-							tempOut=strTemp01[10];
+							tempOut=strTransformData[10];
 							g_lis_RoomMemeber[i].CP_MaxEngine=float.Parse(tempOut, CultureInfo.InvariantCulture);
 
-							tempOut=strTemp01[11];
+							tempOut=strTransformData[11];
 							g_lis_RoomMemeber[i].CP_BrakeTorque=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							
-							tempOut=strTemp01[12];
+							tempOut=strTransformData[12];
 							g_lis_RoomMemeber[i].T_Qua.w=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							
-							tempOut=strTemp01[13];
+							tempOut=strTransformData[13];
 							g_lis_RoomMemeber[i].T_Qua.x=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							
-							tempOut=strTemp01[14];
+							tempOut=strTransformData[14];
 							g_lis_RoomMemeber[i].T_Qua.y=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							
-							tempOut=strTemp01[15];
+							tempOut=strTransformData[15];
 							g_lis_RoomMemeber[i].T_Qua.z=float.Parse(tempOut, CultureInfo.InvariantCulture);
 					
 							g_lis_RoomMemeber[i].CAR__AI.g_Net_v3_Target_Pos=g_lis_RoomMemeber[i].v3_Pos;

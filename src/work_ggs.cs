@@ -914,26 +914,26 @@ public class work_ggs : MonoBehaviour {
 					
 					CreateTraps.g_Net_str_Traps=strTemp[0];
 					
-					string		trr;
-					Vector3		tv;
-					trr=strTemp[1];
-					tv.x=float.Parse( trr, CultureInfo.InvariantCulture );
-					trr=strTemp[2];
-					tv.y=float.Parse( trr, CultureInfo.InvariantCulture );
-					trr=strTemp[3];
-					tv.z=float.Parse( trr, CultureInfo.InvariantCulture );
-					CreateTraps.g_Net_v3_pos=tv;
+					string		strTrapValue;
+					Vector3		v3_TrapPos;
+					strTrapValue=strTemp[1];
+					v3_TrapPos.x=float.Parse( strTrapValue, CultureInfo.InvariantCulture );
+					strTrapValue=strTemp[2];
+					v3_TrapPos.y=float.Parse( strTrapValue, CultureInfo.InvariantCulture );
+					strTrapValue=strTemp[3];
+					v3_TrapPos.z=float.Parse( strTrapValue, CultureInfo.InvariantCulture );
+					CreateTraps.g_Net_v3_pos=v3_TrapPos;
 					
-					Quaternion		tq;
-					trr=strTemp[4];
-					tq.w=float.Parse( trr, CultureInfo.InvariantCulture );
-					trr=strTemp[5];
-					tq.x=float.Parse( trr, CultureInfo.InvariantCulture );
-					trr=strTemp[6];
-					tq.y=float.Parse( trr, CultureInfo.InvariantCulture );
-					trr=strTemp[7];
-					tq.z=float.Parse( trr, CultureInfo.InvariantCulture );
-					CreateTraps.g_Net_Qua_Rot=tq;
+					Quaternion		qua_TrapRot;
+					strTrapValue=strTemp[4];
+					qua_TrapRot.w=float.Parse( strTrapValue, CultureInfo.InvariantCulture );
+					strTrapValue=strTemp[5];
+					qua_TrapRot.x=float.Parse( strTrapValue, CultureInfo.InvariantCulture );
+					strTrapValue=strTemp[6];
+					qua_TrapRot.y=float.Parse( strTrapValue, CultureInfo.InvariantCulture );
+					strTrapValue=strTemp[7];
+					qua_TrapRot.z=float.Parse( strTrapValue, CultureInfo.InvariantCulture );
+					CreateTraps.g_Net_Qua_Rot=qua_TrapRot;
 
 					CreateTraps.g_Net_b_ReqCreate=true;
 				}
@@ -941,33 +941,33 @@ public class work_ggs : MonoBehaviour {
 				
 				
 			case "140":		// Car_Touch
-				string		tempOut01;
+				string		strTouchValue;
 				strTemp=str_d.Split( '_' );
 				
 				if( strTemp.Length >= 8 )
 				{
 					int		nType;
 					
-					tempOut01=strTemp[0];
-					nType=int.Parse(tempOut01);
+					strTouchValue=strTemp[0];
+					nType=int.Parse(strTouchValue);
 					
-					Vector3		tv140;
-					tempOut01=strTemp[1];
-					tv140.x=float.Parse( tempOut01, CultureInfo.InvariantCulture );
-					tempOut01=strTemp[2];
-					tv140.y=float.Parse( tempOut01, CultureInfo.InvariantCulture );
-					tempOut01=strTemp[3];
-					tv140.z=float.Parse( tempOut01, CultureInfo.InvariantCulture );
+					Vector3		v3_TouchPos;
+					strTouchValue=strTemp[1];
+					v3_TouchPos.x=float.Parse( strTouchValue, CultureInfo.InvariantCulture );
+					strTouchValue=strTemp[2];
+					v3_TouchPos.y=float.Parse( strTouchValue, CultureInfo.InvariantCulture );
+					strTouchValue=strTemp[3];
+					v3_TouchPos.z=float.Parse( strTouchValue, CultureInfo.InvariantCulture );
 					
-					Quaternion		tq140;
-					tempOut01=strTemp[4];
-					tq140.w=float.Parse( tempOut01, CultureInfo.InvariantCulture );
-					tempOut01=strTemp[5];
-					tq140.x=float.Parse( tempOut01, CultureInfo.InvariantCulture );
-					tempOut01=strTemp[6];
-					tq140.y=float.Parse( tempOut01, CultureInfo.InvariantCulture );
-					tempOut01=strTemp[7];
-					tq140.z=float.Parse( tempOut01, CultureInfo.InvariantCulture );							
+					Quaternion		qua_TouchRot;
+					strTouchValue=strTemp[4];
+					qua_TouchRot.w=float.Parse( strTouchValue, CultureInfo.InvariantCulture );
+					strTouchValue=strTemp[5];
+					qua_TouchRot.x=float.Parse( strTouchValue, CultureInfo.InvariantCulture );
+					strTouchValue=strTemp[6];
+					qua_TouchRot.y=float.Parse( strTouchValue, CultureInfo.InvariantCulture );
+					strTouchValue=strTemp[7];
+					qua_TouchRot.z=float.Parse( strTouchValue, CultureInfo.InvariantCulture );							
 					
 					for( int i=0; i<g_lis_RoomMemeber.Count; i++ )
 					{
@@ -976,8 +976,8 @@ public class work_ggs : MonoBehaviour {
 						{
 							if( g_lis_RoomMemeber[i].CAR__AI != null )
 							{
-								g_lis_RoomMemeber[i].CAR__AI.transform.position=tv140;
-								g_lis_RoomMemeber[i].CAR__AI.transform.rotation=tq140;
+								g_lis_RoomMemeber[i].CAR__AI.transform.position=v3_TouchPos;
+								g_lis_RoomMemeber[i].CAR__AI.transform.rotation=qua_TouchRot;
 								g_lis_RoomMemeber[i].CAR__AI.Car_Touch_Ctrl( nType);
 							}
 						}

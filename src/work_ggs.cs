@@ -1674,7 +1674,7 @@ public class work_ggs : MonoBehaviour {
   		yield return www;
 	}	
 	
-	IEnumerator GetImageURL( int _ID, string strID )
+	IEnumerator GetImageURL( int _nMember, string strID )
 	{
 		// Get Google Plus Image URL
 		WWWForm form=new WWWForm();
@@ -1684,50 +1684,50 @@ public class work_ggs : MonoBehaviour {
 		
 		if( www.text== string.Empty )
 		{
-			StartCoroutine( GetImageURL( _ID, strID ) );
+			StartCoroutine( GetImageURL( _nMember, strID ) );
 			g_n_GetURLCount++;
 		}
 		else
 		{
-			string[] 		arr=www.text.Split( '/' );
-			string			s256=string.Empty;
+			string[] 		strURLPart=www.text.Split( '/' );
+			string			strPicURL=string.Empty;
 			
-			for( int i=0; i<arr.Length-1; i++ )
+			for( int i=0; i<strURLPart.Length-1; i++ )
 			{
-				print(arr[i]);
+				print(strURLPart[i]);
 				
-				if( !arr[i].Contains("s64-c") )
+				if( !strURLPart[i].Contains("s64-c") )
 				{
-					s256+=arr[i];
+					strPicURL+=strURLPart[i];
 				}
                 else
                 {
-					s256+="s128-c";
+					strPicURL+="s128-c";
 				}
 				
-				s256+="/";	
+				strPicURL+="/";	
 				
 				
 			}
 					
-			s256+=arr[arr.Length-1];
+			strPicURL+=strURLPart[strURLPart.Length-1];
 			
-			g_lis_RoomMemeber[_ID].strProfileURL=s256;
+			g_lis_RoomMemeber[_nMember].strProfileURL=strPicURL;
 
-			StartCoroutine( Load_Profile_Image( _ID, s256 ) );
+			StartCoroutine( Load_Profile_Image( _nMember, strPicURL ) );
 			
 		}
 		
 	}		
 	
-	IEnumerator Load_Profile_Image( int _ID, string sURL )
+	IEnumerator Load_Profile_Image( int _nMember, string sURL )
 	{
 		string url=sURL;
 		WWW www=new WWW( url );
 		yield return www;
 		
-		www.LoadImageIntoTexture( g_lis_RoomMemeber[_ID].TexProfilePic );
-		g_lis_RoomMemeber[_ID].nGetProfilePicStage=5;
-		g_lis_RoomMemeber[_ID].bReqUpdate=true;
+		www.LoadImageIntoTexture( g_lis_RoomMemeber[_nMember].TexProfilePic );
+		g_lis_RoomMemeber[_nMember].nGetProfilePicStage=5;
+		g_lis_RoomMemeber[_nMember].bReqUpdate=true;
 	}	
 }

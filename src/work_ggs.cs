@@ -1722,8 +1722,7 @@ public class work_ggs : MonoBehaviour {
 	
 	IEnumerator Load_Profile_Image( int _nMember, string sURL )
 	{
-		string url=sURL;
-		WWW www=new WWW( url );
+		WWW www=new WWW( sURL );
 		yield return www;
 		
 		www.LoadImageIntoTexture( g_lis_RoomMemeber[_nMember].TexProfilePic );

@@ -1045,7 +1045,7 @@ public class work_ggs : MonoBehaviour {
 
                         if ((participantId != null) && (participantId == recipientId))
                         {
-                            if (participant.status == 2) // 2 is STATUS_JOINED and will be there on initializatio usually
+                            if (participant.status == ParticipantStatus.Joined) // 2 is STATUS_JOINED and will be there on initializatio usually
                             {
                                 byte[] data = System.Text.Encoding.UTF8.GetBytes(strOut);
                                 GoogleGPGS.Instance().SendReliableMessage(room.roomId, recipientId, data);
@@ -1077,7 +1077,7 @@ public class work_ggs : MonoBehaviour {
                     GoogleParticipant participant = room.participants[i];
                     if (participant != null)
                     {
-                        if (participant.status == 2) // 2 is STATUS_JOINED and will be there on initializatio usually
+                        if (participant.status == ParticipantStatus.Joined) // 2 is STATUS_JOINED and will be there on initializatio usually
                         {
                             string participantId = participant.participantId;
 
@@ -1110,7 +1110,7 @@ public class work_ggs : MonoBehaviour {
                     GoogleParticipant participant = room.participants[i];
                     if (participant != null)
                     {
-                        if (participant.status == 2) // 2 is STATUS_JOINED and will be there on initializatio usually
+                        if (participant.status == ParticipantStatus.Joined) // 2 is STATUS_JOINED and will be there on initializatio usually
                         {
                             string participantId = participant.participantId;
 
@@ -1490,7 +1490,7 @@ public class work_ggs : MonoBehaviour {
                     GoogleParticipant participant = room.participants[j];
                     if (participant != null)
                     {
-                        if (participant.status == 2) // 2 is STATUS_JOINED and will be there on initializatio usually
+                        if (participant.status == ParticipantStatus.Joined) // 2 is STATUS_JOINED and will be there on initializatio usually
                         {
                             if (participant.participantId.Length > 5)
                             {

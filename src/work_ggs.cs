@@ -130,7 +130,7 @@ public class work_ggs : MonoBehaviour {
 	
 	public static int				g_n_ReqFightNow;
 	
-	public static bool				g_n_InitCreate;
+	public static bool				g_b_InitCreate;
 	
 	public static int				g_n_Stage_Game;
 
@@ -150,9 +150,9 @@ public class work_ggs : MonoBehaviour {
 	private void Start()
 	{
 		g_n_Battle_Finish=0;
-		if( !g_n_InitCreate )
+		if( !g_b_InitCreate )
 		{
-			g_n_InitCreate=true;
+			g_b_InitCreate=true;
 
 			g_lis_RoomMemeber=new List<work_ggs.clsRoomMember>();
 			
@@ -611,7 +611,7 @@ public class work_ggs : MonoBehaviour {
 				
 				int		n_Car_In;
 				int		n_Scene_In;
-				int		n_Once;
+				int		n_Host_In;
 				int		n_Step;
 				int		n_nColor;
 				int		n_nEngine;
@@ -627,7 +627,7 @@ public class work_ggs : MonoBehaviour {
 				if( strTemp.Length >= 10 )
 				{
 					tempOut=strTemp[0];
-					n_Once=int.Parse(tempOut);
+					n_Host_In=int.Parse(tempOut);
 					
 					tempOut=strTemp[1];
 					n_Scene_In=int.Parse(tempOut);
@@ -635,7 +635,7 @@ public class work_ggs : MonoBehaviour {
 					tempOut=strTemp[2];
 					n_Car_In=int.Parse(tempOut);				
 				
-					if( n_Once == 3 )
+					if( n_Host_In == 3 )
 					{
 						g_n_Sel_Scene=n_Scene_In;
 						g_n_Req_SceneIconUpdate=1;
@@ -720,21 +720,21 @@ public class work_ggs : MonoBehaviour {
 				
 			
 			case "060":		// Pos Update
-				string[]		strTemp00;
-				strTemp00=str_d.Split( '~' );
+				string[]		strPosData;
+				strPosData=str_d.Split( '~' );
 				
-				for( int j=0; j<strTemp00.Length;  j+=2 )
+				for( int j=0; j<strPosData.Length;  j+=2 )
 				{
 				
 					for( int i=0; i<g_lis_RoomMemeber.Count; i++ )
 					{
 						if( g_lis_RoomMemeber[i].bUse && 
-							g_lis_RoomMemeber[i].ParticipantId == strTemp00[j] )
+							g_lis_RoomMemeber[i].ParticipantId == strPosData[j] )
 						{
-							if( strTemp00.Length > (j+1) )
+							if( strPosData.Length > (j+1) )
 							{
 								
-								tempOut=strTemp00[j+1];
+								tempOut=strPosData[j+1];
 								g_lis_RoomMemeber[i].nCarPos=int.Parse(tempOut);
 							}
 						
@@ -766,10 +766,10 @@ public class work_ggs : MonoBehaviour {
 				
 				
 			case "080":		// Player Transform Data
-				string[]		strTemp01;
-				strTemp01=str_d.Split( '~', '_' );
+				string[]		strTransformData;
+				strTransformData=str_d.Split( '~', '_' );
 				
-				if( strTemp01.Length < 16 )
+				if( strTransformData.Length < 16 )
 					break;
 				
 				for( int i=0; i<g_lis_RoomMemeber.Count; i++ )
@@ -781,60 +781,60 @@ public class work_ggs : MonoBehaviour {
 						{
 							g_lis_RoomMemeber[i].CAR__AI.g_Net_n_Transform_In=1;  // Set Rot at least ONE time!! 
 							
-							tempOut=strTemp01[0];
+							tempOut=strTransformData[0];
 							g_lis_RoomMemeber[i].T_PosX=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							g_lis_RoomMemeber[i].v3_Pos.x=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							
-							tempOut=strTemp01[1];
+							tempOut=strTransformData[1];
 							g_lis_RoomMemeber[i].T_PosY=float.Parse(tempOut, CultureInfo.InvariantCulture) +0.05f;
 							g_lis_RoomMemeber[i].v3_Pos.y=float.Parse(tempOut, CultureInfo.InvariantCulture) +0.05f;
 							
-							tempOut=strTemp01[2];
+							tempOut=strTransformData[2];
 							g_lis_RoomMemeber[i].T_PosZ=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							g_lis_RoomMemeber[i].v3_Pos.z=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							
-							tempOut=strTemp01[3];
+							tempOut=strTransformData[3];
 							g_lis_RoomMemeber[i].T_EulerX=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							g_lis_RoomMemeber[i].v3_Euler.x=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							
-							tempOut=strTemp01[4];
+							tempOut=strTransformData[4];
 							g_lis_RoomMemeber[i].T_EulerY=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							g_lis_RoomMemeber[i].v3_Euler.y=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							
-							tempOut=strTemp01[5];
+							tempOut=strTransformData[5];
 							g_lis_RoomMemeber[i].T_EulerZ=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							g_lis_RoomMemeber[i].v3_Euler.z=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							
 							g_lis_RoomMemeber[i].n_Come_Transform=1;
 							
-							tempOut=strTemp01[6];
+							tempOut=strTransformData[6];
 							g_lis_RoomMemeber[i].CAR__AI.g_f_Moving_Magnitude=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							
 							Vector3		tgt_Vector3;
-							tempOut=strTemp01[7];
+							tempOut=strTransformData[7];
 							tgt_Vector3.x=float.Parse(tempOut, CultureInfo.InvariantCulture);
-							tempOut=strTemp01[8];
+							tempOut=strTransformData[8];
 							tgt_Vector3.y=float.Parse(tempOut, CultureInfo.InvariantCulture);
-							tempOut=strTemp01[9];
+							tempOut=strTransformData[9];
 							tgt_Vector3.z=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							g_lis_RoomMemeber[i].CAR__AI.g_v3_Moving_delta=tgt_Vector3;
 
-							tempOut=strTemp01[10];
+							tempOut=strTransformData[10];
 							g_lis_RoomMemeber[i].CP_MaxEngine=float.Parse(tempOut, CultureInfo.InvariantCulture);
 
-							tempOut=strTemp01[11];
+							tempOut=strTransformData[11];
 							g_lis_RoomMemeber[i].CP_BrakeTorque=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							
-							tempOut=strTemp01[12];
+							tempOut=strTransformData[12];
 							g_lis_RoomMemeber[i].T_Qua.w=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							
-							tempOut=strTemp01[13];
+							tempOut=strTransformData[13];
 							g_lis_RoomMemeber[i].T_Qua.x=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							
-							tempOut=strTemp01[14];
+							tempOut=strTransformData[14];
 							g_lis_RoomMemeber[i].T_Qua.y=float.Parse(tempOut, CultureInfo.InvariantCulture);
 							
-							tempOut=strTemp01[15];
+							tempOut=strTransformData[15];
 							g_lis_RoomMemeber[i].T_Qua.z=float.Parse(tempOut, CultureInfo.InvariantCulture);
 					
 							g_lis_RoomMemeber[i].CAR__AI.g_Net_v3_Target_Pos=g_lis_RoomMemeber[i].v3_Pos;
@@ -914,26 +914,26 @@ public class work_ggs : MonoBehaviour {
 					
 					CreateTraps.g_Net_str_Traps=strTemp[0];
 					
-					string		trr;
-					Vector3		tv;
-					trr=strTemp[1];
-					tv.x=float.Parse( trr, CultureInfo.InvariantCulture );
-					trr=strTemp[2];
-					tv.y=float.Parse( trr, CultureInfo.InvariantCulture );
-					trr=strTemp[3];
-					tv.z=float.Parse( trr, CultureInfo.InvariantCulture );
-					CreateTraps.g_Net_v3_pos=tv;
+					string		strTrapValue;
+					Vector3		v3_TrapPos;
+					strTrapValue=strTemp[1];
+					v3_TrapPos.x=float.Parse( strTrapValue, CultureInfo.InvariantCulture );
+					strTrapValue=strTemp[2];
+					v3_TrapPos.y=float.Parse( strTrapValue, CultureInfo.InvariantCulture );
+					strTrapValue=strTemp[3];
+					v3_TrapPos.z=float.Parse( strTrapValue, CultureInfo.InvariantCulture );
+					CreateTraps.g_Net_v3_pos=v3_TrapPos;
 					
-					Quaternion		tq;
-					trr=strTemp[4];
-					tq.w=float.Parse( trr, CultureInfo.InvariantCulture );
-					trr=strTemp[5];
-					tq.x=float.Parse( trr, CultureInfo.InvariantCulture );
-					trr=strTemp[6];
-					tq.y=float.Parse( trr, CultureInfo.InvariantCulture );
-					trr=strTemp[7];
-					tq.z=float.Parse( trr, CultureInfo.InvariantCulture );
-					CreateTraps.g_Net_Qua_Rot=tq;
+					Quaternion		qua_TrapRot;
+					strTrapValue=strTemp[4];
+					qua_TrapRot.w=float.Parse( strTrapValue, CultureInfo.InvariantCulture );
+					strTrapValue=strTemp[5];
+					qua_TrapRot.x=float.Parse( strTrapValue, CultureInfo.InvariantCulture );
+					strTrapValue=strTemp[6];
+					qua_TrapRot.y=float.Parse( strTrapValue, CultureInfo.InvariantCulture );
+					strTrapValue=strTemp[7];
+					qua_TrapRot.z=float.Parse( strTrapValue, CultureInfo.InvariantCulture );
+					CreateTraps.g_Net_Qua_Rot=qua_TrapRot;
 
 					CreateTraps.g_Net_b_ReqCreate=true;
 				}
@@ -941,33 +941,33 @@ public class work_ggs : MonoBehaviour {
 				
 				
 			case "140":		// Car_Touch
-				string		tempOut01;
+				string		strTouchValue;
 				strTemp=str_d.Split( '_' );
 				
 				if( strTemp.Length >= 8 )
 				{
 					int		nType;
 					
-					tempOut01=strTemp[0];
-					nType=int.Parse(tempOut01);
+					strTouchValue=strTemp[0];
+					nType=int.Parse(strTouchValue);
 					
-					Vector3		tv140;
-					tempOut01=strTemp[1];
-					tv140.x=float.Parse( tempOut01, CultureInfo.InvariantCulture );
-					tempOut01=strTemp[2];
-					tv140.y=float.Parse( tempOut01, CultureInfo.InvariantCulture );
-					tempOut01=strTemp[3];
-					tv140.z=float.Parse( tempOut01, CultureInfo.InvariantCulture );
+					Vector3		v3_TouchPos;
+					strTouchValue=strTemp[1];
+					v3_TouchPos.x=float.Parse( strTouchValue, CultureInfo.InvariantCulture );
+					strTouchValue=strTemp[2];
+					v3_TouchPos.y=float.Parse( strTouchValue, CultureInfo.InvariantCulture );
+					strTouchValue=strTemp[3];
+					v3_TouchPos.z=float.Parse( strTouchValue, CultureInfo.InvariantCulture );
 					
-					Quaternion		tq140;
-					tempOut01=strTemp[4];
-					tq140.w=float.Parse( tempOut01, CultureInfo.InvariantCulture );
-					tempOut01=strTemp[5];
-					tq140.x=float.Parse( tempOut01, CultureInfo.InvariantCulture );
-					tempOut01=strTemp[6];
-					tq140.y=float.Parse( tempOut01, CultureInfo.InvariantCulture );
-					tempOut01=strTemp[7];
-					tq140.z=float.Parse( tempOut01, CultureInfo.InvariantCulture );							
+					Quaternion		qua_TouchRot;
+					strTouchValue=strTemp[4];
+					qua_TouchRot.w=float.Parse( strTouchValue, CultureInfo.InvariantCulture );
+					strTouchValue=strTemp[5];
+					qua_TouchRot.x=float.Parse( strTouchValue, CultureInfo.InvariantCulture );
+					strTouchValue=strTemp[6];
+					qua_TouchRot.y=float.Parse( strTouchValue, CultureInfo.InvariantCulture );
+					strTouchValue=strTemp[7];
+					qua_TouchRot.z=float.Parse( strTouchValue, CultureInfo.InvariantCulture );							
 					
 					for( int i=0; i<g_lis_RoomMemeber.Count; i++ )
 					{
@@ -976,8 +976,8 @@ public class work_ggs : MonoBehaviour {
 						{
 							if( g_lis_RoomMemeber[i].CAR__AI != null )
 							{
-								g_lis_RoomMemeber[i].CAR__AI.transform.position=tv140;
-								g_lis_RoomMemeber[i].CAR__AI.transform.rotation=tq140;
+								g_lis_RoomMemeber[i].CAR__AI.transform.position=v3_TouchPos;
+								g_lis_RoomMemeber[i].CAR__AI.transform.rotation=qua_TouchRot;
 								g_lis_RoomMemeber[i].CAR__AI.Car_Touch_Ctrl( nType);
 							}
 						}
@@ -1045,7 +1045,7 @@ public class work_ggs : MonoBehaviour {
 
                         if ((participantId != null) && (participantId == recipientId))
                         {
-                            if (participant.status == 2) // 2 is STATUS_JOINED and will be there on initializatio usually
+                            if (participant.status == ParticipantStatus.Joined) // 2 is STATUS_JOINED and will be there on initializatio usually
                             {
                                 byte[] data = System.Text.Encoding.UTF8.GetBytes(strOut);
                                 GoogleGPGS.Instance().SendReliableMessage(room.roomId, recipientId, data);
@@ -1077,7 +1077,7 @@ public class work_ggs : MonoBehaviour {
                     GoogleParticipant participant = room.participants[i];
                     if (participant != null)
                     {
-                        if (participant.status == 2) // 2 is STATUS_JOINED and will be there on initializatio usually
+                        if (participant.status == ParticipantStatus.Joined) // 2 is STATUS_JOINED and will be there on initializatio usually
                         {
                             string participantId = participant.participantId;
 
@@ -1110,7 +1110,7 @@ public class work_ggs : MonoBehaviour {
                     GoogleParticipant participant = room.participants[i];
                     if (participant != null)
                     {
-                        if (participant.status == 2) // 2 is STATUS_JOINED and will be there on initializatio usually
+                        if (participant.status == ParticipantStatus.Joined) // 2 is STATUS_JOINED and will be there on initializatio usually
                         {
                             string participantId = participant.participantId;
 
@@ -1490,7 +1490,7 @@ public class work_ggs : MonoBehaviour {
                     GoogleParticipant participant = room.participants[j];
                     if (participant != null)
                     {
-                        if (participant.status == 2) // 2 is STATUS_JOINED and will be there on initializatio usually
+                        if (participant.status == ParticipantStatus.Joined) // 2 is STATUS_JOINED and will be there on initializatio usually
                         {
                             if (participant.participantId.Length > 5)
                             {
@@ -1674,7 +1674,7 @@ public class work_ggs : MonoBehaviour {
   		yield return www;
 	}	
 	
-	IEnumerator GetImageURL( int _ID, string strID )
+	IEnumerator GetImageURL( int _nMember, string strID )
 	{
 		// Get Google Plus Image URL
 		WWWForm form=new WWWForm();
@@ -1684,50 +1684,49 @@ public class work_ggs : MonoBehaviour {
 		
 		if( www.text== string.Empty )
 		{
-			StartCoroutine( GetImageURL( _ID, strID ) );
+			StartCoroutine( GetImageURL( _nMember, strID ) );
 			g_n_GetURLCount++;
 		}
 		else
 		{
-			string[] 		arr=www.text.Split( '/' );
-			string			s256=string.Empty;
+			string[] 		strURLPart=www.text.Split( '/' );
+			string			strPicURL=string.Empty;
 			
-			for( int i=0; i<arr.Length-1; i++ )
+			for( int i=0; i<strURLPart.Length-1; i++ )
 			{
-				print(arr[i]);
+				print(strURLPart[i]);
 				
-				if( !arr[i].Contains("s64-c") )
+				if( !strURLPart[i].Contains("s64-c") )
 				{
-					s256+=arr[i];
+					strPicURL+=strURLPart[i];
 				}
                 else
                 {
-					s256+="s128-c";
+					strPicURL+="s128-c";
 				}
 				
-				s256+="/";	
+				strPicURL+="/";	
 				
 				
 			}
 					
-			s256+=arr[arr.Length-1];
+			strPicURL+=strURLPart[strURLPart.Length-1];
 			
-			g_lis_RoomMemeber[_ID].strProfileURL=s256;
+			g_lis_RoomMemeber[_nMember].strProfileURL=strPicURL;
 
-			StartCoroutine( Load_Profile_Image( _ID, s256 ) );
+			StartCoroutine( Load_Profile_Image( _nMember, strPicURL ) );
 			
 		}
 		
 	}		
 	
-	IEnumerator Load_Profile_Image( int _ID, string sURL )
+	IEnumerator Load_Profile_Image( int _nMember, string sURL )
 	{
-		string url=sURL;
-		WWW www=new WWW( url );
+		WWW www=new WWW( sURL );
 		yield return www;
 		
-		www.LoadImageIntoTexture( g_lis_RoomMemeber[_ID].TexProfilePic );
-		g_lis_RoomMemeber[_ID].nGetProfilePicStage=5;
-		g_lis_RoomMemeber[_ID].bReqUpdate=true;
+		www.LoadImageIntoTexture( g_lis_RoomMemeber[_nMember].TexProfilePic );
+		g_lis_RoomMemeber[_nMember].nGetProfilePicStage=5;
+		g_lis_RoomMemeber[_nMember].bReqUpdate=true;
 	}	
 }

@@ -353,7 +353,8 @@ public partial class iGUICode_World : MonoBehaviour
             // loaded just above. That fallback depends on index 28 being loaded before this line.
             if (ES2.Exists(XML_DB.g_obs_SaveFile + XML_DB.g_lis_BaseValue_S[30].sValue) == true)
             {
-                g_obs_Now_nAdvClick = ES2.Load<int>(XML_DB.g_obs_SaveFile + XML_DB.g_lis_BaseValue_S[30].sValue);
+                int nCoin1 = ES2.Load<int>(XML_DB.g_obs_SaveFile + XML_DB.g_lis_BaseValue_S[30].sValue);
+                g_obs_Now_nAdvClick = nCoin1;
             }
             else
             {
@@ -363,7 +364,8 @@ public partial class iGUICode_World : MonoBehaviour
             // This fallback works the same way, using the accumulated share total from index 29.
             if (ES2.Exists(XML_DB.g_obs_SaveFile + XML_DB.g_lis_BaseValue_S[31].sValue) == true)
             {
-                g_obs_Now_nFBShare = ES2.Load<int>(XML_DB.g_obs_SaveFile + XML_DB.g_lis_BaseValue_S[31].sValue);
+                int nCoin1 = ES2.Load<int>(XML_DB.g_obs_SaveFile + XML_DB.g_lis_BaseValue_S[31].sValue);
+                g_obs_Now_nFBShare = nCoin1;
             }
             else
             {
@@ -495,7 +497,8 @@ public partial class iGUICode_World : MonoBehaviour
             // therefore depends on g_nRec_Acc_FBShare having been loaded in stage 4.
             if (ES2.Exists(XML_DB.g_obs_SaveFile + XML_DB.g_lis_BaseValue_S[31].sValue) == true)
             {
-                g_obs_Now_nFBShare = ES2.Load<int>(XML_DB.g_obs_SaveFile + XML_DB.g_lis_BaseValue_S[31].sValue);
+                int nCoin1 = ES2.Load<int>(XML_DB.g_obs_SaveFile + XML_DB.g_lis_BaseValue_S[31].sValue);
+                g_obs_Now_nFBShare = nCoin1;
             }
             else
             {
